@@ -1,0 +1,71 @@
+namespace BRIRINEX;
+
+/// <summary>
+   /// INIFile parser that can be used to read 
+   /// and write values from a standard windows INI file.  
+   /// </summary>
+public class INIparser
+{
+    private string defaultReturnValue;
+    private string filename;
+    /// <summary> 
+    /// Constructor, passing in the name of the INI file to manage 
+    /// </summary> 
+    public INIparser(string iniFile)
+    {
+        // Returned by the API for a key or section that is not in the file.
+        defaultReturnValue = "undefined";
+        filename = "myapp.ini";
+        FileName = iniFile;
+    }
+
+    public string DefaultReturnValue
+    {
+        get
+        {
+            return defaultReturnValue;
+        }
+
+        set
+        {
+            defaultReturnValue = value;
+        }
+    }
+
+    /// <summary> 
+    /// The INI file to parse 
+    /// </summary> 
+    public string FileName
+    {
+        get
+        {
+            return filename;
+        }
+
+        set
+        {
+            filename = value;
+        }
+    }
+
+    // Sub-routine to read a value from the Ini file.
+    public string GetINIValue(ref string sSection, ref string sKeyName)
+    {
+        // A 255-character NUL-filled buffer, so longer values come back truncated.
+        var ret = new string('\0', 255);
+        checked
+        {
+            NativeMethods.GetPrivateProfileStringA(sSection, sKeyName, defaultReturnValue, ret, (short)ret.Length, filename);
+            // The value ends at the first NUL. A missing key yields DefaultReturnValue rather than
+            // an empty string.
+            return Microsoft.VisualBasic.Strings.Left(ret, Microsoft.VisualBasic.Strings.InStr(1, ret, "\0", Microsoft.VisualBasic.CompareMethod.Binary) - 1);
+        }
+    }
+
+    // Sub-routine to write a value to the Ini file.
+    public bool WriteINIValue(ref string sSection, ref string sKeyName, ref string sValue)
+    {
+        // A non-zero result from the API means the write succeeded.
+        return (long)NativeMethods.WritePrivateProfileStringA(sSection, sKeyName, sValue, filename) != 0L;
+    }
+}

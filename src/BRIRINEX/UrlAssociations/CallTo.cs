@@ -1,0 +1,224 @@
+using Microsoft.VisualBasic.CompilerServices;
+using Microsoft.Win32;
+using System;
+
+namespace BRIRINEX.UrlAssociations
+{
+	/// <summary>
+	/// Registers, inspects and removes the "callto" link handler under HKCU or HKLM Classes; all
+	/// members are static and the private constructor blocks instances.
+	/// </summary>
+	public sealed class CallTo
+	{
+		private const string SubKey = "SOFTWARE\\Classes\\callto";
+
+		private CallTo()
+		{
+		}
+
+		public static bool Install(string path, bool forCurrentUser = true)
+		{
+			try
+			{
+				// Clears any earlier DefaultIcon and shell trees first so no stale verbs or icon
+				// survive next to the new ones; its result is ignored.
+				CallTo.Remove(forCurrentUser);
+				// With forCurrentUser false this writes under HKLM, which needs elevated rights; a
+				// denied write lands in the catch below.
+				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.CreateSubKey("SOFTWARE\\Classes\\callto"));
+				RegistryKey registryKey1 = registryKey.CreateSubKey("DefaultIcon", RegistryKeyPermissionCheck.ReadWriteSubTree);
+				if (registryKey1 == null)
+				{
+					return false;
+				}
+				// Icon value is the quoted path plus resource index 1, e.g. "C:\app.exe",1.
+				registryKey1.SetValue("", string.Concat("\"", path, "\",1"));
+				registryKey1 = registryKey.CreateSubKey("shell", RegistryKeyPermissionCheck.ReadWriteSubTree);
+				if (registryKey1 == null)
+				{
+					return false;
+				}
+				registryKey1 = registryKey1.CreateSubKey("open");
+				if (registryKey1 == null)
+				{
+					return false;
+				}
+				registryKey1 = registryKey1.CreateSubKey("command");
+				if (registryKey1 == null)
+				{
+					return false;
+				}
+				// Command passes the clicked link as one quoted argument, e.g. "C:\app.exe"
+				// "callto:123".
+				registryKey1.SetValue("", string.Concat("\"", path, "\" \"%1\""));
+			}
+			catch (Exception exception)
+			{
+				Exception exception1 = exception;
+				// Any failure is shown to the user in a message box and reported as false; keys
+				// written before the failure stay in place.
+				System.Windows.Forms.MessageBox.Show(exception1.Message.ToString());
+				return false;
+			}
+			return true;
+		}
+
+		public static bool IsSet(bool checkCurrentUser = true)
+		{
+			// Counts as set only when a shell subkey exists; a bare callto key with no shell is
+			// treated as not set.
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			return registryKey != null && registryKey.OpenSubKey("shell") != null;
+		}
+
+		/// <summary>
+		/// Ownership is judged from the DefaultIcon value only: empty or absent gives Unchecked, a
+		/// value without this assembly's path gives Different.
+		/// </summary>
+		public static TallaLor.RegistryState IsSetByMe(bool checkCurrentUser = true)
+		{
+			TallaLor.RegistryState registryState;
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			if (registryKey == null)
+			{
+				registryState = TallaLor.RegistryState.Unchecked;
+			}
+			else
+			{
+				RegistryKey registryKey1 = registryKey.OpenSubKey("DefaultIcon");
+				if (registryKey1 == null)
+				{
+					registryState = TallaLor.RegistryState.Unchecked;
+				}
+				else
+				{
+					string subKeyValue = "";
+					try
+					{
+						subKeyValue = Conversions.ToString(registryKey1.GetValue("", ""));
+					}
+					catch (Exception)
+					{
+						subKeyValue = "";
+					}
+					if (subKeyValue.Equals(string.Empty))
+					{
+						registryState = TallaLor.RegistryState.Unchecked;
+					}
+					else if (!subKeyValue.ToUpper().Contains(typeof(BRIRINEX.RegistryEdit).Assembly.Location.ToUpper()))
+					{
+						registryState = TallaLor.RegistryState.Different;
+					}
+					else
+					{
+						registryState = TallaLor.RegistryState.Checked;
+					}
+				}
+			}
+			return registryState;
+		}
+
+		public static bool Remove(bool forCurrentUser = true)
+		{
+			bool flag1;
+			try
+			{
+				// Deletes only when IsSet is true; with no shell subkey nothing is removed,
+				// DefaultIcon included, and true is still returned.
+				if (CallTo.IsSet(forCurrentUser))
+				{
+					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto", true) : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto", true));
+					registryKey.DeleteSubKeyTree("DefaultIcon");
+					// Leaves the callto key itself and its default value in place.
+					registryKey.DeleteSubKeyTree("shell");
+				}
+			}
+			catch (Exception)
+			{
+				flag1 = false;
+				return flag1;
+			}
+			flag1 = true;
+			return flag1;
+		}
+
+		/// <summary>
+		/// Despite the name this only reads; every ref output gets a string, empty when its key or
+		/// value is missing or unreadable.
+		/// </summary>
+		public static bool SetInfo(ref string callToDescription, ref string callToURL, ref string callToIcon, bool checkCurrentUser = true)
+		{
+			bool flag;
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			if (registryKey == null)
+			{
+				callToDescription = string.Empty;
+				callToURL = string.Empty;
+				callToIcon = string.Empty;
+				flag = false;
+			}
+			else
+			{
+				try
+				{
+					callToDescription = Conversions.ToString(registryKey.GetValue("", ""));
+				}
+				catch (Exception)
+				{
+					callToDescription = "";
+				}
+				RegistryKey registryKey1 = registryKey.OpenSubKey("shell");
+				if (registryKey1 == null)
+				{
+					callToURL = "";
+				}
+				else
+				{
+					registryKey1 = registryKey1.OpenSubKey("open");
+					if (registryKey1 == null)
+					{
+						callToURL = "";
+					}
+					else
+					{
+						registryKey1 = registryKey1.OpenSubKey("command");
+						if (registryKey1 == null)
+						{
+							callToURL = "";
+						}
+						else
+						{
+							try
+							{
+								callToURL = Conversions.ToString(registryKey1.GetValue("", ""));
+							}
+							catch (Exception)
+							{
+								callToURL = "";
+							}
+						}
+					}
+				}
+				registryKey1 = registryKey.OpenSubKey("DefaultIcon");
+				if (registryKey1 == null)
+				{
+					callToIcon = "";
+				}
+				else
+				{
+					try
+					{
+						callToIcon = Conversions.ToString(registryKey1.GetValue("", ""));
+					}
+					catch (Exception)
+					{
+						callToIcon = "";
+					}
+				}
+				// True when any one of the three values is non-empty.
+				flag = (!string.IsNullOrEmpty(callToDescription) ? true : !string.IsNullOrEmpty(callToURL) ? true : !string.IsNullOrEmpty(callToIcon));
+			}
+			return flag;
+		}
+	}
+}

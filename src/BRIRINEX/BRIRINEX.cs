@@ -11,6 +11,7 @@ using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
+using TallaLor;
 
 namespace BRIRINEX
 {

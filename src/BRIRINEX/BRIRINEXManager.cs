@@ -2042,7 +2042,7 @@ namespace BRIRINEX
 
         private void bririnexCurrentStateManager_OwnExtensionStateChanged(object sender, Events.StateManager.OwnExtensionStateChangedEventArgs e)
         {
-            if(e.EventType == Enums.StateManager.StatusChangedType.ByDialing)
+            if(e.EventType == Enums.StateManager.StatusChangedType.ByDial)
             {
                 DialEvent dialEvent = (DialEvent)e.TriggeringEvent;
 

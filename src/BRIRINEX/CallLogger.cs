@@ -5,8 +5,6 @@ using BRIRINEX;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
-using TTT.Resources;
-using BRIRINEX.Generics.PerfmonUI;
 using System.Xml.Serialization;
 using BRIRINEX.SerializableDatatypes;
 using AsterNET.Manager.Event;

@@ -659,7 +659,7 @@ namespace BRIRINEX
 		{
 			switch (applicationStatus)
 			{
-				case Enums.ApplicationStatus.Connected:
+				case Enums.ApplicationStatus.LoggedIn:
 				case Enums.ApplicationStatus.Busy:
 				case Enums.ApplicationStatus.Ringing:
 				case Enums.ApplicationStatus.InCall:

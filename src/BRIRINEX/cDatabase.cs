@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using BRIRINEX;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using TTT.Resources;
 using TTT.database;
 
 

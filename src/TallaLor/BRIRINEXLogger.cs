@@ -45,5 +45,16 @@ namespace TallaLor
             // and its format depends on the current culture.
             return (DateTime.Now.ToLongTimeString() + ": " + message);
         }
+
+        protected internal virtual string Formatted(string message, string details, EventLogEntryType eventEntryType)
+        {
+            // Example: ("Start", "ok", Warning) gives [Start] ok (errorlevel: "Warning").
+            return string.Format("[{0}] {1} (errorlevel: \"{2}\")", message, details, eventEntryType);
+        }
+
+        protected internal virtual string Formatted(string message, string details, EventLogEntryType eventEntryType, int eventEntryID)
+        {
+            return string.Format("[{0}] {1} (errorlevel: \"{2}\", ID: {3})", message, details, eventEntryType, eventEntryID);
+        }
     }
 }

@@ -15,6 +15,10 @@ namespace TallaLor
         Outgoing,
         Missed,
         Answered,
-        Unanswered
+        Unanswered,
+        // Mirrors BRIRINEX.Enums.History.HistoryType; keep values in step for numeric casts.
+        Received    = 0,
+        Dialed      = 1,
+        Other       = -1
     };
 }

@@ -19,7 +19,7 @@ namespace BRIRINEX.My
             [System.Diagnostics.DebuggerHiddenAttribute()]
             get
             {
-                return global::BRIRINEX.My.BRIRINEXLogManager.Default;
+                return global::BRIRINEX.BRIRINEXLogManager.Default;
             }
         }
     }

@@ -8,6 +8,7 @@ namespace BRIRINEX.Settings
 	using System.Xml.Serialization;
 	using BRIRINEX.Events;
 	using BRIRINEX.My;
+	using BRIRINEX.My.Resources;
 
 	[Serializable]
 	public class SettingsAccount

@@ -6,7 +6,6 @@ namespace BRIRINEX.Settings
 	using System.Data.SQLite;
 	using System.Linq;
 	using BRIRINEX.My;
-	using TTT.Generic.IO;
 	using Microsoft.VisualBasic;
 
 	public class SettingsAccountWrapper

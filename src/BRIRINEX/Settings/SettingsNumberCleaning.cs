@@ -1,7 +1,6 @@
 namespace BRIRINEX.Settings
 {
 	using System;
-	using TTT.Generic.XML;
 	using System.Xml.Serialization;
 
 	/// <summary>

@@ -5,7 +5,6 @@ namespace BRIRINEX.Settings
 	using System.Diagnostics.CodeAnalysis;
 	using System.Windows.Forms;
 	using BRIRINEX.Events;
-	using TTT.Generic;
 
 	public partial class cfsExperimental : UserControl, ISettings
 	{

@@ -18,10 +18,8 @@ namespace Microsoft.Office.Interop.Outlook
         /// items from 1.
         /// </summary>
         [DispId(0)]
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [return: MarshalAs(UnmanagedType.IDispatch)]
         [DebuggerHidden]
-        object this[[In][MarshalAs(UnmanagedType.Struct)] object Index] { get; }
+        object this[[In][MarshalAs(UnmanagedType.Struct)] object Index] { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.IDispatch)] get; }
 
         /// <summary>
         /// Count is therefore the highest valid index.

@@ -103,6 +103,7 @@ namespace BRIRINEX
         {
             // Month and day have no leading zero, so March 5 gives a name ending "_3_5.log".
             string logFilename = Path.Combine(LogFileFolder, string.Format("{0}_{1}_{2}_{3}.log", new object[] { Name, DateTime.Now.Year.ToString(), DateTime.Now.Month.ToString(), DateTime.Now.Day.ToString() }));
+            File.AppendAllText(logFilename, Formatted(message, details, eventEntryType, eventEntryID) + Environment.NewLine);
         }
     }
 }

@@ -22,6 +22,7 @@ using System.Reflection;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.VisualBasic;
 using TTT.WindowsControls;
+using Hotkey = TTT.WindowsControls.GlobalHotkey;
 using TTT.database;
 using BRIRINEX.Events.StateManager;
 using BRIRINEX.Events;
@@ -598,7 +599,8 @@ namespace BRIRINEX
         {
             if (!CheckFormAvailibility(mPanelFlash))
             {
-                mPanelFlash = new FrmFlashPanel();
+                mPanelFlash2 = new FrmFlashPanel();
+                mPanelFlash.LoadData();
             }
 
             mPanelFlash.SetExtensionState(extension, clientStatus);
@@ -924,6 +926,8 @@ namespace BRIRINEX
 
                         #endregion
 
+                        HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnOriginated, defAccount, new UserAttachedEventParameters(new CallLeg(defAccount.Extension), new CallLeg(phoneNumberClean), -1, originateCall.ActionId, DateTime.Now));
+
                         try
                         {
                             ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(originateCall, originateCall.Timeout);
@@ -1053,7 +1057,8 @@ namespace BRIRINEX
                 {
                     if (!CheckFormAvailibility(mPanelFlash))
                     {
-                        mPanelFlash = new FrmFlashPanel();
+                        mPanelFlash2 = new FrmFlashPanel();
+                        mPanelFlash.LoadData();
                     }
 
                     if (accountUsed.MonitoringExtensions != null)
@@ -1064,7 +1069,7 @@ namespace BRIRINEX
                         }
                     }
 
-                    HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnAccountConnected, accountUsed, new UserAttachedEventParameters(null, null, -1, "", DateTime.MinValue));
+                    HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnAccountConnected, accountUsed, new UserAttachedEventParameters(new CallLeg(""), new CallLeg(accountUsed.Extension), -1, "", DateTime.MinValue));
 
                     if (ConnectionStatusChanged != null)
                     {
@@ -1073,7 +1078,7 @@ namespace BRIRINEX
                 }
                 else
                 {
-                    HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnAccountLogoff, accountUsed, new UserAttachedEventParameters(null, null, -1, "", DateTime.MinValue));
+                    HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnAccountLogoff, accountUsed, new UserAttachedEventParameters(new CallLeg(""), new CallLeg(accountUsed.Extension), -1, "", DateTime.MinValue));
 
                     if(CheckFormAvailibility(mPanelFlash))
                     {
@@ -1295,7 +1300,6 @@ namespace BRIRINEX
                 if ((_bririnexAsteriskConnection != null && _bririnexAsteriskConnection.IsConnected()) || My.MySettingsProperty.Settings.AutoConnectOnStartup)
                 {
                     //Handle URL request with call as main function OR context function//
-                    SettingsAccount settingsOfAccount = SettingsAccountWrapper.GetAccountByConnection(new BRIRINEXConnection(_bririnexAsteriskConnection.Hostname, _bririnexAsteriskConnection.Port));
                     //Gather context from URL
                     string callNumberToProcess = commandlineArguments[0];
 
@@ -1343,6 +1347,14 @@ namespace BRIRINEX
                     }
 
                     //So it is a call command
+                    if (_bririnexAsteriskConnection == null)
+                    {
+                        // On a first start the connection is made later, in Load: the number is
+                        // dialled once it is logged in.
+                        dialAfterConnect = callNumberToProcess;
+                        return;
+                    }
+                    SettingsAccount settingsOfAccount = SettingsAccountWrapper.GetAccountByConnection(new BRIRINEXConnection(_bririnexAsteriskConnection.Hostname, _bririnexAsteriskConnection.Port));
                     SetupCall(callNumberToProcess, false, new Dictionary<string, string> { { "BririnexOriginated", string.Format("{0}:{1}", callNumberToProcess, settingsOfAccount.Extension) }, { "Test", "FromBRIRINEX" } });
                 }
             }
@@ -1638,6 +1650,8 @@ namespace BRIRINEX
             bririnexTrayIcon = new TrayManager(Enums.TrayIcon.Disconnected, true);
             bririnexTrayIcon.LoadContextMenu(cmIconMenuStrip);
             bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler(BririnexTrayIcon_ClickedTrayIcon);
+            bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler((sender, e) => bririnexTrayIcon_ClickedTrayIcon());
+            bririnexTrayIcon.MouseEnteredTrayIcon += new TrayManager.MouseEnteredTrayIconEventHandler((sender, e) => bririnexTrayIcon_MouseEntered());
         }
 
         private void BririnexTrayIcon_ClickedTrayIcon(object sender, EventArgs e)
@@ -2167,7 +2181,7 @@ namespace BRIRINEX
         }
 
 
-        private CallLeg GetOwnExtension(string ownName, string ownID)
+        private CallLeg GetOwnExtension(string ownID, string ownName)
         {
             return new CallLeg(ownID, ownName);
         }

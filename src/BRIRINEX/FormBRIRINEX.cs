@@ -158,6 +158,7 @@ namespace BRIRINEX
 			tbPhoneNumber.DragOver += tbPhoneNumber_DragOver;
 			tbPhoneNumber.DragDrop += tbPhoneNumber_DragDrop;
 			tbPhoneNumber.KeyDown += tbPhoneNumber_KeyDown;
+			tbPhoneNumber.TextChanged += tbPhoneNumber_TextChanged;
 			tbPhoneNumber.Leave += tbPhoneNumber_Leave;
 			tbPhoneNumber.Enter += tbPhoneNumber_Enter;
 

@@ -59,6 +59,12 @@ namespace BRIRINEX
             dgvCallLog.Sorted += dgvCallLog_Sorted;
             cbFilterIncomming.CheckedChanged += cbFilterIncomming_CheckedChanged;
             cbFilterOutgoing.CheckedChanged += cbFilterOutgoing_CheckedChanged;
+            btnExport.Click += btnExport_Click;
+            cmiExportAllToClipboardItem.Click += cmiExportAllToClipboardItem_Click;
+            cmiExportSelectedToClipboardItem.Click += cmiExportSelectedToClipboardItem_Click;
+            bgwExport.DoWork += bgwExport_DoWork;
+            bgwExport.ProgressChanged += bgwExport_ProgressChanged;
+            bgwExport.RunWorkerCompleted += bgwExport_RunWorkerCompleted;
         }
 
         private void InitializeForm()

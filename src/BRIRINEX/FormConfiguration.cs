@@ -327,7 +327,7 @@ namespace BRIRINEX
 
 		TreeNode GetTreeNodeByName(string name)
 		{
-			return null;
+			return settingsMenu.Nodes[name];
 		}
 
 		private void AccountDisplayChanged(string key, string newDisplay)

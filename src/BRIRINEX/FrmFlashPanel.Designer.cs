@@ -20,6 +20,8 @@ public class FrmFlashPanel : Form
         fadingOut = false;
         showTimer = new System.Timers.Timer();
         fadeTimer = new System.Timers.Timer();
+        showTimer.Elapsed += m_showtimer_Elapsed;
+        fadeTimer.Elapsed += m_fadeTimer_Elapsed;
         fadingIn = false;
         FormClosing += FlashPanel_FormClosing;
         Load += Form1_Load;

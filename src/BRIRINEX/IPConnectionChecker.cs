@@ -13,7 +13,7 @@ public class IPConnectionChecker
 {
     public IPConnectionChecker()
     {
-        _timer = new System.Windows.Forms.Timer();
+        timer = new System.Windows.Forms.Timer();
     }
 
     public event StatusEventHandler Status;

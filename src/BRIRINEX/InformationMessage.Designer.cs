@@ -116,9 +116,9 @@ public partial class InformationMessage : System.Windows.Forms.UserControl
     private System.Timers.Timer timeoutTimer;
     private void InitializeComponent()
     {
-        lblTitle = new System.Windows.Forms.Label();
-        lblMessage = new System.Windows.Forms.Label();
-        btnClose = new System.Windows.Forms.Button();
+        lblTitle2 = new System.Windows.Forms.Label();
+        lblMessage2 = new System.Windows.Forms.Label();
+        btnClose2 = new System.Windows.Forms.Button();
         SuspendLayout();
         // 
         // lblTitle

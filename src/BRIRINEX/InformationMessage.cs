@@ -13,6 +13,7 @@ public partial class InformationMessage
     {
         MouseClick += InformationMessage_MouseClick;
         timeoutTimer = new System.Timers.Timer();
+        timeoutTimer.Elapsed += timeoutTimer_Elapsed;
         InitializeComponent();
         this.timeoutTimer.Interval = timeout;
         this.timeoutTimer.Start();

@@ -459,8 +459,10 @@ namespace BRIRINEX.Settings
 				//toggle
 				if (cbCalltoOnlyForMe.Checked) {
 					UrlAssociations.CallTo.Install(Application.ExecutablePath, true);
+					UrlAssociations.Tel.Install(Application.ExecutablePath, true);
 				} else {
 					UrlAssociations.CallTo.Remove(true);
+					UrlAssociations.Tel.Remove(true);
 				}
 			}
 			//local machine
@@ -486,8 +488,10 @@ namespace BRIRINEX.Settings
 					if (cbCalltoForAllUsers.Checked) {
 						
 						UrlAssociations.CallTo.Install(Application.ExecutablePath, false);
+						UrlAssociations.Tel.Install(Application.ExecutablePath, false);
 					} else {
 						UrlAssociations.CallTo.Remove(false);
+						UrlAssociations.Tel.Remove(false);
 					}
                     
                 }
@@ -544,6 +548,7 @@ namespace BRIRINEX.Settings
                 // Only Yes installs, and only for the current user. Cancel and No do nothing.
                 if (MessageBox.Show("The handler for \"callto:\" is not used by " + My.MyProject.Application.Info.ProductName + " at the moment. Do you wish to attach " + My.MyProject.Application.Info.ProductName + "? ", My.MyProject.Application.Info.ProductName + " - Current Callto: Handler", MessageBoxButtons.YesNoCancel) == DialogResult.Yes) {
                     UrlAssociations.CallTo.Install(Application.ExecutablePath, true);
+                    UrlAssociations.Tel.Install(Application.ExecutablePath, true);
 					UpdateCallToRegistratorInfo();
                 }
             }
@@ -560,6 +565,7 @@ namespace BRIRINEX.Settings
 		{
 			// Clears only the current-user association. The all-users entry is left in place.
 			UrlAssociations.CallTo.Remove(true);
+			UrlAssociations.Tel.Remove(true);
 			UpdateCallToRegistratorInfo();
 		}
 		

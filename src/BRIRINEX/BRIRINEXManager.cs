@@ -711,8 +711,13 @@ namespace BRIRINEX
                         //try to determine who made the call, regex match: /^.*\/CALLNR-.*$/
                         hangupCall.Channel = string.Format("/^.*\\/{0}-.*$/", numberParam);
                         ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds); 
+                        // No channel named after the number: the originated channel is looked up
+                        // by its BririnexOriginated variable below.
+                        if (testUpdateResult.IsSuccess())
+                        {
+                            return;
+                        }
                     }
-                    else
                     {
                         //Gather active calls
                         CommandAction activeChannelsCallout = new CommandAction();

@@ -19,11 +19,13 @@ namespace BRIRINEX.Tests
 
         static Ui()
         {
+            // The thread must not touch this class's statics while this constructor waits.
             var ready = new ManualResetEvent(false);
+            Control created = null;
             var thread = new Thread(() =>
             {
-                marshal = new Control();
-                marshal.CreateControl();
+                created = new Control();
+                created.CreateControl();
                 ready.Set();
                 Application.Run();
             });
@@ -31,6 +33,7 @@ namespace BRIRINEX.Tests
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.WaitOne();
+            marshal = created;
         }
 
         public static T Run<T>(Func<T> f)
@@ -149,7 +152,7 @@ namespace BRIRINEX.Tests
             {
                 My.MySettings.Default.Reset();
                 My.MySettingsProperty.Settings.HasBeenUpgraded = true;
-                Account = new SettingsAccount(1) { Description = "Test", Server = "127.0.0.1", Port = Ami.Port, Username = "admin", Password = "secret", Channel = "201", Extension = "201", Context = "from-internal" };
+                Account = new SettingsAccount(1) { Description = "Test", Server = "127.0.0.1", Port = Ami.Port, Username = "admin", Password = "secret", Channel = "201", Extension = "201", Context = "from-internal", CleaningRows = new SettingsNumberCleaningRegex[0] };
                 SettingsAccountWrapper.SaveAccount(Account);
                 Form = My.MyProject.Forms.FormBRIRINEX;
                 Form.AllowStart = true;

@@ -931,7 +931,7 @@ namespace BRIRINEX
 
                         #endregion
 
-                        HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnOriginated, defAccount, new UserAttachedEventParameters(new CallLeg(defAccount.Extension), new CallLeg(phoneNumberClean), -1, originateCall.ActionId, DateTime.Now));
+                        HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnOriginated, defAccount, new UserAttachedEventParameters(new CallLeg(phoneNumberClean), new CallLeg(defAccount.Extension), -1, originateCall.ActionId, DateTime.Now));
 
                         try
                         {

@@ -431,17 +431,18 @@ namespace BRIRINEX
 				if (Manager != null)
 				{
 					// Disconnects before disposing so the phone-system session is closed in order;
-					// Manager is then nulled so that a second call skips this block.
+					// Manager is then nulled so that a second call skips this block, as when
+					// Application.Exit raises FormClosing again (Mono does that without a guard).
 					Manager.Disconnect();
 					Manager.Dispose();
 					Manager = null;
-				}
 
-				CancelEventArgs ev = null;
-				Application.Exit(ev);
-				if (ev != null && ev.Cancel)
-				{
-					Process.GetCurrentProcess().Kill();
+					CancelEventArgs ev = new CancelEventArgs();
+					Application.Exit(ev);
+					if (ev != null && ev.Cancel)
+					{
+						Process.GetCurrentProcess().Kill();
+					}
 				}
 			}
 			catch (Exception exception1)
@@ -779,9 +780,10 @@ namespace BRIRINEX
 		public Point GetDefaultPosition()
 		{
 			Point defaultPoint = new Point();
-			// The default position puts the minimum-sized bar in the bottom-right corner of the
-			// primary screen's working area.
-			defaultPoint.X = Screen.PrimaryScreen.WorkingArea.Right - MinimumSize.Width;
+			// The default position puts the minimum-high bar in the bottom-right corner of the
+			// primary screen's working area; its width is the bar's own, which font scaling may
+			// make wider than the minimum.
+			defaultPoint.X = Screen.PrimaryScreen.WorkingArea.Right - Width;
 			defaultPoint.Y = Screen.PrimaryScreen.WorkingArea.Bottom - MinimumSize.Height;
 			return defaultPoint;
 		}

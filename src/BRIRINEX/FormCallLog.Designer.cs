@@ -119,7 +119,7 @@ namespace BRIRINEX
 
         private void LoadColumns(ref DataGridView callLogGridView)
         {
-            System.Windows.Forms.DataGridViewImageColumn icCallLogColumn = new System.Windows.Forms.DataGridViewImageColumn(true);
+            System.Windows.Forms.DataGridViewImageColumn icCallLogColumn = new System.Windows.Forms.DataGridViewImageColumn();
             icCallLogColumn.HeaderText = "";
             icCallLogColumn.Name = "gvcCallStatusIcon";
             icCallLogColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
@@ -200,14 +200,14 @@ namespace BRIRINEX
                         case 3L:
                             {
                                 System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16);
+                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
                                 break;
                             }
 
                         case 1L:
                             {
                                 System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16);
+                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
                                 break;
                             }
 
@@ -216,14 +216,14 @@ namespace BRIRINEX
                         case 6L:
                             {
                                 System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16);
+                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
                                 break;
                             }
 
                         case 7L:
                             {
                                 System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16);
+                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
                                 break;
                             }
                     }
@@ -351,7 +351,7 @@ namespace BRIRINEX
         private bool CheckClipBoardEmpty()
         {
             bool retval;
-            if (Clipboard.GetDataObject().GetDataPresent(typeof(string)))
+            if (Clipboard.GetDataObject()?.GetDataPresent(typeof(string)) == true)
             {
                 if (MessageBox.Show("The clipboard currently holds data, this data will be overwritten, are you sure to copy the log to the clipboard?", My.MyProject.Application.Info.ProductName, MessageBoxButtons.OKCancel) != DialogResult.OK)
                 {

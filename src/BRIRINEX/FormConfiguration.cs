@@ -327,7 +327,7 @@ namespace BRIRINEX
 
 		TreeNode GetTreeNodeByName(string name)
 		{
-			return settingsMenu.Nodes[name];
+			return null;
 		}
 
 		private void AccountDisplayChanged(string key, string newDisplay)

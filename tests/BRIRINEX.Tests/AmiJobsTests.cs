@@ -54,6 +54,7 @@ namespace BRIRINEX.Tests
             Assert.Contains("Context=from-internal;", originate);
             Assert.Contains("Exten=0201234567;", originate);
             app.Ami.Type("hangup 201");
+            Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.LoggedIn));
 
             mark = app.Ami.Mark();
             Assert.False(Ui.Run(() => app.Manager.SetupCall("")));
@@ -70,6 +71,7 @@ namespace BRIRINEX.Tests
             Ui.Run(() => app.Manager.StartupBRIRINEX(new ReadOnlyCollection<string>(new[] { "callto:hangup/0612345678" }), false));
             Assert.True(app.Ami.WaitForLine(mark, l => l.Contains(" GetVar:") && l.Contains("BririnexOriginated")) != null, string.Join("\n", app.Ami.LinesSince(mark - 30)));
             Assert.NotNull(app.Ami.WaitForLine(mark, l => l.StartsWith("event Hangup:") && l.Contains("SIP/201-")));
+            Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.LoggedIn));
         }
 
         [Fact]

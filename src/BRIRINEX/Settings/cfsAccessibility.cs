@@ -451,8 +451,8 @@ namespace BRIRINEX.Settings
 		/// ours. The method returns false on every path.
 		/// </summary>
 		private bool UpdateCallto() {
-            bool CallToSet_CurrentUser = (UrlAssociations.CallTo.IsSetByMe(true) == RegistryState.Checked);
-            bool CallToSet_LocalMachine = (UrlAssociations.CallTo.IsSetByMe(false) == RegistryState.Checked);
+            bool CallToSet_CurrentUser = (UrlAssociations.CallTo.IsSetByMe(true) == RegistryState.Checked) && (UrlAssociations.Tel.IsSetByMe(true) == RegistryState.Checked);
+            bool CallToSet_LocalMachine = (UrlAssociations.CallTo.IsSetByMe(false) == RegistryState.Checked) && (UrlAssociations.Tel.IsSetByMe(false) == RegistryState.Checked);
 			//local user
             if (cbCalltoOnlyForMe.Checked != CallToSet_CurrentUser)
 			{
@@ -503,8 +503,8 @@ namespace BRIRINEX.Settings
 		}
 		
 		private bool CalltoWasChanged() {
-            bool CallToSet_CurrentUser = (UrlAssociations.CallTo.IsSetByMe(true) == RegistryState.Checked);
-            bool CallToSet_LocalMachine = (UrlAssociations.CallTo.IsSetByMe(false) == RegistryState.Checked);
+            bool CallToSet_CurrentUser = (UrlAssociations.CallTo.IsSetByMe(true) == RegistryState.Checked) && (UrlAssociations.Tel.IsSetByMe(true) == RegistryState.Checked);
+            bool CallToSet_LocalMachine = (UrlAssociations.CallTo.IsSetByMe(false) == RegistryState.Checked) && (UrlAssociations.Tel.IsSetByMe(false) == RegistryState.Checked);
             // This is true if either scope differs. For example, "only for me" checked while the
             // current user has no entry of ours returns true.
             return (((cbCalltoOnlyForMe.Checked != CallToSet_CurrentUser) || (cbCalltoForAllUsers.Checked != CallToSet_LocalMachine)));
@@ -518,6 +518,9 @@ namespace BRIRINEX.Settings
             string sURL_AllUsers = "";
             string sIconPath_AllUsers = "";
             string sDescription_AllUsers = "";
+            string sURL_Tel = "";
+            string sIconPath_Tel = "";
+            string sDescription_Tel = "";
             // The ref strings are filled for one scope each: true is the current user, false is
             // all users.
             bool CallToSet_CurrentUser = UrlAssociations.CallTo.SetInfo(ref sDescription_CurrentUser, ref sURL_CurrentUser, ref sIconPath_CurrentUser, true);
@@ -534,11 +537,17 @@ namespace BRIRINEX.Settings
 					}
 					sDescription += "[Current User]" + curUserUsPrec + "\r\n";
 					sDescription += GetCalltoSetInfo(sDescription_CurrentUser, sURL_CurrentUser, sIconPath_CurrentUser);
+					if (UrlAssociations.Tel.SetInfo(ref sDescription_Tel, ref sURL_Tel, ref sIconPath_Tel, true)) {
+						sDescription += "[Tel:]\r\n" + GetCalltoSetInfo(sDescription_Tel, sURL_Tel, sIconPath_Tel);
+					}
 					sDescription += "\r\n";
 				} 
 				if (CallToSet_AllUsers) { //all users
 					sDescription += "[All Users]\r\n";
 					sDescription += GetCalltoSetInfo(sDescription_AllUsers, sURL_AllUsers, sIconPath_AllUsers);
+					if (UrlAssociations.Tel.SetInfo(ref sDescription_Tel, ref sURL_Tel, ref sIconPath_Tel, false)) {
+						sDescription += "[Tel:]\r\n" + GetCalltoSetInfo(sDescription_Tel, sURL_Tel, sIconPath_Tel);
+					}
 					sDescription += "\r\n";
 				}
 				
@@ -579,8 +588,9 @@ namespace BRIRINEX.Settings
                 case RegistryState.Checked:
                     sText = Application.ProductName + " (This application)";
                     // Setting Checked here raises CheckedChanged once events are attached. After
-                    // load, that marks the page as changed.
-                    cbCalltoOnlyForMe.Checked = true;
+                    // load, that marks the page as changed. The box is checked only when tel: is
+                    // ours as well, so saving it checked registers a missing tel: handler.
+                    cbCalltoOnlyForMe.Checked = (UrlAssociations.Tel.IsSetByMe(true) == RegistryState.Checked);
                     break;
                 case RegistryState.Different:
                     sText = "Another (unknown) application";
@@ -598,7 +608,7 @@ namespace BRIRINEX.Settings
                     {
                         sText = My.MyProject.Application.Info.ProductName + " (This application)";
                     }
-                    cbCalltoForAllUsers.Checked = true;
+                    cbCalltoForAllUsers.Checked = (UrlAssociations.Tel.IsSetByMe(false) == RegistryState.Checked);
                     break;
                 case RegistryState.Different:
                     if (string.IsNullOrEmpty(sText))

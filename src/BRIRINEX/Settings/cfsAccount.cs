@@ -623,7 +623,10 @@ namespace BRIRINEX.Settings
 
         private void DataGridView1_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            SetChanged();
+            // Mono removes and re-adds the trailing new-row placeholder when the page is added to
+            // or taken from a window; a removal at the end of the grid is that, not an edit.
+            if (e.RowIndex < DataGridView1.Rows.Count)
+                SetChanged();
         }
 
         private void DataGridView2_CellValueChanged(object sender, DataGridViewCellEventArgs e)
@@ -633,7 +636,9 @@ namespace BRIRINEX.Settings
 
         private void DataGridView2_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
-            SetChanged();
+            // As for DataGridView1: the placeholder moving at the end of the grid is no edit.
+            if (e.RowIndex < DataGridView2.Rows.Count)
+                SetChanged();
         }
 
         public bool IsDeleted

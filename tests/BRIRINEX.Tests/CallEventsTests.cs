@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRIRINEX.Enums;
+using BRIRINEX.Settings;
+using Xunit;
+
+namespace BRIRINEX.Tests
+{
+    /// <summary>
+    /// Calls as they happen: balloons, user-attached events, queue pause, tray and light, flash panel.
+    /// </summary>
+    [Collection("App")]
+    public class CallEventsTests : System.IDisposable
+    {
+        private readonly AppFixture app;
+        private readonly string folder;
+        private readonly string script;
+        private readonly string output;
+
+        public CallEventsTests(AppFixture app)
+        {
+            this.app = app;
+            if (!Ui.Run(() => app.Manager.IsConnected()))
+            {
+                Ui.Run(() => app.Manager.Connect());
+            }
+            // Hiding the balloon window drops the balloons earlier tests left.
+            Ui.Run(() => ((FormMessaging)Ui.Field(app.Manager, "mFormMessaging")).ShowMe(false));
+            // The program an event runs: it writes its arguments as one line to a file.
+            folder = Path.Combine(Path.GetTempPath(), "bririnex-events-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            script = Path.Combine(folder, "event.sh");
+            output = Path.Combine(folder, "ran.txt");
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" >> \"" + output + "\"\n");
+            Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
+        }
+
+        public void Dispose()
+        {
+            // A test that stopped half-way leaves no call up for the next.
+            app.Ami.Type("hangup 201");
+            app.Ami.Type("hangup 202");
+            Directory.Delete(folder, true);
+        }
+
+        private UserAttachedEventDefinition Runs(string arguments, SettingsBRIRINEXEventType eventType)
+        {
+            return new UserAttachedEventDefinition(script + "|" + arguments, eventType);
+        }
+
+        private bool Ran(string line)
+        {
+            return File.Exists(output) && File.ReadAllLines(output).Contains(line);
+        }
+
+        private static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { System.EventArgs.Empty });
+        }
+
+        private bool Balloon(System.Func<string, bool> text)
+        {
+            FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
+            return messaging.Visible && ((Panel)Ui.Field(messaging, "pnlInfoMessages")).Controls.OfType<InformationMessage>().Any(m => text(((Label)Ui.Field(m, "lblMessage")).Text));
+        }
+
+        private void WithEvents(List<UserAttachedEventDefinition> events, System.Action job)
+        {
+            List<UserAttachedEventDefinition> before = app.Account.EventCatchList;
+            app.SaveAccount(a => a.EventCatchList = events);
+            try
+            {
+                job();
+            }
+            finally
+            {
+                app.SaveAccount(a => a.EventCatchList = before);
+            }
+        }
+
+        [Fact]
+        public void IncomingCallShowsTheRingingBalloonAndRunsRingAnsweredAndHangupActions()
+        {
+            WithEvents(new List<UserAttachedEventDefinition>
+            {
+                Runs("ring %%CALLERID%% %%CALLERNAME%% %%OWNID%%", SettingsBRIRINEXEventType.OnRing),
+                Runs("answered %%CALLERID%% %%OWNID%%", SettingsBRIRINEXEventType.OnAnswered),
+                Runs("hangup %%CALLERID%% %%OWNID%%", SettingsBRIRINEXEventType.OnHangup),
+                Runs("clicked %%CALLERID%%", SettingsBRIRINEXEventType.OnBalloonClickOnRing),
+            }, () =>
+            {
+                StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
+                NotifyIcon tray = (NotifyIcon)Ui.Field(Ui.Field(app.Manager, "bririnexTrayIcon"), "trayIcon");
+
+                app.Ami.Type("ring 201 0687654321 Ringer");
+                Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Ringer")), "no ringing balloon with the caller's name");
+                Assert.True(Ui.WaitUntil(() => Ran("ring 0687654321 Ringer 201")), "OnRing did not run with the caller");
+                Assert.False(Ran("clicked 0687654321"));
+                Ui.Run(() => Click(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
+                    .Select(m => (Label)Ui.Field(m, "lblMessage")).Last(l => l.Text == "Incoming call: Ringer")));
+                Assert.True(Ui.WaitUntil(() => Ran("clicked 0687654321")), "a click on the balloon did not run its action");
+                Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.Ringing && tray.Text.EndsWith(" - Ringing")));
+
+                app.Ami.Type("answer 201");
+                Assert.True(Ui.WaitUntil(() => Ran("answered 0687654321 201")), "OnAnswered did not run");
+                Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.InCall && tray.Text.EndsWith(" - InCall")));
+
+                app.Ami.Type("hangup 201");
+                Assert.True(Ui.WaitUntil(() => Ran("hangup 0687654321 201")), "OnHangup did not run");
+                Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.LoggedIn && tray.Text.EndsWith(" - Connected")));
+            });
+        }
+
+        [Fact]
+        public void ConnectLogoffAndDialRunTheirActionsAndPauseTheOwnQueueMember()
+        {
+            WithEvents(new List<UserAttachedEventDefinition>
+            {
+                Runs("connected %%OWNID%%", SettingsBRIRINEXEventType.OnAccountConnected),
+                Runs("logoff %%OWNID%%", SettingsBRIRINEXEventType.OnAccountLogoff),
+                Runs("dialed %%CALLERID%% %%OWNID%%", SettingsBRIRINEXEventType.OnOriginated),
+                new UserAttachedEventDefinition("#PAUSE", SettingsBRIRINEXEventType.OnOriginated),
+            }, () =>
+            {
+                Ui.Run(() => app.Manager.Disconnect());
+                Assert.True(Ui.WaitUntil(() => Ran("logoff 201")), "OnAccountLogoff did not run");
+                Ui.Run(() => app.Manager.Connect());
+                Assert.True(Ui.WaitUntil(() => Ran("connected 201")), "OnAccountConnected did not run");
+
+                int mark = app.Ami.Mark();
+                Ui.Run(() => app.Manager.SetupCall("0612345678"));
+                Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" QueuePause:") && l.Contains("Interface=local/201@from-internal/n;") && l.Contains("Paused=true")));
+                Assert.True(Ui.WaitUntil(() => Ran("dialed 0612345678 201")), "OnOriginated did not run with the dialed number");
+                Assert.True(Ui.WaitUntil(() => Balloon(text => text.StartsWith("Outgoing call: "))), "no outgoing call balloon");
+                StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
+                Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.InCall));
+                app.Ami.Type("hangup 201");
+                Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.LoggedIn));
+            });
+        }
+
+        [Fact]
+        public void FlashPanelRowFollowsAMonitoredExtensionAndAClickDialsIt()
+        {
+            SettingsMonitoringExtension[] before = app.Account.MonitoringExtensions;
+            try
+            {
+                Monitor(new[] { new SettingsMonitoringExtension { Name = "Colleague", Extension = "202" } });
+                FrmFlashPanel panel = (FrmFlashPanel)Ui.Field(app.Manager, "mPanelFlash");
+                FlashPanelContact row = Ui.Run(() => ((Control)Ui.Field(panel, "ListView1")).Controls.OfType<FlashPanelContact>().Single(c => c.Extension == "202"));
+
+                // The panel loads the row unknown (grey); the reconnect after the save reads its idle state.
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn), "on connect: " + row.CurrentState);
+                app.Ami.Type("ring 202 0687654321 Ringer");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.Ringing), "ringing: " + row.CurrentState);
+                app.Ami.Type("answer 202");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.InCall), "in use: " + row.CurrentState);
+                app.Ami.Type("hangup 202");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn), "idle: " + row.CurrentState);
+                app.Ami.Type("presence 202 away");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.Busy), "away: " + row.CurrentState);
+                app.Ami.Type("presence 202 available");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn));
+
+                int mark = app.Ami.Mark();
+                // A click on the row lands on its transparent overlay.
+                Ui.Run(() => Click((Control)Ui.Field(row, "tpOverlay")));
+                Assert.Contains("Exten=202;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
+                app.Ami.Type("hangup 201");
+            }
+            finally
+            {
+                Monitor(before);
+            }
+        }
+
+        /// <summary>
+        /// Saves the watched extensions as the settings form does, which makes the program reload them.
+        /// </summary>
+        private void Monitor(SettingsMonitoringExtension[] extensions)
+        {
+            app.SaveAccount(a => a.MonitoringExtensions = extensions);
+            Ui.Run(() =>
+            {
+                bool reinit = My.MySettingsProperty.Settings.SettingsChangeRequiresReinit;
+                My.MySettingsProperty.Settings.SettingsChangeRequiresReinit = true;
+                My.MySettingsProperty.Settings.Save();
+                My.MySettingsProperty.Settings.SettingsChangeRequiresReinit = reinit;
+            });
+            Assert.True(Ui.WaitUntil(() => app.Manager.IsConnected()));
+        }
+    }
+}

@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using BRIRINEX.My;
+using BRIRINEX.Settings;
+using Xunit;
+
+namespace BRIRINEX.Tests
+{
+    /// <summary>
+    /// Contact suggestions in the dial bar, the settings window, the connection checker and the
+    /// loggers, through the running program.
+    /// </summary>
+    [Collection("App")]
+    public class DialBarAndSettingsTests
+    {
+        private readonly AppFixture app;
+
+        public DialBarAndSettingsTests(AppFixture app)
+        {
+            this.app = app;
+            if (!Ui.Run(() => app.Manager.IsConnected()))
+            {
+                Ui.Run(() => app.Manager.Connect());
+            }
+        }
+
+        private static void Press(Control control, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
+        }
+
+        private static string Temp(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return Path.Combine(folder, name);
+        }
+
+        [Fact]
+        public void TypedTextSuggestsContactsFromTheXmlFileEnterTakesTheNumberAndAClickDialsIt()
+        {
+            string file = Temp("contacts.xml");
+            File.WriteAllText(file, "<Contacts>"
+                + "<Contact><Name>Ann Lee</Name><Company>Acme</Company><Numbers><NumberInfo><Number>0301234</Number><Type>Mobile</Type></NumberInfo></Numbers><Keywords>friend</Keywords></Contact>"
+                + "<Contact><Name>Bob Marsh</Name><Company>Bolt</Company><Numbers><NumberInfo><Number>0407777</Number><Type>Business</Type></NumberInfo></Numbers><Keywords /></Contact>"
+                + "</Contacts>");
+            var contacts = (Contacts)Ui.Field(app.Manager, "ManagerContacts");
+            var book = (ucPhoneBook)Ui.Field(app.Form, "phoneBook");
+            TextBox box = app.Form.tbPhoneNumber;
+            Ui.Run(() =>
+            {
+                MySettingsProperty.Settings.ContactsImportURIenabled = true;
+                MySettingsProperty.Settings.ContactsImportURI = file;
+                MySettingsProperty.Settings.PhonebookDialOnClick = true;
+                app.Manager.TestReloadContacts();
+            });
+            Assert.True(Ui.WaitUntil(() => contacts.Status == Enums.ContactDatastoreState.Loaded));
+
+            Ui.Run(() => box.Text = "ann");
+            Assert.True(Ui.Run(() => book.Visible));
+            Assert.Equal(new[] { "Ann Lee 0301234" }, Ui.Run(() => book.lvSuggest.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray()));
+            Ui.Run(() => { Press(box, Keys.Down); Press(box, Keys.Return); });
+            Assert.Equal("0301234", Ui.Run(() => box.Text));
+            Assert.False(Ui.Run(() => book.Visible));
+
+            Ui.Run(() => box.Text = "bolt");
+            int mark = app.Ami.Mark();
+            Ui.Run(() =>
+            {
+                ListViewItem item = book.lvSuggest.Items[0];
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(book.lvSuggest, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 2, item.Bounds.Y + 2, 0) });
+            });
+            Assert.Contains("Exten=0407777;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
+            Assert.Equal("0407777", Ui.Run(() => box.Text));
+            app.Ami.Type("hangup 201");
+
+            Ui.Run(() =>
+            {
+                MySettingsProperty.Settings.ContactsImportURIenabled = false;
+                MySettingsProperty.Settings.ContactsImportURI = "";
+                MySettingsProperty.Settings.PhonebookDialOnClick = false;
+                box.Clear();
+                app.Manager.TestReloadContacts();
+            });
+            Assert.True(Ui.WaitUntil(() => contacts.Status == Enums.ContactDatastoreState.Loaded));
+        }
+
+        [Fact]
+        public void TheSettingsWindowListsEveryPageAndEachNodeShowsItsPanel()
+        {
+            Ui.Run(() => app.Manager.ShowSettings());
+            var form = (FormConfiguration)Ui.Field(app.Manager, "_formConfiguration");
+            TreeNode[] nodes = Ui.Run(() => form.settingsMenu.Nodes.Cast<TreeNode>().ToArray());
+            Assert.Equal(new[] { "Accessibility & Integration", "Account", "General appearance settings", "Behavior", "Contacts data", "Experimental features" }, nodes.Select(n => n.Text));
+            foreach (TreeNode node in nodes)
+            {
+                Ui.Run(() => form.settingsMenu.SelectedNode = node);
+                Control[] shown = Ui.Run(() => form.pnlSettings.Controls.Cast<Control>().Where(c => c.Visible).ToArray());
+                Assert.Single(shown);
+                Assert.Equal(((ISettings)shown[0]).HeaderDisplay, Ui.Run(() => form.lblConfigHeader.Text));
+            }
+            Ui.Run(() => form.btnCancel.PerformClick());
+            Assert.True(Ui.Run(() => form.IsDisposed));
+        }
+
+        [Fact]
+        public void SavingAnEditedAccountInTheSettingsWindowStoresItWithItsGridsAndReconnects()
+        {
+            app.SaveAccount(a => a.CleaningRows = new[]
+            {
+                new SettingsNumberCleaningRegex { Search = "+31", Replace = "0", IsRegex = false },
+                new SettingsNumberCleaningRegex { Search = "[^0-9]", Replace = "", IsRegex = true },
+            });
+            Ui.Run(() => app.Manager.ShowSettings());
+            var form = (FormConfiguration)Ui.Field(app.Manager, "_formConfiguration");
+            int mark = app.Ami.Mark();
+            Ui.Run(() =>
+            {
+                form.pnlSettings.Controls.OfType<cfsAccount>().Single().tbDescription.Text = "Desk phone";
+                form.btnSaveClose.PerformClick();
+            });
+            SettingsAccount stored = Ui.Run(() => SettingsAccountWrapper.GetDefaultCalloutAccount());
+            Assert.Equal("Desk phone", stored.Description);
+            Assert.Equal(new[] { "+31", "[^0-9]" }, stored.CleaningRows.Select(r => r.Search));
+            Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Logoff")));
+            Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Login")));
+            Assert.True(Ui.WaitUntil(() => app.Manager.IsConnected()));
+
+            Ui.Run(() => MySettingsProperty.Settings.SettingsChangeRequiresReinit = false);
+            app.SaveAccount(a => a.CleaningRows = new SettingsNumberCleaningRegex[0]);
+        }
+
+        [Fact]
+        public void TheConnectionCheckerSearchesWhileAConnectWaitsAndTellsAnAnsweringPortFromAClosedOne()
+        {
+            var seen = new List<Enums.ConnectionCheckStatus>();
+            Func<Enums.ConnectionCheckStatus, bool> saw = s => { lock (seen) return seen.Contains(s); };
+            IPConnectionChecker checker = Ui.Run(() => new IPConnectionChecker());
+            checker.Status += (sender, e) => { lock (seen) seen.Add(e.Status); };
+
+            Ui.Run(() => checker.Check("127.0.0.1", app.Ami.Port));
+            Assert.True(Ui.WaitUntil(() => saw(Enums.ConnectionCheckStatus.ConnectionAvailable)));
+
+            // Linux keeps one unaccepted connection for a backlog of 0; with that place taken, the
+            // next connect waits until the listener stops and the port is closed.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start(0);
+            using (var queued = new TcpClient())
+            {
+                queued.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                lock (seen) seen.Clear();
+                Ui.Run(() => checker.Check("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 50));
+                Assert.True(Ui.WaitUntil(() => saw(Enums.ConnectionCheckStatus.Searching)));
+                listener.Stop();
+                Assert.True(Ui.WaitUntil(() => saw(Enums.ConnectionCheckStatus.Timeout)));
+                Assert.False(saw(Enums.ConnectionCheckStatus.ConnectionAvailable));
+            }
+        }
+
+        [Fact]
+        public void TheFileLoggerAppendsEachEntryToTheDaysFileInTheLogFolder()
+        {
+            string folder = Path.GetDirectoryName(Temp("x"));
+            Ui.Run(() => MySettingsProperty.Settings.LogFileLocation = folder);
+            var logger = new BRIRINEXFileLogger();
+            logger.WriteEntry("Initializing LogSystem");
+            logger.WriteEntry("Hotkey", "invalid", System.Diagnostics.EventLogEntryType.Warning, 7);
+            Ui.Run(() => MySettingsProperty.Settings.LogFileLocation = "");
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(folder, "*.log").Single());
+            Assert.Equal(2, lines.Length);
+            Assert.Contains(": Initializing LogSystem", lines[0]);
+            Assert.Equal("[Hotkey] invalid (errorlevel: \"Warning\", ID: 7)", lines[1]);
+        }
+
+        [Fact]
+        public void TheDebugConsoleShowsTheLinesOfTheOnScreenLogger()
+        {
+            var onScreen = (BRIRINEXLogManager)Ui.Field(app.Manager, "_onScreenDebugger");
+            Ui.Run(() => onScreen.WriteEntry("probe line"));
+            Ui.Run(() => app.Manager.ShowDebug());
+            var console = (FormDebugConsole)Ui.Field(app.Manager, "formHistoryDebug");
+            Assert.True(Ui.Run(() => console.Visible && console.tcTabs.SelectedTab == console.tpDebug));
+            string text = Ui.Run(() => console.rtbDebugBox.Text);
+            Assert.Contains("Initializing LogSystem", text);
+            Assert.Contains(": probe line", text);
+            Ui.Run(() => console.Close());
+        }
+    }
+}

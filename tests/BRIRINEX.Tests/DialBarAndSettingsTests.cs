@@ -92,6 +92,29 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void AContactsUriThatDoesNotExistShowsItsMessageInAnErrorBalloon()
+        {
+            string file = Temp("missing.xml");
+            var contacts = (Contacts)Ui.Field(app.Manager, "ManagerContacts");
+            var messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
+            Ui.Run(() =>
+            {
+                MySettingsProperty.Settings.ContactsImportURIenabled = true;
+                MySettingsProperty.Settings.ContactsImportURI = file;
+                app.Manager.TestReloadContacts();
+            });
+            Assert.True(Ui.WaitUntil(() => messaging.pnlInfoMessages.Controls.OfType<InformationMessage>().Any(m => m.lblMessage.Text.StartsWith("Error while loading contacts from specified URI. (Unable to load file " + file + ";"))));
+
+            Ui.Run(() =>
+            {
+                MySettingsProperty.Settings.ContactsImportURIenabled = false;
+                MySettingsProperty.Settings.ContactsImportURI = "";
+                app.Manager.TestReloadContacts();
+            });
+            Assert.True(Ui.WaitUntil(() => contacts.Status == Enums.ContactDatastoreState.Loaded));
+        }
+
+        [Fact]
         public void TheSettingsWindowListsEveryPageAndEachNodeShowsItsPanel()
         {
             Ui.Run(() => app.Manager.ShowSettings());
@@ -134,6 +157,30 @@ namespace BRIRINEX.Tests
 
             Ui.Run(() => MySettingsProperty.Settings.SettingsChangeRequiresReinit = false);
             app.SaveAccount(a => a.CleaningRows = new SettingsNumberCleaningRegex[0]);
+        }
+
+        [Fact]
+        public void DeletingAnAccountOnTheAccountPageRemovesItFromTheSettings()
+        {
+            // The window shows the default callout account's page, so the second account is made the default.
+            Ui.Run(() =>
+            {
+                SettingsAccountWrapper.SaveAccount(new SettingsAccount(2) { Description = "Second", Server = "127.0.0.1", Port = app.Ami.Port, Username = "admin", Password = "secret", Channel = "202", Extension = "202", Context = "from-internal" });
+                MySettingsProperty.Settings.DefaultCalloutAccount = 2;
+                app.Manager.ShowSettings();
+            });
+            var form = (FormConfiguration)Ui.Field(app.Manager, "_formConfiguration");
+            int mark = app.Ami.Mark();
+            Ui.Run(() =>
+            {
+                form.pnlSettings.Controls.OfType<cfsAccount>().Single().btnDelete.PerformClick();
+                form.btnSaveClose.PerformClick();
+            });
+            Assert.Null(Ui.Run(() => SettingsAccountWrapper.GetAccountByID(2)));
+            Assert.Equal("201", Ui.Run(() => SettingsAccountWrapper.GetDefaultCalloutAccount().Extension));
+            Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Login")));
+            Assert.True(Ui.WaitUntil(() => app.Manager.IsConnected()));
+            Ui.Run(() => MySettingsProperty.Settings.SettingsChangeRequiresReinit = false);
         }
 
         [Fact]

@@ -18,6 +18,12 @@ namespace BRIRINEX.Tests
         [InlineData(Keys.F9, false, false, true, "SHIFT + F9")]
         public void SavingTheAccessibilityPageStoresTheChordTypedIntoItsHotkeyBox(Keys key, bool ctrl, bool alt, bool shift, string shown)
         {
+            // Controls belong on the one UI thread, as in the program.
+            Ui.Run(() => TypeAndSave(key, ctrl, alt, shift, shown));
+        }
+
+        private static void TypeAndSave(Keys key, bool ctrl, bool alt, bool shift, string shown)
+        {
             using (cfsAccessibility page = new cfsAccessibility())
             {
                 // Creating the control raises Load, which loads the settings and wires the page.

@@ -27,6 +27,7 @@ namespace BRIRINEX.Tests
             Assert.Equal(account, stored);
             var row = Assert.Single(SettingsAccountWrapper.GetCleaningRows(stored));
             Assert.Equal(Tuple.Create(true, "^\\+", "00"), row);
+            MySettingsProperty.Settings.Accounts = null;
         }
 
         [Fact]
@@ -46,6 +47,8 @@ namespace BRIRINEX.Tests
             while (contacts.Status != Enums.ContactDatastoreState.Loaded && loadError == null && watch.Elapsed < TimeSpan.FromSeconds(20))
                 Thread.Sleep(50);
             File.Delete(file);
+            MySettingsProperty.Settings.ContactsImportURIenabled = false;
+            MySettingsProperty.Settings.ContactsImportURI = "";
 
             Assert.Null(loadError);
             Assert.Equal("Bert", ((DataRow)Assert.Single(contacts.GetContacts("Bert").Rows))["Name"]);

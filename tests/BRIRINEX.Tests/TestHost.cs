@@ -151,6 +151,7 @@ namespace BRIRINEX.Tests
             Ui.Run(() =>
             {
                 My.MySettings.Default.Reset();
+                My.MySettingsProperty.Settings.Accounts = null;
                 My.MySettingsProperty.Settings.HasBeenUpgraded = true;
                 Account = new SettingsAccount(1) { Description = "Test", Server = "127.0.0.1", Port = Ami.Port, Username = "admin", Password = "secret", Channel = "201", Extension = "201", Context = "from-internal", CleaningRows = new SettingsNumberCleaningRegex[0] };
                 SettingsAccountWrapper.SaveAccount(Account);

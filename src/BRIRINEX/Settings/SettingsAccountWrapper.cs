@@ -120,6 +120,8 @@ namespace BRIRINEX.Settings
 						break;
 					}
 				}
+				if (MySettingsProperty.Settings.DefaultCalloutAccount == account.ID)
+					MySettingsProperty.Settings.DefaultCalloutAccount = -1;
 
 				return SettingsAccountWrapper.AppliedActionType.Removed;
 			}

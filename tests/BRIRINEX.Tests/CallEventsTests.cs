@@ -56,11 +56,6 @@ namespace BRIRINEX.Tests
             return File.Exists(output) && File.ReadAllLines(output).Contains(line);
         }
 
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { System.EventArgs.Empty });
-        }
-
         private bool Balloon(System.Func<string, bool> text)
         {
             FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
@@ -99,8 +94,8 @@ namespace BRIRINEX.Tests
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Ringer")), "no ringing balloon with the caller's name");
                 Assert.True(Ui.WaitUntil(() => Ran("ring 0687654321 Ringer 201")), "OnRing did not run with the caller");
                 Assert.False(Ran("clicked 0687654321"));
-                Ui.Run(() => Click(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
-                    .Select(m => (Label)Ui.Field(m, "lblMessage")).Last(l => l.Text == "Incoming call: Ringer")));
+                Ui.Run(() => Ui.Raise(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
+                    .Select(m => (Label)Ui.Field(m, "lblMessage")).Last(l => l.Text == "Incoming call: Ringer"), "OnClick", System.EventArgs.Empty));
                 Assert.True(Ui.WaitUntil(() => Ran("clicked 0687654321")), "a click on the balloon did not run its action");
                 Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.Ringing && tray.Text.EndsWith(" - Ringing")));
 
@@ -167,7 +162,7 @@ namespace BRIRINEX.Tests
 
                 int mark = app.Ami.Mark();
                 // A click on the row lands on its transparent overlay.
-                Ui.Run(() => Click((Control)Ui.Field(row, "tpOverlay")));
+                Ui.Run(() => Ui.Raise((Control)Ui.Field(row, "tpOverlay"), "OnClick", System.EventArgs.Empty));
                 Assert.Contains("Exten=202;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
                 app.Ami.Type("hangup 201");
             }

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRINEX.My;
 using BRIRINEX.Settings;
@@ -28,11 +27,6 @@ namespace BRIRINEX.Tests
             {
                 Ui.Run(() => app.Manager.Connect());
             }
-        }
-
-        private static void Press(Control control, Keys key)
-        {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new KeyEventArgs(key) });
         }
 
         private static string Temp(string name)
@@ -65,7 +59,7 @@ namespace BRIRINEX.Tests
             Ui.Run(() => box.Text = "ann");
             Assert.True(Ui.Run(() => book.Visible));
             Assert.Equal(new[] { "Ann Lee 0301234" }, Ui.Run(() => book.lvSuggest.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text).ToArray()));
-            Ui.Run(() => { Press(box, Keys.Down); Press(box, Keys.Return); });
+            Ui.Run(() => { Ui.Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Down)); Ui.Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Return)); });
             Assert.Equal("0301234", Ui.Run(() => box.Text));
             Assert.False(Ui.Run(() => book.Visible));
 
@@ -74,7 +68,7 @@ namespace BRIRINEX.Tests
             Ui.Run(() =>
             {
                 ListViewItem item = book.lvSuggest.Items[0];
-                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(book.lvSuggest, new object[] { new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 2, item.Bounds.Y + 2, 0) });
+                Ui.Raise(book.lvSuggest, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, item.Bounds.X + 2, item.Bounds.Y + 2, 0));
             });
             Assert.Contains("Exten=0407777;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
             Assert.Equal("0407777", Ui.Run(() => box.Text));

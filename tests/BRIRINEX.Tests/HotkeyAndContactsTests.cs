@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRINEX.Settings;
 using TTT.WindowsControls;
@@ -29,7 +28,7 @@ namespace BRIRINEX.Tests
                 // Creating the control raises Load, which loads the settings and wires the page.
                 page.CreateControl();
                 Keys keyData = key | (ctrl ? Keys.Control : Keys.None) | (alt ? Keys.Alt : Keys.None) | (shift ? Keys.Shift : Keys.None);
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(HotkeyBox(page), new object[] { new KeyEventArgs(keyData) });
+                Ui.Raise(HotkeyBox(page), "OnKeyDown", new KeyEventArgs(keyData));
                 Assert.Equal(shown, HotkeyBox(page).Text);
                 page.SaveSettings();
             }

@@ -61,6 +61,14 @@ namespace BRIRINEX.Tests
             return false;
         }
 
+        /// <summary>
+        /// Raises a control's event as the user's input would, through its protected On... method.
+        /// </summary>
+        public static void Raise(Control control, string onMethod, EventArgs e)
+        {
+            typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
         public static object Field(object target, string name)
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);

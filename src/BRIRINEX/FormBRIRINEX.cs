@@ -180,6 +180,7 @@ namespace BRIRINEX
 			this.HistoryToolStripMenuItem.Click += this.HistoryToolStripMenuItem_Click; 
 			this.SettingsToolStripMenuItem.Click += this.SettingsToolStripMenuItem_Click;
 			this.cbDialToolStripTextBox.KeyPress += this.cbDialToolStripTextBox_KeyPress;
+			this.cbDialToolStripTextBox.Click += this.cbDialToolStripTextBox_Click;
 			this.DisconnectToolStripMenuItem.Click += this.DisconnectToolStripMenuItem_Click;
 			this.ConnectToolStripMenuItem.Click += this.ConnectToolStripMenuItem_Click;
 
@@ -627,6 +628,16 @@ namespace BRIRINEX
 			{
 				Manager.SetupCall(cbDialToolStripTextBox.Text, false, null);
 				e.Handled = true;
+			}
+		}
+
+		private void cbDialToolStripTextBox_Click(object sender, EventArgs e)
+		{
+			// Mono's menu takes the Enter before the box sees it and hands it on as a click of the
+			// box; a mouse click into the box (Windows) comes with its mouse arguments and dials nothing.
+			if (!(e is MouseEventArgs))
+			{
+				Manager.SetupCall(cbDialToolStripTextBox.Text, false, null);
 			}
 		}
 

@@ -86,6 +86,28 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void EnterInTheMenusDialBoxDialsItsNumberOnce()
+        {
+            var menu = (ContextMenuStrip)Ui.Field(app.Form, "cmIconMenuStrip");
+            var dialBox = (ToolStripTextBox)Ui.Field(app.Form, "cbDialToolStripTextBox");
+            int mark = app.Ami.Mark();
+            Ui.Run(() =>
+            {
+                menu.Show(app.Form, 0, 0);
+                dialBox.Text = "0612349999";
+                dialBox.Select();
+                dialBox.Focus();
+                Message enter = Message.Create(dialBox.TextBox.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
+                dialBox.TextBox.PreProcessMessage(ref enter);
+            });
+            Assert.Contains("Exten=0612349999;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
+            System.Threading.Thread.Sleep(500);
+            Assert.Single(app.Ami.LinesSince(mark), l => l.Contains(" Originate:"));
+            app.Ami.Type("hangup 201");
+            Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.LoggedIn));
+        }
+
+        [Fact]
         public void AContactsUriThatDoesNotExistShowsItsMessageInAnErrorBalloon()
         {
             string file = Temp("missing.xml");

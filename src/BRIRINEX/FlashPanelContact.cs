@@ -128,12 +128,19 @@ namespace BRIRINEX
 		{
 			//This call is required by the Windows Form Designer.
 			InitializeComponent();
-			// Click, hover and leave are hooked only on the transparent overlay; it is then
-			// resized to cover Panel1 so clicks on the labels hit it and not the controls beneath.
+			// Click, hover and leave are hooked on the transparent overlay; it is then resized to
+			// cover Panel1 so clicks on the labels hit it and not the controls beneath.
 			AddClickEverywhereHandlers();
 			statusicons = statusIcons;
 			this.tpOverlay.Location = this.Panel1.Location;
 			this.tpOverlay.Size = this.Panel1.Size;
+			// Under X11 (Mono on Linux) a child window shows nothing of its siblings through, so
+			// the overlay would leave the row black; there the row's own controls take its handlers.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				this.tpOverlay.Visible = false;
+				AddAllHandlers(this);
+			}
 		}
 		/// <summary>
 		/// Add handlers so that any click on the control causes the custom Click event to be fired
@@ -147,6 +154,14 @@ namespace BRIRINEX
 		}
 		public void AddAllHandlers(Control c)
 		{
+			c.Click += new EventHandler(ContactPanelItem_Click);
+			c.MouseHover += new EventHandler(ContactPanelItem_MouseHover);
+			c.MouseLeave += new EventHandler(ContactPanelItem_MouseLeave);
+			c.Cursor = Cursors.Hand;
+			foreach (Control child in c.Controls)
+			{
+				AddAllHandlers(child);
+			}
 		}
 		#endregion
 		#region "Properties exposed"

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -138,7 +139,7 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
-        public void FlashPanelRowFollowsAMonitoredExtensionAndAClickDialsIt()
+        public void FlashPanelRowIsDrawnFollowsAMonitoredExtensionAndAClickDialsIt()
         {
             SettingsMonitoringExtension[] before = app.Account.MonitoringExtensions;
             try
@@ -160,15 +161,36 @@ namespace BRIRINEX.Tests
                 app.Ami.Type("presence 202 available");
                 Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn));
 
+                // On screen the row shows its state colour and its light background, not black.
+                Ui.Run(() => panel.ShowMe(true, 10000));
+                Assert.True(Ui.WaitUntil(() => Shown(row.PictureBox1) == Color.Green.ToArgb() && Shown(row.Panel1) == Color.WhiteSmoke.ToArgb()), "the row is not drawn");
+
                 int mark = app.Ami.Mark();
-                // A click on the row lands on its transparent overlay.
-                Ui.Run(() => Ui.Raise((Control)Ui.Field(row, "tpOverlay"), "OnClick", System.EventArgs.Empty));
+                // A click on the row's name: under X11 the row's own controls take the overlay's clicks.
+                Ui.Run(() => Ui.Raise(row.lblName, "OnClick", System.EventArgs.Empty));
                 Assert.Contains("Exten=202;", app.Ami.WaitForLine(mark, l => l.Contains(" Originate:")));
                 app.Ami.Type("hangup 201");
+                Ui.Run(() => panel.Hide());
             }
             finally
             {
                 Monitor(before);
+            }
+        }
+
+        /// <summary>
+        /// The colour that the screen shows in the middle of the control.
+        /// </summary>
+        private static int Shown(Control control)
+        {
+            Point point = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
+            using (var bitmap = new Bitmap(1, 1))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.CopyFromScreen(point, Point.Empty, new Size(1, 1));
+                }
+                return bitmap.GetPixel(0, 0).ToArgb();
             }
         }
 

@@ -147,10 +147,7 @@ namespace BRIRINEX
 		/// </summary>
 		private void AddClickEverywhereHandlers()
 		{
-			this.tpOverlay.Click += new EventHandler(ContactPanelItem_Click);
-			this.tpOverlay.MouseHover += new EventHandler(ContactPanelItem_MouseHover);
-			this.tpOverlay.MouseLeave += new EventHandler(ContactPanelItem_MouseLeave);
-			this.tpOverlay.Cursor = Cursors.Hand;
+			AddAllHandlers(this.tpOverlay);
 		}
 		public void AddAllHandlers(Control c)
 		{

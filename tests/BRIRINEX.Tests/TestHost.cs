@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -185,6 +186,9 @@ namespace BRIRINEX.Tests
 
         public void Dispose()
         {
+            // Mono's ContextMenuStrip leaves the form's components, so the menu is disposed here on its own thread,
+            // lest the finalizers at unload lay it out again.
+            Ui.Run(() => ((Component)Ui.Field(Form, "cmIconMenuStrip")).Dispose());
             Ami.Dispose();
         }
     }

@@ -186,10 +186,20 @@ namespace BRIRINEX.Tests
 
         public void Dispose()
         {
-            // Mono's ContextMenuStrip leaves the form's components, so the menu is disposed here on its own thread,
-            // lest the finalizers at unload lay it out again.
-            Ui.Run(() => ((Component)Ui.Field(Form, "cmIconMenuStrip")).Dispose());
+            // Shuts the program down as RealShutdown does, short of Application.Exit, which would end the UI thread.
+            // Mono's ContextMenuStrip leaves the form's components, so the menu is disposed here too, lest the
+            // finalizers at unload lay it out again.
+            Ui.Run(() =>
+            {
+                Manager.Disconnect();
+                Manager.Dispose();
+                ((Component)Ui.Field(Form, "cmIconMenuStrip")).Dispose();
+            });
             Ami.Dispose();
+            // The events that the logoff and the last hangups still raise reach the UI thread before the unload,
+            // where a late one would wait for ever on a thread that is gone.
+            Thread.Sleep(1000);
+            Ui.Run(() => { });
         }
     }
 

@@ -186,12 +186,11 @@ namespace BRIRINEX.Tests
 
         public void Dispose()
         {
-            // Shuts the program down as RealShutdown does, short of Application.Exit, which would end the UI thread.
-            // Mono's ContextMenuStrip leaves the form's components, so the menu is disposed here too, lest the
-            // finalizers at unload lay it out again.
+            // Shuts the program down as RealShutdown does (Dispose logs off), short of Application.Exit, which would end
+            // the UI thread. Mono's ContextMenuStrip leaves the form's components, so the menu is disposed here too, lest
+            // the finalizers at unload lay it out again.
             Ui.Run(() =>
             {
-                Manager.Disconnect();
                 Manager.Dispose();
                 ((Component)Ui.Field(Form, "cmIconMenuStrip")).Dispose();
             });

@@ -28,7 +28,7 @@ namespace BRIRINEX
 		internal static extern bool GetCursorPos([In][Out] ref BRIRINEX.WindowsIntegration.POINT pt);
 
 		[DllImport("Kernel32.dll", SetLastError=true)]
-		internal static extern int GetPrivateProfileStringA(string section, string key, string def, string retVal, int size, string fileName);
+		internal static extern int GetPrivateProfileStringA(string section, string key, string def, StringBuilder retVal, int size, string fileName);
 
 		[DllImport("user32.dll", CharSet=CharSet.Auto, SetLastError=true)]
 		internal static extern int SendMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);
@@ -37,7 +37,7 @@ namespace BRIRINEX
 		internal static extern int SHAppBarMessage(int swMessage, ref BRIRINEX.WindowsIntegration.APPBARDATA pData);
 
 		[DllImport("Kernel32.dll", CharSet=CharSet.Ansi)]
-		internal static extern long WritePrivateProfileStringA(string section, string key, string val, string fileName);
+		internal static extern int WritePrivateProfileStringA(string section, string key, string val, string fileName);
 	}
 
 	public class NoTabTextBox : TextBox

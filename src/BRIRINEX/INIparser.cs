@@ -51,14 +51,14 @@ public class INIparser
     // Sub-routine to read a value from the Ini file.
     public string GetINIValue(ref string sSection, ref string sKeyName)
     {
-        // A 255-character NUL-filled buffer, so longer values come back truncated.
-        var ret = new string('\0', 255);
+        // A 255-character buffer, so longer values come back truncated.
+        var ret = new System.Text.StringBuilder(255);
         checked
         {
-            NativeMethods.GetPrivateProfileStringA(sSection, sKeyName, defaultReturnValue, ret, (short)ret.Length, filename);
-            // The value ends at the first NUL. A missing key yields DefaultReturnValue rather than
-            // an empty string.
-            return Microsoft.VisualBasic.Strings.Left(ret, Microsoft.VisualBasic.Strings.InStr(1, ret, "\0", Microsoft.VisualBasic.CompareMethod.Binary) - 1);
+            NativeMethods.GetPrivateProfileStringA(sSection, sKeyName, defaultReturnValue, ret, (short)ret.Capacity, filename);
+            // The value ends at the first NUL, where the buffer's text ends. A missing key yields
+            // DefaultReturnValue rather than an empty string.
+            return ret.ToString();
         }
     }
 

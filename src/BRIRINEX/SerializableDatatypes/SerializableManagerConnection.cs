@@ -17,9 +17,9 @@ namespace BRIRINEX.SerializableDatatypes
 		public bool KeepAlive;
 		public bool KeepAliveAfterAuthenticationFailure;
 		/// <summary>
-		/// The connection password is copied in plain text and will appear in any serialized
-		/// output.
+		/// The connection password is copied, but left out of any serialized output.
 		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public string Password;
 		public int PingInterval;
 		public int Port;

@@ -145,15 +145,15 @@ namespace BRIRINEX {
                 string pattern;
                 bool flag2 = aboutExtension.Contains("/");
                 if (flag2) {
-                    // With "SIP|IAX/201", the pattern becomes ^(SIP|IAX)/SIP|IAX/201..., because
-                    // the whole value, protocol list included, is appended again after the slash.
+                    // With "SIP|IAX/201", the pattern becomes ^(SIP|IAX)/201..., the protocol list
+                    // before the slash and the extension after it.
                     bool flag3 = aboutExtension.Substring(0, aboutExtension.IndexOf("/")).Contains("|");
                     if (flag3) {
                         pattern = string.Concat(new string[] {
                             "(^(",
                             string.Join("|", this.ProtocolSeperator(aboutExtension.Substring(0, aboutExtension.IndexOf("/")))),
                             ")/",
-                            aboutExtension,
+                            aboutExtension.Substring(aboutExtension.IndexOf("/") + 1),
                             "(-.*)?$)"
                         });
                     } else {

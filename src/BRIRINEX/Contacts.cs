@@ -148,6 +148,8 @@ namespace BRIRINEX {
 					DataView dv = new DataView(dsURIContacts.Tables["Contact"]);
 					dv.RowFilter = "Numbers IS NOT NULL";
 					var x = dv.ToTable();
+					dsURIContacts.Tables["Contact"].Clear();
+					dsURIContacts.Tables["Contact"].Merge(x);
 				} catch(Exception ex) {
 					// Appends rather than assigns so an earlier Outlook error message is kept.
 					returnData.ErrorInfo.ErrorMessage += "Error while loading contacts from specified URI. (" + ex.Message + ")";

@@ -65,22 +65,24 @@ namespace BRIRINEX
                 outputuri = Strings.Replace(outputuri, "%%usadate%%", parameters.TimeOfEvent.ToString("MM/dd/yyyy"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%asiadate%%", parameters.TimeOfEvent.ToString("yyyy-MM-dd"), 1, -1, CompareMethod.Text);
 
-                // Newer mapped but formatted versions
+                // Newer mapped but formatted versions; month and minute, 12 and 24 hours differ in
+                // case only, so those match case-sensitively. The one-letter codes take "%" so they
+                // are read as custom formats, not as standard patterns.
                 outputuri = Strings.Replace(outputuri, "%%yy%%", parameters.TimeOfEvent.ToString("yy"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%yyyy%%", parameters.TimeOfEvent.ToString("yyyy"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%M%%", parameters.TimeOfEvent.ToString("M"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%MM%%", parameters.TimeOfEvent.ToString("MM"), 1, -1, CompareMethod.Text);
+                outputuri = Strings.Replace(outputuri, "%%M%%", parameters.TimeOfEvent.ToString("%M"), 1, -1, CompareMethod.Binary);
+                outputuri = Strings.Replace(outputuri, "%%MM%%", parameters.TimeOfEvent.ToString("MM"), 1, -1, CompareMethod.Binary);
                 outputuri = Strings.Replace(outputuri, "%%MMM%%", parameters.TimeOfEvent.ToString("MMM"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%MMMM%%", parameters.TimeOfEvent.ToString("MMMM"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%d%%", parameters.TimeOfEvent.ToString("d"), 1, -1, CompareMethod.Text);
+                outputuri = Strings.Replace(outputuri, "%%d%%", parameters.TimeOfEvent.ToString("%d"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%dd%%", parameters.TimeOfEvent.ToString("dd"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%ddd%%", parameters.TimeOfEvent.ToString("ddd"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%dddd%%", parameters.TimeOfEvent.ToString("dddd"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%HH%%", parameters.TimeOfEvent.ToString("HH"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%hh%%", parameters.TimeOfEvent.ToString("hh"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%m%%", parameters.TimeOfEvent.ToString("m"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%mm%%", parameters.TimeOfEvent.ToString("mm"), 1, -1, CompareMethod.Text);
-                outputuri = Strings.Replace(outputuri, "%%s%%", parameters.TimeOfEvent.ToString("s"), 1, -1, CompareMethod.Text);
+                outputuri = Strings.Replace(outputuri, "%%HH%%", parameters.TimeOfEvent.ToString("HH"), 1, -1, CompareMethod.Binary);
+                outputuri = Strings.Replace(outputuri, "%%hh%%", parameters.TimeOfEvent.ToString("hh"), 1, -1, CompareMethod.Binary);
+                outputuri = Strings.Replace(outputuri, "%%m%%", parameters.TimeOfEvent.ToString("%m"), 1, -1, CompareMethod.Binary);
+                outputuri = Strings.Replace(outputuri, "%%mm%%", parameters.TimeOfEvent.ToString("mm"), 1, -1, CompareMethod.Binary);
+                outputuri = Strings.Replace(outputuri, "%%s%%", parameters.TimeOfEvent.ToString("%s"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%ss%%", parameters.TimeOfEvent.ToString("ss"), 1, -1, CompareMethod.Text);
                 outputuri = Strings.Replace(outputuri, "%%tt%%", parameters.TimeOfEvent.ToString("tt"), 1, -1, CompareMethod.Text);
             }

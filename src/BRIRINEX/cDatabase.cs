@@ -198,7 +198,7 @@ namespace BRIRINEX
         {
             DataSet ds;
             if (showErrors)
-                ds = this.ExecuteQuery(query);
+                ds = this.ExecuteQuery(query, true);
             else
             {
                 string errorString = "";
@@ -231,7 +231,7 @@ namespace BRIRINEX
         {
             DataSet ds;
             if (showErrors)
-                ds = this.ExecuteQuery(query);
+                ds = this.ExecuteQuery(query, true);
             else
             {
                 string errorString = "";
@@ -264,7 +264,7 @@ namespace BRIRINEX
         {
             DataSet ds;
             if (showErrors)
-                ds = this.ExecuteQuery(query);
+                ds = this.ExecuteQuery(query, true);
             else
             {
                 string errorString = "";
@@ -580,7 +580,7 @@ namespace BRIRINEX
         public T GetFirstField<T>(string query, T valueOnNoRow = default(T))
         {
             DataSet ds = this.ExecuteQuery(query);
-            if (ds == null || ds.Tables.Count < 0 || ds.Tables[0].Rows.Count == 0)
+            if (ds == null || ds.Tables.Count < 1 || ds.Tables[0].Rows.Count == 0)
                 return valueOnNoRow;
             else
                 return Conversions.ToGenericParameter<T>(ds.Tables[0].Rows[0][0]);
@@ -589,7 +589,7 @@ namespace BRIRINEX
         public DataRow GetFirstRow(string sQuery, DataRow valueOnNoRow = null)
         {
             DataSet ds = ExecuteQuery(sQuery);
-            if (ds.Tables[0].Rows.Count == 0)
+            if (ds == null || ds.Tables.Count < 1 || ds.Tables[0].Rows.Count == 0)
                 return valueOnNoRow;
             else
                 return ds.Tables[0].Rows[0];

@@ -34,7 +34,7 @@ namespace BRIRINEX.Tests
         public void ContactsFromAnXmlFileAreFoundByName()
         {
             string file = Path.Combine(Path.GetTempPath(), "bririnex-contacts-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(file, "<Contacts><Contact><Name>Anna O'Neil</Name><Company>Harbour</Company></Contact><Contact><Name>Bert</Name><Company>Mill</Company></Contact></Contacts>");
+            File.WriteAllText(file, "<Contacts><Contact><Name>Anna O'Neil</Name><Company>Harbour</Company><Numbers><NumberInfo><Number>0201</Number></NumberInfo></Numbers></Contact><Contact><Name>Bert</Name><Company>Mill</Company><Numbers><NumberInfo><Number>0202</Number></NumberInfo></Numbers></Contact></Contacts>");
             MySettingsProperty.Settings.ContactsImportFromOutlook = false;
             MySettingsProperty.Settings.ContactsImportURIenabled = true;
             MySettingsProperty.Settings.ContactsImportURI = new Uri(file).AbsoluteUri;

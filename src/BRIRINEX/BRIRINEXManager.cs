@@ -623,6 +623,14 @@ namespace BRIRINEX
                 }
                 else
                 {
+                    // A connection that is still kept alive stops reconnecting and raising events
+                    // before a new one takes its place.
+                    if (_bririnexAsteriskConnection != null)
+                    {
+                        bririnexCurrentStateManager.Dispose();
+                        _bririnexAsteriskConnection.Logoff();
+                    }
+
                     _bririnexAsteriskConnection = new ManagerConnection(defAcc.Server, defAcc.Port, defAcc.Username, defAcc.Password);
 
                     // Uses a comma as the separator when several channel variables go out in one
@@ -709,7 +717,8 @@ namespace BRIRINEX
                     if (!string.IsNullOrEmpty(numberParam))
                     {
                         //try to determine who made the call, regex match: /^.*\/CALLNR-.*$/
-                        hangupCall.Channel = string.Format("/^.*\\/{0}-.*$/", numberParam);
+                        // The number is escaped, so the link's text matches only itself.
+                        hangupCall.Channel = string.Format("/^.*\\/{0}-.*$/", Regex.Escape(numberParam));
                         ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds); 
                         // No channel named after the number: the originated channel is looked up
                         // by its BririnexOriginated variable below.
@@ -748,7 +757,8 @@ namespace BRIRINEX
                                 // builds it. For "0201234567:201", element 0 is the dialled number
                                 // and element 1 is the caller's own extension. A channel without
                                 // the variable gives null here, and the ?. operators make the
-                                // comparisons below false instead of throwing.
+                                // comparisons below false instead of throwing; a value without a
+                                // colon has no element 1, which ElementAtOrDefault makes null.
                                 string[] contextVariables = contextVariableOfChannel?.Split(':');
 
                                 if(!string.IsNullOrEmpty(numberParam))
@@ -767,7 +777,7 @@ namespace BRIRINEX
                                 {
                                     // With no number given, the first channel originated from the
                                     // default account's extension is hung up.
-                                    if (contextVariables?.ElementAt(1) == defAccount.Extension)
+                                    if (contextVariables?.ElementAtOrDefault(1) == defAccount.Extension)
                                     {
                                         hangupCall.Channel = channelID;
 
@@ -825,11 +835,11 @@ namespace BRIRINEX
                     // never start another Connect.
                     if (!delayed)
                     {
-                        Connect();
                         // Picked up by bririnexCurrentStateManager_ConnectionStatusChanged once the
-                        // login succeeds. True here only means the call was queued, not that it
-                        // was placed.
+                        // login succeeds, so it is queued before the connect raises that event.
+                        // True here only means the call was queued, not that it was placed.
                         dialAfterConnect = phoneNumber;
+                        Connect();
                         successfullOrNew = true;
                     }
                     else
@@ -1154,13 +1164,13 @@ namespace BRIRINEX
                         ExtensionStateResponse esr = (ExtensionStateResponse)response;
 
                         // Presence only overrides the phone state while the phone is idle-like. In
-                        // Use, Unavailable, On Hold, Ringing and Ring-in-use always win over a
+                        // Use, Busy, Unavailable, On Hold, Ringing and Ring-in-use always win over a
                         // pause.
                         if (!string.IsNullOrWhiteSpace(localPauseStatus))
                         { 
                             // On Hold and Ring-in-use are checked here as well, so a paused user
                             // on hold still shows the call state.
-                            if(esr.Status != (int) Enums.AsteriskStatusValues.Unavailable && esr.Status != (int) Enums.AsteriskStatusValues.Inuse 
+                            if(esr.Status != (int) Enums.AsteriskStatusValues.Unavailable && esr.Status != (int) Enums.AsteriskStatusValues.Inuse && esr.Status != (int) Enums.AsteriskStatusValues.Busy
                                 && esr.Status != (int) Enums.AsteriskStatusValues.OnHold && esr.Status != (int)Enums.AsteriskStatusValues.Ringing
                                 && esr.Status != (int)Enums.AsteriskStatusValues.Ringinuse)
                             {
@@ -1995,7 +2005,7 @@ namespace BRIRINEX
 
 
                 // The presence of a monitored extension is checked first. Any value other than
-                // exactly "available" in the "Status" attribute shows the extension as Busy and
+                // exactly "available" in the "state" attribute shows the extension as Busy and
                 // skips the channel state.
                 PresenceStateAction presenceAction = new PresenceStateAction(e.AboutExtension);
 
@@ -2004,7 +2014,7 @@ namespace BRIRINEX
                     ManagerResponse localPresenceResponse = _bririnexAsteriskConnection.SendAction(presenceAction, 1 * Seconds);
 
                     string localPauseStatus = "";
-                    localPresenceResponse.Attributes.TryGetValue("Status", out localPauseStatus);
+                    localPresenceResponse.Attributes.TryGetValue("state", out localPauseStatus);
                     if (localPauseStatus != "available")
                     {
                         UpdateFlashPanel(e.AboutExtension, Enums.ApplicationStatus.Busy);
@@ -2073,14 +2083,14 @@ namespace BRIRINEX
                 UserAttachedEventPostponedHandler uaeph = null;
                 if (e.CallDirection == Enums.StateManager.CallDirection.CallIn)
                 {
-                    // Both directions register the click as OnBalloonClickOnRing. Only the unique
-                    // id differs: incoming uses the destination id, outgoing uses the source id.
+                    // Incoming registers the click as OnBalloonClickOnRing with the destination id,
+                    // outgoing as OnBalloonClickOnOutgoingCall with the source id.
                     uaeph = UserAttachedEventPostponedHandler.Generate(Enums.SettingsBRIRINEXEventType.OnBalloonClickOnRing, account, new UserAttachedEventParameters(otherParty, ownExtension, -1, dialEvent.DestUniqueId, DateTime.Now));
                 }
                 else if (e.CallDirection == Enums.StateManager.CallDirection.CallOut)
                 {
                     string dialEventFetchedid = GenericFunctions.GetValueFromMultiversionObject(dialEvent.SrcUniqueId, dialEvent.UniqueId);
-                    uaeph = UserAttachedEventPostponedHandler.Generate(Enums.SettingsBRIRINEXEventType.OnBalloonClickOnRing, account, new UserAttachedEventParameters(otherParty, ownExtension, -1, dialEventFetchedid, DateTime.Now));
+                    uaeph = UserAttachedEventPostponedHandler.Generate(Enums.SettingsBRIRINEXEventType.OnBalloonClickOnOutgoingCall, account, new UserAttachedEventParameters(otherParty, ownExtension, -1, dialEventFetchedid, DateTime.Now));
                 }
 
                 string mprefix = "";
@@ -2147,7 +2157,7 @@ namespace BRIRINEX
                 UpdateTrayConnectionStatus();
 
                 //Only let inbound call be handled
-                if (e.CallDirection == Enums.StateManager.CallDirection.CallIn && bririnexCallLogger.CallHasUpEvent(hangupEvent.UniqueId))
+                if (e.CallDirection == Enums.StateManager.CallDirection.CallIn && bririnexCallLogger != null && bririnexCallLogger.CallHasUpEvent(hangupEvent.UniqueId))
                 {
 
 
@@ -2208,11 +2218,11 @@ namespace BRIRINEX
 
         private UserAttachedEventParameters BuildEventParameters(string uniqueId, CallLeg ownExtension)
         {
-            DataSet dialDataset = bririnexCallLogger.FindDialByAsteriskID(uniqueId);
+            DataSet dialDataset = bririnexCallLogger?.FindDialByAsteriskID(uniqueId);
             CallLeg otherParty = null;
             // Only the first logged dial with this Asterisk id supplies the other party. Without a
-            // match, the other party stays null.
-            if (dialDataset.Tables[0] != null && dialDataset.Tables[0].Rows.Count > 0)
+            // match or a call log, the other party stays null.
+            if (dialDataset != null && dialDataset.Tables[0] != null && dialDataset.Tables[0].Rows.Count > 0)
             {
                 DataRow row = dialDataset.Tables[0].Rows[0];
                 otherParty = new CallLeg(TTT.database.Generic.dStr(row["callerID"]), TTT.database.Generic.dStr(row["callerName"]));

@@ -271,7 +271,7 @@ namespace BRIRINEX
 		{
 			// Every originate response is registered as an outgoing call before subscribers are
 			// told.
-			bririnexCallLogger.LogCallRegistration(e, StateManager.CallDirection.CallOut);
+			bririnexCallLogger?.LogCallRegistration(e, StateManager.CallDirection.CallOut);
 			if (OriginateResponseReceived != null)
 			{
 				OriginateResponseReceived(this, new OriginateResponseReceivedEventArgs(e));
@@ -280,9 +280,10 @@ namespace BRIRINEX
 
 		private void Monitoring_DBGetResponse(object sender, DBGetResponseEvent e)
 		{
-			if (e.Val == "YES")
+			// The flash panel is the manager's, which shows the extension busy on this event.
+			if (e.Val == "YES" && ExtensionStateChanged != null)
 			{
-				mPanelFlash.SetExtensionState(e.Key, ApplicationStatus.Busy, true);
+				ExtensionStateChanged(this, new ExtensionStateChangedEventArgs(e.Key, ApplicationStatus.Busy, false));
 			}
 		}
 
@@ -330,7 +331,7 @@ namespace BRIRINEX
 					callDirection = StateManager.CallDirection.CallOut;
 				}
 
-				bririnexCallLogger.LogCallRegistration(e, callDirection);
+				bririnexCallLogger?.LogCallRegistration(e, callDirection);
 				string exten;
 				exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
 				
@@ -364,15 +365,15 @@ namespace BRIRINEX
 				{
 					callDirection = StateManager.CallDirection.CallOut;
 				}
-				else if (Operators.CompareString(eChannelStateDesc, "Up", false) == 0 || Operators.CompareString(e.ChannelState, "6", false) == 0)
+				else if ((Operators.CompareString(eChannelStateDesc, "Up", false) == 0 || Operators.CompareString(e.ChannelState, "6", false) == 0) && bririnexCallLogger != null)
 				{
 					// Up (6) says nothing about direction, so the direction recorded earlier for
-					// the same UniqueId is reused.
+					// the same UniqueId is reused; without a call log it stays Undefined.
 					callDirection = (StateManager.CallDirection)bririnexCallLogger.GetCallDirection(e.UniqueId);
 				}
 
 				// This state change is logged only after the direction lookup has run.
-				bririnexCallLogger.LogStateChange(e);
+				bririnexCallLogger?.LogStateChange(e);
 				if (OwnExtensionStateChanged != null)
 				{
 					OwnExtensionStateChanged(this, new OwnExtensionStateChangedEventArgs(eventuser, exten, e.CallerIdName, callDirection, e, StateManager.StatusChangedType.ByNewState));
@@ -398,7 +399,7 @@ namespace BRIRINEX
 				var callDirection = StateManager.CallDirection.Undefined;
 				// Direction comes from the first dial registered under this UniqueId. No row keeps
 				// Undefined.
-				var callDirectionData = bririnexCallLogger.FindFirstDialByAsteriskID(e.UniqueId);
+				var callDirectionData = bririnexCallLogger?.FindFirstDialByAsteriskID(e.UniqueId);
 				if (callDirectionData != null)
 				{
 					try
@@ -413,7 +414,7 @@ namespace BRIRINEX
 					}
 				}
 
-				bririnexCallLogger.LogStateChange(e);
+				bririnexCallLogger?.LogStateChange(e);
 				string exten;
 				exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
 				if (OwnExtensionStateChanged != null)

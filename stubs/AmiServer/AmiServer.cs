@@ -238,7 +238,7 @@ namespace AmiServer
                     var provider = Get("Provider") ?? "";
                     string presence;
                     lock (Pbx) if (!Presence.TryGetValue(provider.Substring(provider.IndexOf(':') + 1), out presence)) presence = "not_set";
-                    Reply("Success", "Message", "Presence State", "State", presence, "Status", presence);
+                    Reply("Success", "Message", "Presence State", "State", presence);
                     break;
                 }
                 case "getvar":

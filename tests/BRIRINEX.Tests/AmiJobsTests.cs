@@ -1,4 +1,9 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using System.Xml.Serialization;
+using AsterNET.Manager;
+using BRIRINEX.SerializableDatatypes;
 using BRIRINEX.Settings;
 using Xunit;
 
@@ -37,6 +42,23 @@ namespace BRIRINEX.Tests
             Ui.Run(() => app.Manager.Connect());
             Assert.True(Ui.Run(() => app.Manager.IsConnected()));
             Assert.Equal(Enums.ApplicationStatus.LoggedIn, Ui.Run(() => app.Manager.GetStatus()));
+
+            // A connect while connected logs the old connection off before the new one logs in.
+            mark = app.Ami.Mark();
+            Ui.Run(() => app.Manager.Connect());
+            Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Logoff")));
+            Assert.True(Ui.Run(() => app.Manager.IsConnected()));
+        }
+
+        [Fact]
+        public void ASerializedConnectionLeavesThePasswordOut()
+        {
+            var copy = new SerializableManagerConnection();
+            Ui.Run(() => copy.LoadByManagerConnection((ManagerConnection)Ui.Field(app.Manager, "_bririnexAsteriskConnection")));
+            var xml = new StringWriter();
+            new XmlSerializer(typeof(SerializableManagerConnection)).Serialize(xml, copy);
+            Assert.Contains("<Username>admin</Username>", xml.ToString());
+            Assert.DoesNotContain("secret", xml.ToString());
         }
 
         [Fact]
@@ -70,6 +92,21 @@ namespace BRIRINEX.Tests
             int mark = app.Ami.Mark();
             Ui.Run(() => app.Manager.StartupBRIRINEX(new ReadOnlyCollection<string>(new[] { "callto:hangup/0612345678" }), false));
             Assert.True(app.Ami.WaitForLine(mark, l => l.Contains(" GetVar:") && l.Contains("BririnexOriginated")) != null, string.Join("\n", app.Ami.LinesSince(mark - 30)));
+            Assert.NotNull(app.Ami.WaitForLine(mark, l => l.StartsWith("event Hangup:") && l.Contains("SIP/201-")));
+            Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.LoggedIn));
+        }
+
+        [Fact]
+        public void HangupMatchesTheLinksNumberLiterallyAndFallsBackPastAVariableWithoutColon()
+        {
+            int mark = app.Ami.Mark();
+            Ui.Run(() => app.Manager.EndCall("+31201234567"));
+            Assert.EndsWith("Channel=/^.*\\/\\+31201234567-.*$/", app.Ami.WaitForLine(mark, l => l.Contains(" Hangup:")));
+
+            Ui.Run(() => app.Manager.SetupCall("0612345678", false, new Dictionary<string, string> { { "BririnexOriginated", "0612345678" } }));
+            Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.InCall));
+            mark = app.Ami.Mark();
+            Ui.Run(() => app.Manager.EndCall());
             Assert.NotNull(app.Ami.WaitForLine(mark, l => l.StartsWith("event Hangup:") && l.Contains("SIP/201-")));
             Assert.True(Ui.WaitUntil(() => app.Manager.GetStatus() == Enums.ApplicationStatus.LoggedIn));
         }

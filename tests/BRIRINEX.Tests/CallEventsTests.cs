@@ -1,9 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AsterNET.Manager;
+using AsterNET.Manager.Event;
 using BRIRINEX.Enums;
 using BRIRINEX.Settings;
 using Xunit;
@@ -55,6 +58,11 @@ namespace BRIRINEX.Tests
         private bool Ran(string line)
         {
             return File.Exists(output) && File.ReadAllLines(output).Contains(line);
+        }
+
+        private static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
         }
 
         private bool Balloon(System.Func<string, bool> text)
@@ -118,6 +126,7 @@ namespace BRIRINEX.Tests
                 Runs("connected %%OWNID%%", SettingsBRIRINEXEventType.OnAccountConnected),
                 Runs("logoff %%OWNID%%", SettingsBRIRINEXEventType.OnAccountLogoff),
                 Runs("dialed %%CALLERID%% %%OWNID%%", SettingsBRIRINEXEventType.OnOriginated),
+                Runs("outclick %%CALLERID%%", SettingsBRIRINEXEventType.OnBalloonClickOnOutgoingCall),
                 new UserAttachedEventDefinition("#PAUSE", SettingsBRIRINEXEventType.OnOriginated),
             }, () =>
             {
@@ -131,6 +140,9 @@ namespace BRIRINEX.Tests
                 Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" QueuePause:") && l.Contains("Interface=local/201@from-internal/n;") && l.Contains("Paused=true")));
                 Assert.True(Ui.WaitUntil(() => Ran("dialed 0612345678 201")), "OnOriginated did not run with the dialed number");
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text.StartsWith("Outgoing call: "))), "no outgoing call balloon");
+                Ui.Run(() => Ui.Raise((Label)Ui.Field(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
+                    .Last(m => ((Label)Ui.Field(m, "lblMessage")).Text.StartsWith("Outgoing call: ")), "lblMessage"), "OnClick", System.EventArgs.Empty));
+                Assert.True(Ui.WaitUntil(() => File.Exists(output) && File.ReadAllLines(output).Any(l => l.StartsWith("outclick "))), "a click on the outgoing balloon did not run its action");
                 StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
                 Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.InCall));
                 app.Ami.Type("hangup 201");
@@ -160,6 +172,14 @@ namespace BRIRINEX.Tests
                 Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.Busy), "away: " + row.CurrentState);
                 app.Ami.Type("presence 202 available");
                 Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn));
+                // A database answer YES for the extension shows it busy.
+                var connection = (ManagerConnection)Ui.Field(app.Manager, "_bririnexAsteriskConnection");
+                ((System.EventHandler<DBGetResponseEvent>)connection.GetType().GetField("DBGetResponse", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(connection))
+                    .Invoke(connection, new DBGetResponseEvent { Key = "202", Val = "YES" });
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.Busy), "database busy: " + row.CurrentState);
+                app.Ami.Type("presence 202 away");
+                app.Ami.Type("presence 202 available");
+                Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn));
 
                 // On screen the row shows its state colour and its light background, not black.
                 Ui.Run(() => panel.ShowMe(true, 10000));
@@ -176,6 +196,54 @@ namespace BRIRINEX.Tests
             {
                 Monitor(before);
             }
+        }
+
+        [Fact]
+        public void IncomingCallRingsForAnExtensionWithAProtocolListAndWithoutTheCallLog()
+        {
+            var states = (BRIRINEXStateManager)Ui.Field(app.Manager, "_bririnexCurrentStateManager");
+            object logger = Ui.Field(app.Manager, "bririnexCallLogger");
+            var hungUp = new List<string>();
+            BRIRINEXStateManager.OwnExtensionStateChangedEventHandler told = (sender, e) =>
+            {
+                if (e.EventType == Enums.StateManager.StatusChangedType.ByHangup)
+                    lock (hungUp) hungUp.Add(((HangupEvent)e.TriggeringEvent).Attributes["connectedlinenum"]);
+            };
+            states.OwnExtensionStateChanged += told;
+            try
+            {
+                app.SaveAccount(a => a.Extension = "SIP|IAX/201");
+                app.Ami.Type("ring 201 0687650001 Listed");
+                Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Listed")), "no ringing balloon for SIP|IAX/201");
+                app.Ami.Type("hangup 201");
+                Assert.True(Ui.WaitUntil(() => { lock (hungUp) return hungUp.Contains("0687650001"); }));
+                app.SaveAccount(a => a.Extension = "201");
+
+                // The call log database could not be opened at start.
+                SetField(app.Manager, "bririnexCallLogger", null);
+                SetField(states, "bririnexCallLogger", null);
+                app.Ami.Type("ring 201 0687650002 Unlogged");
+                Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Unlogged")), "no ringing balloon without the call log");
+                app.Ami.Type("answer 201");
+                app.Ami.Type("hangup 201");
+                Assert.True(Ui.WaitUntil(() => { lock (hungUp) return hungUp.Contains("0687650002"); }), "the hang-up was not told without the call log");
+            }
+            finally
+            {
+                states.OwnExtensionStateChanged -= told;
+                app.SaveAccount(a => a.Extension = "201");
+                SetField(app.Manager, "bririnexCallLogger", logger);
+                SetField(states, "bririnexCallLogger", logger);
+            }
+        }
+
+        [Fact]
+        public void EventTemplatesFillEachDateAndTimeCodeWithItsOwnPart()
+        {
+            var parameters = new UserAttachedEventParameters(new CallLeg("0612345678"), new CallLeg("201"), -1, "", new DateTime(2026, 3, 4, 15, 7, 9));
+            SettingsAccount account = app.Account;
+            UserAttachedEventHelper.FireEvent(Runs("at %%M%% %%MM%% %%m%% %%mm%% %%d%% %%s%% %%hh%% %%HH%%", SettingsBRIRINEXEventType.OnRing), ref parameters, ref account);
+            Assert.True(Ui.WaitUntil(() => Ran("at 3 03 7 07 4 9 03 15")), File.Exists(output) ? File.ReadAllText(output) : "nothing ran");
         }
 
         /// <summary>

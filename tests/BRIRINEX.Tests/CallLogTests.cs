@@ -108,6 +108,16 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void AFailingQueryGivesTheFirstRowsDefaultOrTheErrorWhenErrorsAreShown()
+        {
+            var db = new cDatabase("test");
+            db.CreateConnectionString(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bririnex-" + Guid.NewGuid().ToString("N") + ".dat"));
+            Assert.Null(db.GetFirstRow("SELECT * FROM Missing"));
+            Assert.Equal(-1L, db.getFirstFieldAsLong("SELECT * FROM Missing", false));
+            Assert.ThrowsAny<Exception>(() => db.getFirstFieldAsLong("SELECT * FROM Missing", true));
+        }
+
+        [Fact]
         public void CallHasUpEventOnlyForAnIncomingCallThatWasAnswered()
         {
             var logger = (CallLogger)Ui.Field(app.Manager, "bririnexCallLogger");

@@ -34,6 +34,7 @@ namespace BRIRINEX
         {
             this.Shown += frmMessaging_Shown;
             this.showTimer = new System.Timers.Timer();
+            this.showTimer.Elapsed += ShowTimer_Elapsed;
             this.InitializeComponent();
         }
 
@@ -62,9 +63,6 @@ namespace BRIRINEX
                     this.showTimer.Stop();
                     this.showTimer.Interval = timeout;
                     this.showTimer.Start();
-                    // The handler is added again on every timed show, so after n timed shows one
-                    // Elapsed runs the hide n times.
-                    this.showTimer.Elapsed += ShowTimer_Elapsed;
                 }
             }
             else
@@ -80,7 +78,8 @@ namespace BRIRINEX
         /// </summary>
         private void ShowTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-
+            // Stopping first means one timed show hides the window once.
+            this.showTimer.Stop();
             try
             {
                 DlgPanelVisible d = new DlgPanelVisible(ShowMe);

@@ -25,6 +25,18 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void AWindowShownWithoutTimeoutAfterATimedShowStaysUp()
+        {
+            var messaging = Ui.Run(() => new FormMessaging());
+            Ui.Run(() => messaging.ShowBalloon(Enums.BalloonType.InfoBalloon, "short", "Short", null, 300));
+            Assert.True(Ui.WaitUntil(() => !messaging.Visible, 5000));
+            Ui.Run(() => messaging.ShowMe(true, -1));
+            Thread.Sleep(1000);
+            Assert.True(Ui.Run(() => messaging.Visible));
+            Ui.Run(() => messaging.Dispose());
+        }
+
+        [Fact]
         public void TheFlashPanelHidesAgainAfterItsTimeout()
         {
             var panel = Ui.Run(() => new FrmFlashPanel());

@@ -148,13 +148,16 @@ namespace BRIRINEX
         }
 
         /// <summary>
-        /// Closing only hides the form, so the history and debug text stay in memory until the
-        /// process ends.
+        /// Closing by the user only hides the form, so the history and debug text stay in memory
+        /// until the process ends; an application exit or shutdown closes it.
         /// </summary>
         private void frmDebugConsole_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            this.Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
         }
 
         public AsteriskHistoryItem[] Export()

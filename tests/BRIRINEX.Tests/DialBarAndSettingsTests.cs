@@ -255,5 +255,18 @@ namespace BRIRINEX.Tests
             Assert.Contains(": probe line", text);
             Ui.Run(() => console.Close());
         }
+
+        [Fact]
+        public void TheDebugConsoleHidesOnTheUsersCloseAndLetsAnApplicationExitThrough()
+        {
+            Ui.Run(() => app.Manager.ShowDebug());
+            var console = (FormDebugConsole)Ui.Field(app.Manager, "formHistoryDebug");
+            var byUser = new FormClosingEventArgs(CloseReason.UserClosing, false);
+            var byExit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            Ui.Run(() => Ui.Raise(console, "OnFormClosing", byUser));
+            Ui.Run(() => Ui.Raise(console, "OnFormClosing", byExit));
+            Assert.True(byUser.Cancel);
+            Assert.False(byExit.Cancel);
+        }
     }
 }

@@ -67,7 +67,7 @@ namespace BRIRINEX.Tests
         /// </summary>
         public static void Raise(Control control, string onMethod, EventArgs e)
         {
-            typeof(Control).GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(onMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
         public static object Field(object target, string name)

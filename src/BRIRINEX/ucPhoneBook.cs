@@ -115,6 +115,9 @@ namespace BRIRINEX
         // Tab through following phone numbers
         public void suggest_up()
         {
+            if (lvSuggest.Items.Count == 0)
+                return;
+
             // Nothing selected, so select the first if available
             if (_selectedIndex == -1)
                 _selectedIndex = 0;
@@ -135,6 +138,9 @@ namespace BRIRINEX
 
         public void suggest_down()
         {
+            if (lvSuggest.Items.Count == 0)
+                return;
+
             if (_selectedIndex < lvSuggest.Items.Count - 1)
                 _selectedIndex += 1;
 

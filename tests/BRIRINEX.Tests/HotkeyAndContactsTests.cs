@@ -46,6 +46,22 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void UpAndDownInAnEmptySuggestionListSelectNothing()
+        {
+            Ui.Run(() =>
+            {
+                using (ucPhoneBook book = new ucPhoneBook())
+                {
+                    book.SetContactFunction(filter => new System.Data.DataTable());
+                    book.DoSuggest("zz");
+                    book.suggest_up();
+                    book.suggest_down();
+                    Assert.Null(book.GetSelectedValue());
+                }
+            });
+        }
+
+        [Fact]
         public void JoinedContactNumbersLoseTheTrailingSeparator()
         {
             NumberInfo[] numbers = { new NumberInfo("0301234", Enums.NumberType.Home), new NumberInfo("0171555", Enums.NumberType.Mobile) };

@@ -81,10 +81,11 @@ namespace BRIRINEX
 
 		private void frmBRIRINEX_Load(object sender, System.EventArgs e)
 		{
-			// Close() does not stop this method, so the setup below still runs after it.
+			// Close() runs RealShutdown, which drops the Manager, so the setup below is skipped.
 			if (!this.AllowStart)
 			{
 				this.Close();
+				return;
 			}
 			InitializeSuggestBox();
 			InitMenuActions();
@@ -462,6 +463,7 @@ namespace BRIRINEX
 				{
 					Manager = new BRIRINEXManager();
 					InitializeForm();
+					Manager.ConnectionStatusChanged += Manager_ConnectionStatusChanged;
 				}
 				return Manager.DoDiagnosticsAndRestore();
 			}

@@ -194,9 +194,9 @@ namespace BRIRINEX
 
 		private void SettingsChanged(object sender, SettingsChangedEventArgs e)
 		{
-			// The Save button follows the latest report from any panel, so one panel reporting no
-			// change disables it even if another panel changed.
-			btnSaveClose.Enabled = e.Changed;
+			// The Save button stays enabled once any panel reports a change, so a later report of
+			// no change from another panel does not disable it.
+			btnSaveClose.Enabled = btnSaveClose.Enabled || e.Changed;
 
 			// The UAC shield is added only for a non-admin user when elevation is needed. Nothing
 			// here removes it again.
@@ -309,6 +309,7 @@ namespace BRIRINEX
 		{
 			var newAccount = new cfsAccount(new SettingsAccount(this.GetNewAccountID(), true));
 			newAccount.SettingsChanged += SettingsChanged;
+			newAccount.WarningDuringSave += ErrorWhileSavingDetected;
 			newAccount.AccountUsed += AccountAddNew;
 			newAccount.AccountDisplayChanged += AccountDisplayChanged;
 			newAccount.AccountDeleted += AccountDeleted;
@@ -319,6 +320,7 @@ namespace BRIRINEX
 		{
 			var newAccount = new cfsAccount(loadAccount);
 			newAccount.SettingsChanged += SettingsChanged;
+			newAccount.WarningDuringSave += ErrorWhileSavingDetected;
 			newAccount.AccountUsed += AccountAddNew;
 			newAccount.AccountDisplayChanged += AccountDisplayChanged;
 			newAccount.AccountDeleted += AccountDeleted;

@@ -49,11 +49,13 @@ public class FrmFlashPanel : Form
         foreach (Control c in Controls)
             HookItUp(c);
 
+        MouseLeave -= CheckMouseLeave;
         MouseLeave += CheckMouseLeave;
     }
 
     public void HookItUp(Control c)
     {
+        c.MouseLeave -= CheckMouseLeave;
         c.MouseLeave += CheckMouseLeave;
         if (c.HasChildren)
             foreach (Control cc in c.Controls)

@@ -102,6 +102,8 @@ public partial class InformationMessage : System.Windows.Forms.UserControl
         {
             if (disposing && components is not null)
                 components.Dispose();
+            if (disposing)
+                timeoutTimer.Dispose();
         }
         finally
         {

@@ -200,6 +200,28 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void AStoredEntryThatCannotBeReadOrHasNoServerIsPassedOverWhenAccountsAreSavedFoundAndDeleted()
+        {
+            var noServer = new SettingsAccount(3) { Port = app.Ami.Port };
+            var results = Ui.Run(() =>
+            {
+                MySettingsProperty.Settings.Accounts.Insert(0, "not an account");
+                MySettingsProperty.Settings.Accounts.Insert(1, noServer.Serialize());
+                try
+                {
+                    return Tuple.Create(SettingsAccountWrapper.SaveAccount(app.Account), SettingsAccountWrapper.GetAccountByConnection("127.0.0.1", app.Ami.Port)?.ID, SettingsAccountWrapper.SaveAccount(noServer, true));
+                }
+                finally
+                {
+                    MySettingsProperty.Settings.Accounts.Remove("not an account");
+                    MySettingsProperty.Settings.Accounts.Remove(noServer.Serialize());
+                }
+            });
+            Assert.Equal(Tuple.Create(SettingsAccountWrapper.AppliedActionType.Changed, (int?)1, SettingsAccountWrapper.AppliedActionType.Removed), results);
+            Assert.Equal(new[] { 1 }, Ui.Run(() => SettingsAccountWrapper.GetAccounts().Select(a => a.ID).ToArray()));
+        }
+
+        [Fact]
         public void TheConnectionCheckerSearchesWhileAConnectWaitsAndTellsAnAnsweringPortFromAClosedOne()
         {
             var seen = new List<Enums.ConnectionCheckStatus>();

@@ -68,7 +68,7 @@ namespace BRIRINEX.Settings
 			{
 				return GetAccountByID(MySettingsProperty.Settings.DefaultCalloutAccount);
 			}
-			else if (GetAccountsCount() > 0)
+			else if (GetAccounts().Count > 0)
 			{
 				return GetAccount(0);
 			}
@@ -113,8 +113,8 @@ namespace BRIRINEX.Settings
 			{
 				for (int i = 0; i <= MySettingsProperty.Settings.Accounts.Count - 1; i++)
 				{
-					// If a stored entry cannot be deserialized, this dereferences null and throws.
-					if (SettingsAccount.DeSerializeString(MySettingsProperty.Settings.Accounts[i]).ID == account.ID)
+					// A stored entry that cannot be deserialized matches no account and is skipped.
+					if (SettingsAccount.DeSerializeString(MySettingsProperty.Settings.Accounts[i])?.ID == account.ID)
 					{
 						MySettingsProperty.Settings.Accounts.RemoveAt(i);
 						break;
@@ -131,7 +131,7 @@ namespace BRIRINEX.Settings
 
 				for (int i = 0; i <= MySettingsProperty.Settings.Accounts.Count - 1; i++)
 				{
-					if (SettingsAccount.DeSerializeString(MySettingsProperty.Settings.Accounts[i]).ID == account.ID)
+					if (SettingsAccount.DeSerializeString(MySettingsProperty.Settings.Accounts[i])?.ID == account.ID)
 					{
 						MySettingsProperty.Settings.Accounts[i] = account.Serialize();
 						exists = true;
@@ -154,8 +154,8 @@ namespace BRIRINEX.Settings
 		public static SettingsAccount GetAccountByConnection(string hostname, int port)
 		{
 			// Returns the first account with the same port and a case-insensitive host match; an
-			// account with no server throws here.
-			foreach (var account in SettingsAccountWrapper.GetAccounts().Where(account => (account.Port == port) && account.Server.Equals(hostname, StringComparison.OrdinalIgnoreCase)))
+			// account with no server matches no host.
+			foreach (var account in SettingsAccountWrapper.GetAccounts().Where(account => (account.Port == port) && string.Equals(account.Server, hostname, StringComparison.OrdinalIgnoreCase)))
 			{
 				return account;
 			}

@@ -222,6 +222,32 @@ namespace BRIRINEX.Tests
         }
 
         [Fact]
+        public void AnInsertCodeLinkAfterTheEventBoxGotAShorterPathAddsTheCodeAtItsEnd()
+        {
+            Ui.Run(() => app.Manager.ShowSettings());
+            var form = (FormConfiguration)Ui.Field(app.Manager, "_formConfiguration");
+            cfsAccount page = Ui.Run(() => form.pnlSettings.Controls.OfType<cfsAccount>().Single());
+            string text = Ui.Run(() =>
+            {
+                try
+                {
+                    page.ECOnRingURI.Text = "/usr/local/bin/ring-handler";
+                    page.ECOnRingURI.SelectionStart = page.ECOnRingURI.Text.Length;
+                    Ui.Raise(page.ECOnRingURI, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    // As the browse button does.
+                    page.ECOnRingURI.Text = "/bin/ring";
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page.LLAddCallerID, new object[] { new LinkLabelLinkClickedEventArgs(page.LLAddCallerID.Links[0]) });
+                    return page.ECOnRingURI.Text;
+                }
+                finally
+                {
+                    form.btnCancel.PerformClick();
+                }
+            });
+            Assert.Equal("/bin/ring%%OA%%", text);
+        }
+
+        [Fact]
         public void TheConnectionCheckerSearchesWhileAConnectWaitsAndTellsAnAnsweringPortFromAClosedOne()
         {
             var seen = new List<Enums.ConnectionCheckStatus>();

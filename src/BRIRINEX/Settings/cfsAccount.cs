@@ -1428,6 +1428,10 @@ namespace BRIRINEX.Settings
             }
             else
             {
+                // A browse button may have put a shorter text into the box since its last cursor
+                // event, so the stored positions are kept within the current text.
+                _lastSelectedTextBoxCharLocEnd = Math.Min(_lastSelectedTextBoxCharLocEnd, _lastSelectedTextBoxObject.Text.Length);
+                _lastSelectedTextBoxCharLocStart = Math.Min(_lastSelectedTextBoxCharLocStart, _lastSelectedTextBoxCharLocEnd);
                 UpdateTextboxWithReplaceCode(ref _lastSelectedTextBoxObject, _lastSelectedTextBoxCharLocStart, _lastSelectedTextBoxCharLocEnd, replacerCode);
                 _lastSelectedTextBoxObject.Focus();
                 _lastSelectedTextBoxObject.SelectionStart = _lastSelectedTextBoxCharLocStart;
@@ -1448,7 +1452,7 @@ namespace BRIRINEX.Settings
         private void UpdateTextboxWithReplaceCode(ref TextBox textboxToChange, int startPos, int endPos, string replaceCode)
         {
             // Start and end must lie within the current text, otherwise Substring throws. They
-            // come from the last cursor event on this same box.
+            // come from the last cursor event on this same box, kept within its current text.
             textboxToChange.Text = textboxToChange.Text.Substring(0, startPos) + replaceCode + _lastSelectedTextBoxObject.Text.Substring(endPos);
         }
 

@@ -81,7 +81,6 @@ namespace BRIRINEX.Settings
             this.nudSuggestCount.ValueChanged += new System.EventHandler(this.nudSuggestCount_ValueChanged);
             this.llContactsImportSpecificationLink.LinkClicked += new LinkLabelLinkClickedEventHandler(this.llContactsImportSpecificationLink_LinkClicked);
             this.btnContactsImportBrowse.Click += new EventHandler(this.btnContactsImportBrowse_Click);
-            this.cbDialAfterClick.CheckedChanged += new EventHandler(this.cbDialAfterClick_CheckedChanged);
             this.tbContactsImportURI.TextChanged += new EventHandler(this.tbContactsImportURI_TextChanged);
             this.cbImportContactsAtStartup.CheckedChanged += new EventHandler(this.cbImportContactsAtStartup_CheckedChanged);
             this.cbAllowMSOutlook.CheckedChanged += new EventHandler(this.cbAllowMSOutlook_CheckedChanged);
@@ -129,6 +128,9 @@ namespace BRIRINEX.Settings
             cbAllowMSOutlook.Checked = MySettingsProperty.Settings.ContactsImportFromOutlook;
             cbImportContactsAtStartup.Checked = MySettingsProperty.Settings.ContactsImportURIenabled;
             tbContactsImportURI.Text = MySettingsProperty.Settings.ContactsImportURI;
+            // The handler that keeps the location box editable only while import is ticked is not
+            // attached yet, so the box is set here.
+            tbContactsImportURI.Enabled = cbImportContactsAtStartup.Checked;
             // NumericUpDown.Value throws ArgumentOutOfRangeException when the stored count lies
             // outside Minimum and Maximum, which the designer leaves at 0 and 100.
             nudSuggestCount.Value = MySettingsProperty.Settings.SuggestItemCount;
@@ -271,7 +273,7 @@ namespace BRIRINEX.Settings
         /// </summary>
         private void btnContactsImportBrowse_Click(object sender, EventArgs e)
         {
-            var fileDialog = new OpenFileDialog();
+            using var fileDialog = new OpenFileDialog();
 
             fileDialog.Filter = global::BRIRINEX.My.Resources.Resources.TTSettingsFileDialogFilter;
             // RestoreDirectory puts the working directory back after the dialog closes, so

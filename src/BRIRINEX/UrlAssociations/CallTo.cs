@@ -128,7 +128,7 @@ namespace BRIRINEX.UrlAssociations
 				if (CallTo.IsSet(forCurrentUser))
 				{
 					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto", true) : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto", true));
-					registryKey.DeleteSubKeyTree("DefaultIcon");
+					registryKey.DeleteSubKeyTree("DefaultIcon", false);
 					// Leaves the callto key itself and its default value in place.
 					registryKey.DeleteSubKeyTree("shell");
 				}

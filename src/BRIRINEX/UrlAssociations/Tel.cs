@@ -128,7 +128,7 @@ namespace BRIRINEX.UrlAssociations
 				if (Tel.IsSet(forCurrentUser))
 				{
 					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel", true) : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel", true));
-					registryKey.DeleteSubKeyTree("DefaultIcon");
+					registryKey.DeleteSubKeyTree("DefaultIcon", false);
 					registryKey.DeleteSubKeyTree("shell");
 				}
 			}

@@ -211,7 +211,7 @@ public class IPConnectionChecker
             {
                 // Only the first resolved address is tried.
                 var ep = new System.Net.IPEndPoint(hostEntry[0], port);
-                s = new Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                s = new Socket(ep.AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 s.Connect(ep);
                 return true;
             }
@@ -239,7 +239,7 @@ public class IPConnectionChecker
 
         private void Disconnect()
         {
-            if (s.Connected)
+            if (s is not null)
                 s.Close();
         }
     }

@@ -223,7 +223,8 @@ namespace TallaLor
 
         /// <summary>
         /// One manager event is a block of "Key: Value" lines ended by a blank line. DataAvailable
-        /// is polled so that requestStop is seen without blocking in ReadLine.
+        /// and the reader's buffer are polled so that requestStop is seen without blocking in
+        /// ReadLine, and events that arrived together are all handled.
         /// </summary>
         private void EventListener()
         {
@@ -231,13 +232,13 @@ namespace TallaLor
             // not touch stored calls. Handlers that keep the passed dictionary will see it
             // emptied.
             Dictionary<string, object> dtEvent = new Dictionary<string, object>(50);
-            // Any exception in this loop ends the listener without a connection status message.
+            // Any exception in this loop ends the listener, and the connection is then reported broken.
             try
             {
                 while (client != null && stream != null && reader != null)
                 {
                     //wait for data or thread kill
-                    while (!stream.DataAvailable && !requestStop)
+                    while (!stream.DataAvailable && reader.Peek() < 0 && !requestStop)
                     {
                         Thread.Sleep(10);
                     }
@@ -260,7 +261,7 @@ namespace TallaLor
                             splittedLine[0] = splittedLine[0].TrimStart(null);
                             splittedLine[1] = splittedLine[1].TrimStart(null);
                             // A key repeated within one event throws here, which ends the
-                            // listener.
+                            // listener and reports the connection broken.
                             dtEvent.Add(splittedLine[0], splittedLine[1]);
                         }
                     }
@@ -280,6 +281,8 @@ namespace TallaLor
             }
             catch (Exception)
             {
+                if (!requestStop)
+                    NotifyConnectionStatus(ConnectionState.Broken);
             }
         }
 

@@ -478,12 +478,12 @@ namespace TallaLor
                                 break;
                             }
 
-                            // With only one side known, its Link is stored without an
-                            // BRIRINEXServerInfo marker.
+                            // With only one side known, its Link is stored, or replaces an earlier
+                            // one, without an BRIRINEXServerInfo marker.
                             if (htCurrentView.ContainsKey(uniqueID1))
                             {
                                 var memoryIndexInMemoryHashtable = (Dictionary<string, object>)htCurrentView[uniqueID1];
-                                memoryIndexInMemoryHashtable.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                                memoryIndexInMemoryHashtable["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
                                 break;
                             }
 
@@ -494,7 +494,7 @@ namespace TallaLor
                             }
 
                             var memoryIndexInMemoryHashtable3 = (Dictionary<string, object>)htCurrentView[uniqueID2];
-                            memoryIndexInMemoryHashtable3.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                            memoryIndexInMemoryHashtable3["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
                         }
                         break;
                     //Only when we answer we get a newState event, so this is a nice moment to close of or start a verbose stream on the phone.

@@ -22,7 +22,8 @@ namespace TallaLor
         private bool isDisposed;
         private StreamReader reader;
         /// <summary>
-        /// Counts ping timeouts since the last PONG. HandleEvent resets it when a PONG arrives.
+        /// Counts ping timeouts since the last PONG. HandleEvent resets it when a PONG arrives, and
+        /// Connect when it logs in.
         /// </summary>
         private int retries;
 
@@ -137,7 +138,6 @@ namespace TallaLor
             // Each value is a Dictionary of stored event copies under "Dial", "PhonePickedUp",
             // "Link", "Transfer" and "PhoneHangup".
             htCurrentView = new Dictionary<string, object>();
-            // The ping timeout handler is attached only in this constructor.
             pingTimeoutTimer.Elapsed += new ElapsedEventHandler(PingTimeoutTimerOnElapsed);
         }
 
@@ -151,6 +151,7 @@ namespace TallaLor
             dlgEventNotifier = communicationDelegate;
             programConfiguration = asteriskSettings;
             htCurrentView = new Dictionary<string, object>();
+            pingTimeoutTimer.Elapsed += new ElapsedEventHandler(PingTimeoutTimerOnElapsed);
         }
 
         /// <summary>
@@ -759,6 +760,8 @@ namespace TallaLor
             // HandleEvent.
             if (loggedIn)
             {
+                // Timeouts of an earlier connection do not count against this one.
+                retries = 0;
                 //Start listening for events
                 AttachEventListener();
             }
@@ -925,22 +928,15 @@ namespace TallaLor
         {
             if (client == null)
                 return false;
-            if (client.Connected)
+            if (!client.Connected)
                 return false;
 
             //Get network stream from client
             stream = client.GetStream();
 
-            //Create streamreader and streamwriter
-            reader = new StreamReader(stream);
+            // Only a streamwriter: the reader and what it has buffered stay with the listener,
+            // which also reads the PONG.
             writer = new StreamWriter(stream);
-
-            //Remove rubbish from streamreader
-            string returnValue = "";
-            while (stream.DataAvailable)
-            {
-                returnValue += reader.ReadLine();
-            }
 
             //Ping
             try

@@ -14,6 +14,46 @@ namespace BRIRINEX.Tests
     /// </summary>
     public class TallaLorTests
     {
+        /// <summary>
+        /// The stand-in answers a ping with "Response: Success", not the "Response: Pong" that this client waits
+        /// for, so to the client every ping there goes unanswered.
+        /// </summary>
+        [Fact]
+        public void PingsWhileConnectedGoOutAndUnansweredOnesBreakTheLinkAfterMaxRetriesEachConnection()
+        {
+            using (var ami = new AmiServer())
+            {
+                var states = new List<object>();
+                var ui = Ui.Run(() => { var c = new Control(); c.CreateControl(); return c; });
+                var asterisk = new Asterisk(ui, (type, message) => { if (type == Asterisk.EventCommunicationType.ConnectionStatus) lock (states) states.Add(message); },
+                    new GeneralAsteriskSettings { ServerName = "127.0.0.1", ServerPort = ami.Port, ConnectionResponseTimeout = 1, MaxRetries = 2 });
+                asterisk.EventFilter = new Filter();
+                try
+                {
+                    Assert.True(asterisk.Connect("admin", "secret"));
+
+                    int mark = ami.Mark();
+                    Assert.True(asterisk.SendPing());
+                    Assert.NotNull(ami.WaitForLine(mark, l => l.Contains(" Ping:")));
+                    Thread.Sleep(1500);
+                    Assert.True(asterisk.SendPing());
+                    Assert.True(SpinWait.SpinUntil(() => { lock (states) return states.Contains(ConnectionState.Broken); }, 3000));
+
+                    Assert.True(asterisk.Connect("admin", "secret"));
+                    lock (states) states.Clear();
+                    Assert.True(asterisk.SendPing());
+                    Thread.Sleep(1500);
+                    lock (states) Assert.Empty(states);
+                }
+                finally
+                {
+                    // The listener thread would keep the test run alive.
+                    asterisk.Disconnect();
+                    Ui.Run(() => ui.Dispose());
+                }
+            }
+        }
+
         [Fact]
         public void EveryEventOfABurstIsHandledDespiteAPingAndAnEventThatFailsReportsTheLinkBroken()
         {

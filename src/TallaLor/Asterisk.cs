@@ -369,6 +369,7 @@ namespace TallaLor
                         return 100;
 
                     case AsteriskFunctionType.Dial:
+                        lock (htCurrentView)
                         {
                             // Calls are keyed by the destination channel. Later Hangup and
                             // Newstate events match this id through their "Uniqueid" key.
@@ -424,7 +425,7 @@ namespace TallaLor
                             // the exchange's spelling exactly.
                             string uniqueID = Convert.ToString(receivedEvent["Uniqueid"]);
                             NotifyDebugMessage("Received a Hangup event (" + uniqueID + ").");
-                            if (!htCurrentView.ContainsKey(uniqueID))
+                            if (GetCallInfo(uniqueID) == null)
                             {
                                 NotifyDebugMessage("(Hangup event) Key not found in Memory Hashtable.");
                                 //Phone call started before BRIRINEX was opened, and no memory is available.
@@ -432,7 +433,7 @@ namespace TallaLor
                             }
 
                             NotifyDebugMessage("(Hangup event) Key succesfully found.");
-                            Dictionary<string, object> eventMemoryLocation = (Dictionary<string, object>)htCurrentView[uniqueID];
+                            Dictionary<string, object> eventMemoryLocation = GetCallInfo(uniqueID);
                             // The entry stays in htCurrentView after hangup. Only DelCallInfo or
                             // ClearCallInfo remove it.
                             eventMemoryLocation.Add("PhoneHangup", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
@@ -443,6 +444,7 @@ namespace TallaLor
 
                         break;
                     case AsteriskFunctionType.Link:
+                        lock (htCurrentView)
                         {
                             const string transfer = "Transfer";
                             string uniqueID1 = Convert.ToString(receivedEvent["Uniqueid1"]);
@@ -504,7 +506,7 @@ namespace TallaLor
                         string uniqueID3 = Convert.ToString(receivedEvent["Uniqueid"]);
                         // Entries exist only for dialed destinations, so state changes of other
                         // channels are dropped.
-                        if (!htCurrentView.ContainsKey(uniqueID3))
+                        if (GetCallInfo(uniqueID3) == null)
                         {
                             NotifyDebugMessage("Received a NewStateEvent, but Memory didn't contain a entry with the same uid (" + uniqueID3 + ")");
                             return 100;
@@ -522,7 +524,7 @@ namespace TallaLor
                                         receivedEvent.Add("CallerIDName", line);
                                     }
                                 {
-                                    var memoryIndexInMemoryHashtable = (Dictionary<string, object>)htCurrentView[uniqueID3];
+                                    var memoryIndexInMemoryHashtable = GetCallInfo(uniqueID3);
                                     memoryIndexInMemoryHashtable.Add("PhonePickedUp", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
                                 }
                                 receivedEvent.Add("BRIRINEXServerInfo", "PhonePickedUp");
@@ -670,7 +672,8 @@ namespace TallaLor
         public void ClearCallInfo()
         {
             NotifyDebugMessage("Clearing CallerInfoList");
-            htCurrentView.Clear();
+            lock (htCurrentView)
+                htCurrentView.Clear();
         }
 
         public bool Connect(string serverUserName, string serverUserPassword, bool giveASyncNotification = false)
@@ -781,6 +784,7 @@ namespace TallaLor
             //Check for client and null
             if (!string.IsNullOrEmpty(queueID))
             {
+                lock (htCurrentView)
                 if (htCurrentView.ContainsKey(queueID))
                 {
                     //Remove call
@@ -885,6 +889,7 @@ namespace TallaLor
             //Check for client and null
             if (!string.IsNullOrEmpty(queueId))
             {
+                lock (htCurrentView)
                 if (htCurrentView.ContainsKey(queueId))
                 {
                     returnValue = htCurrentView[queueId] as Dictionary<string, object>;

@@ -69,10 +69,9 @@ namespace TallaLor
         /// <returns>The copy.</returns>
         public AsteriskHistoryItem Copy()
         {
-             // CallType is not copied, so the copy keeps the default HistoryType.Incoming whatever
-             // the original's type was.
              return new AsteriskHistoryItem()
             {
+                CallType = typeEvent,
                 CallChannel = channel,
                 CallDestination = destination,
                 CallDestinationName = destinationName,
@@ -89,9 +88,10 @@ namespace TallaLor
         /// <returns>Clone of the current object with callback option.</returns>
         public AsteriskHistoryItem GetCallbackItem(bool onlyChangeIncoming = true)
         {
-            // A swap happens only when both the flag and the Incoming type hold; otherwise this
-            // same instance is returned, so changes to the result also change the original.
-            if (onlyChangeIncoming && CallType == HistoryType.Incoming)
+            // A swap happens for every type when the flag is off, and for the Incoming type when it
+            // is on; otherwise this same instance is returned, so changes to the result also change
+            // the original.
+            if (!onlyChangeIncoming || CallType == HistoryType.Incoming)
             {
                 AsteriskHistoryItem tempItem = Copy();
                 // Source and destination are swapped so that the former caller becomes the party

@@ -14,6 +14,19 @@ namespace BRIRINEX.Tests
     /// </summary>
     public class TallaLorTests
     {
+        [Fact]
+        public void ACopyKeepsItsTypeAndACallbackWithoutTheRestrictionSwapsEveryType()
+        {
+            var item = new AsteriskHistoryItem(HistoryType.Outgoing, DateTime.Now, "201", "Me", "0612345678", "Ann", "SIP/201-1", "1.1");
+            Assert.Equal(HistoryType.Outgoing, item.Copy().CallType);
+
+            var callback = item.GetCallbackItem(false);
+            Assert.NotSame(item, callback);
+            Assert.Equal("0612345678", callback.CallSource);
+            Assert.Equal("201", callback.CallDestination);
+            Assert.Same(item, item.GetCallbackItem(true));
+        }
+
         /// <summary>
         /// The stand-in answers a ping with "Response: Success", not the "Response: Pong" that this client waits
         /// for, so to the client every ping there goes unanswered.

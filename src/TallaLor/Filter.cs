@@ -181,9 +181,8 @@ namespace TallaLor
                 {
                     foreach (string field in single_fields)
                     {
-                        // The indexer throws KeyNotFoundException when the message lacks the named
-                        // field.
-                        if (System.Convert.ToString(rawAsteriskMessage[field]).StartsWith(ext))
+                        // A message that lacks the named field does not match.
+                        if (rawAsteriskMessage.ContainsKey(field) && System.Convert.ToString(rawAsteriskMessage[field]).StartsWith(ext))
                         {
                             return true;
                         }
@@ -193,9 +192,9 @@ namespace TallaLor
             }
             foreach (string ext in ExtensionsToFilter)
             {
-                // For an Unknown function the field name is empty, which makes the indexer throw
-                // once any prefix is configured.
-                if (System.Convert.ToString(rawAsteriskMessage[fields]).StartsWith(ext))
+                // A message that lacks the field, or an Unknown function with its empty field name,
+                // does not match.
+                if (rawAsteriskMessage.ContainsKey(fields) && System.Convert.ToString(rawAsteriskMessage[fields]).StartsWith(ext))
                 {
                     return true;
                 }

@@ -233,7 +233,8 @@ namespace TallaLor
             // not touch stored calls. Handlers that keep the passed dictionary will see it
             // emptied.
             Dictionary<string, object> dtEvent = new Dictionary<string, object>(50);
-            // Any exception in this loop ends the listener, and the connection is then reported broken.
+            // Any exception in this loop ends the listener; unless a stop was requested, the
+            // connection is then reported broken.
             try
             {
                 while (client != null && stream != null && reader != null)

@@ -426,7 +426,8 @@ namespace TallaLor
                             // the exchange's spelling exactly.
                             string uniqueID = Convert.ToString(receivedEvent["Uniqueid"]);
                             NotifyDebugMessage("Received a Hangup event (" + uniqueID + ").");
-                            if (GetCallInfo(uniqueID) == null)
+                            Dictionary<string, object> eventMemoryLocation = GetCallInfo(uniqueID);
+                            if (eventMemoryLocation == null)
                             {
                                 NotifyDebugMessage("(Hangup event) Key not found in Memory Hashtable.");
                                 //Phone call started before BRIRINEX was opened, and no memory is available.
@@ -434,7 +435,6 @@ namespace TallaLor
                             }
 
                             NotifyDebugMessage("(Hangup event) Key succesfully found.");
-                            Dictionary<string, object> eventMemoryLocation = GetCallInfo(uniqueID);
                             // The entry stays in htCurrentView after hangup. Only DelCallInfo or
                             // ClearCallInfo remove it.
                             eventMemoryLocation.Add("PhoneHangup", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
@@ -507,7 +507,8 @@ namespace TallaLor
                         string uniqueID3 = Convert.ToString(receivedEvent["Uniqueid"]);
                         // Entries exist only for dialed destinations, so state changes of other
                         // channels are dropped.
-                        if (GetCallInfo(uniqueID3) == null)
+                        Dictionary<string, object> memoryOfNewState = GetCallInfo(uniqueID3);
+                        if (memoryOfNewState == null)
                         {
                             NotifyDebugMessage("Received a NewStateEvent, but Memory didn't contain a entry with the same uid (" + uniqueID3 + ")");
                             return 100;
@@ -524,10 +525,7 @@ namespace TallaLor
                                         receivedEvent.Remove("CallerIDName");
                                         receivedEvent.Add("CallerIDName", line);
                                     }
-                                {
-                                    var memoryIndexInMemoryHashtable = GetCallInfo(uniqueID3);
-                                    memoryIndexInMemoryHashtable.Add("PhonePickedUp", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
-                                }
+                                memoryOfNewState.Add("PhonePickedUp", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
                                 receivedEvent.Add("BRIRINEXServerInfo", "PhonePickedUp");
                                 break;
                             case "Ringing":

@@ -21,8 +21,6 @@ namespace BRIRINEX
 
 		private ManagerConnection currentAsteriskConnection;
 
-		private FrmFlashPanel mPanelFlash;
-
 		public event ConnectionStatusChangedEventHandler ConnectionStatusChanged;
 
 		public event MonitoredExtensionStateChangedEventHandler MonitoredExtensionStateChanged;
@@ -51,7 +49,6 @@ namespace BRIRINEX
 		{
 			asteriskEventFilter = new BRIRINEXEventFilter();
 			bririnexCallLogger = null;
-			mPanelFlash = null;
 			bririnexCallLogger = bririnexCallLog;
 		}
 
@@ -59,7 +56,6 @@ namespace BRIRINEX
 		{
 			asteriskEventFilter = new BRIRINEXEventFilter();
 			bririnexCallLogger = null;
-			mPanelFlash = null;
 			bririnexCallLogger = bririnexCallLog;
 			AttachToConnection(ref bririnexAsteriskConnection);
 		}

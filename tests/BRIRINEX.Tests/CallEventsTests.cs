@@ -60,11 +60,6 @@ namespace BRIRINEX.Tests
             return File.Exists(output) && File.ReadAllLines(output).Contains(line);
         }
 
-        private static void SetField(object target, string name, object value)
-        {
-            target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
-        }
-
         private bool Balloon(System.Func<string, bool> text)
         {
             FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
@@ -174,7 +169,7 @@ namespace BRIRINEX.Tests
                 Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.LoggedIn));
                 // A database answer YES for the extension shows it busy.
                 var connection = (ManagerConnection)Ui.Field(app.Manager, "_bririnexAsteriskConnection");
-                ((System.EventHandler<DBGetResponseEvent>)connection.GetType().GetField("DBGetResponse", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(connection))
+                ((System.EventHandler<DBGetResponseEvent>)Ui.Field(connection, "DBGetResponse"))
                     .Invoke(connection, new DBGetResponseEvent { Key = "202", Val = "YES" });
                 Assert.True(Ui.WaitUntil(() => row.CurrentState == ApplicationStatus.Busy), "database busy: " + row.CurrentState);
                 app.Ami.Type("presence 202 away");
@@ -220,8 +215,8 @@ namespace BRIRINEX.Tests
                 app.SaveAccount(a => a.Extension = "201");
 
                 // The call log database could not be opened at start.
-                SetField(app.Manager, "bririnexCallLogger", null);
-                SetField(states, "bririnexCallLogger", null);
+                Ui.SetField(app.Manager, "bririnexCallLogger", null);
+                Ui.SetField(states, "bririnexCallLogger", null);
                 app.Ami.Type("ring 201 0687650002 Unlogged");
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Unlogged")), "no ringing balloon without the call log");
                 app.Ami.Type("answer 201");
@@ -232,8 +227,8 @@ namespace BRIRINEX.Tests
             {
                 states.OwnExtensionStateChanged -= told;
                 app.SaveAccount(a => a.Extension = "201");
-                SetField(app.Manager, "bririnexCallLogger", logger);
-                SetField(states, "bririnexCallLogger", logger);
+                Ui.SetField(app.Manager, "bririnexCallLogger", logger);
+                Ui.SetField(states, "bririnexCallLogger", logger);
             }
         }
 

@@ -74,6 +74,11 @@ namespace BRIRINEX.Tests
         {
             return target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
         }
+
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+        }
     }
 
     /// <summary>

@@ -22,8 +22,7 @@ namespace BRIRINEX {
                 return this._port;
             }
             set {
-                bool flag = value < 0;
-                if (flag) {
+                if (value < 0) {
                     throw new System.ArgumentOutOfRangeException("value", "Port cannot be smaller than 0");
                 }
                 this._port = value;
@@ -39,18 +38,15 @@ namespace BRIRINEX {
         /// the object empty instead of throwing, e.g. "pbx:0".
         /// </summary>
         public BRIRINEXConnection(string connectionString) {
-            bool flag = connectionString.Contains(":") & (connectionString.IndexOf(':') == connectionString.LastIndexOf(':'));
-            if (!flag) {
+            if (!(connectionString.Contains(":") & (connectionString.IndexOf(':') == connectionString.LastIndexOf(':')))) {
                 throw new System.ArgumentException("Invalid format of argument 'connectionString'. Expecting: [Servername]:[PortNumber]", "connectionString");
             }
             string[] array = connectionString.Split(new char[] {
                     ':'
                 });
-            bool flag2 = array.Length != 2;
-            if (!flag2) {
+            if (array.Length == 2) {
                 int port = -1;
-                bool flag3 = int.TryParse(array[1], out port) && port > 0;
-                if (flag3) {
+                if (int.TryParse(array[1], out port) && port > 0) {
                     this._server = array[0];
                     this._port = port;
                 }
@@ -60,8 +56,7 @@ namespace BRIRINEX {
         public BRIRINEXConnection(string serverAddress, int portNumber) {
             // A port that is zero or negative is dropped silently and leaves the server unset as
             // well.
-            bool flag = portNumber <= 0;
-            if (!flag) {
+            if (portNumber > 0) {
                 this._server = serverAddress;
                 this._port = portNumber;
             }
@@ -71,7 +66,7 @@ namespace BRIRINEX {
             BRIRINEXConnection connection = obj as BRIRINEXConnection;
             // Equals is overridden without GetHashCode, so hashed collections can keep equal
             // connections apart.
-            return (object)connection != null && string.Equals(connection._server, this._server, System.StringComparison.CurrentCultureIgnoreCase) && connection._port.Equals(this._port);
+            return connection != null && string.Equals(connection._server, this._server, System.StringComparison.CurrentCultureIgnoreCase) && connection._port.Equals(this._port);
         }
 
         public override string ToString() {

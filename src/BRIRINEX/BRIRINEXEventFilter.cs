@@ -14,8 +14,7 @@ namespace BRIRINEX {
         public bool IsEventCausedByMe(AsterNET.Manager.Event.ManagerEvent asteriskEvent, string foundAtExtension = "") {
             bool result = false;
             string varTypeName = Versioned.TypeName(asteriskEvent);
-            bool flag = Operators.CompareString(varTypeName, "DialEvent", false) == 0;
-            if (flag) {
+            if (Operators.CompareString(varTypeName, "DialEvent", false) == 0) {
                 DialEvent dialEvent = (DialEvent)asteriskEvent;
                 string value = GenericFunctions.GetValueFromMultiversionObject(dialEvent.Src, dialEvent.Channel, true);
                 BRIRINEX.BRIRINEXConnection pMyConnection = new BRIRINEX.BRIRINEXConnection(dialEvent.Source.Hostname, dialEvent.Source.Port);
@@ -26,15 +25,13 @@ namespace BRIRINEX {
 
         public bool IsEventAboutMe(AsterNET.Manager.Event.AbstractChannelEvent asteriskEvent, ref string foundAtExtension) {
             bool result = false;
-            string text = Versioned.TypeName(asteriskEvent);
-            bool flag = Operators.CompareString(text, "HangupEvent", false) == 0;
-            if (flag) {
+            string varTypeName = Versioned.TypeName(asteriskEvent);
+            if (Operators.CompareString(varTypeName, "HangupEvent", false) == 0) {
                 HangupEvent hangupEvent = (HangupEvent)asteriskEvent;
                 BRIRINEX.BRIRINEXConnection pMyConnection = new BRIRINEX.BRIRINEXConnection(hangupEvent.Source.Hostname, hangupEvent.Source.Port);
                 result = this.IsAboutMe(ref pMyConnection, hangupEvent.Channel, ref foundAtExtension);
             } else {
-                bool flag2 = Operators.CompareString(text, "NewStateEvent", false) == 0;
-                if (flag2) {
+                if (Operators.CompareString(varTypeName, "NewStateEvent", false) == 0) {
                     NewStateEvent newStateEvent = (NewStateEvent)asteriskEvent;
                     BRIRINEX.BRIRINEXConnection pMyConnection = new BRIRINEX.BRIRINEXConnection(newStateEvent.Source.Hostname, newStateEvent.Source.Port);
                     result = this.IsAboutMe(ref pMyConnection, newStateEvent.Channel, ref foundAtExtension);
@@ -50,8 +47,7 @@ namespace BRIRINEX {
         public bool IsEventAboutMe(AsterNET.Manager.Event.ManagerEvent asteriskEvent, string foundAtExtension="") {
            bool result = false;
             string varTypeName = Versioned.TypeName(asteriskEvent);
-            bool flag = Operators.CompareString(varTypeName, "DialEvent", false) == 0;
-            if (flag) {
+            if (Operators.CompareString(varTypeName, "DialEvent", false) == 0) {
                 DialEvent dialEvent = (DialEvent)asteriskEvent;
                 BRIRINEX.BRIRINEXConnection pMyConnection = new BRIRINEX.BRIRINEXConnection(dialEvent.Source.Hostname, dialEvent.Source.Port);
                 string value = GenericFunctions.GetValueFromMultiversionObject(dialEvent.Src, dialEvent.Channel, true);
@@ -67,8 +63,7 @@ namespace BRIRINEX {
         public bool IsAboutMe(ref BRIRINEX.BRIRINEXConnection aboutConnection, string channelOrExtension, ref string foundAtExtension) {
             BRIRINEX.Settings.SettingsAccount accountByConnection = BRIRINEX.Settings.SettingsAccountWrapper.GetAccountByConnection(aboutConnection);
             bool result;
-            bool flag = this.IsAboutExtension(accountByConnection.Extension, channelOrExtension);
-            if (flag) {
+            if (this.IsAboutExtension(accountByConnection.Extension, channelOrExtension)) {
                 foundAtExtension = accountByConnection.Extension;
                 result = true;
             } else {
@@ -107,21 +102,18 @@ namespace BRIRINEX {
         /// </summary>
         private string IsMonitoredExtension(string aboutExtension, BRIRINEX.BRIRINEXConnection connection) {
             string result;
-            bool flag = aboutExtension == null;
-            if (flag) {
+            if (aboutExtension == null) {
                 result = "";
             } else {
                 BRIRINEX.Settings.SettingsAccount accountByConnection = BRIRINEX.Settings.SettingsAccountWrapper.GetAccountByConnection(connection);
                 if (accountByConnection.MonitoringExtensions != null) {
                     for (int i = 0; i < accountByConnection.MonitoringExtensions.Length; i++) {
                         BRIRINEX.Settings.SettingsMonitoringExtension settingsMonitoringExtension = accountByConnection.MonitoringExtensions[i];
-                        bool flag2 = settingsMonitoringExtension.Extension.Equals(aboutExtension);
-                        if (flag2) {
+                        if (settingsMonitoringExtension.Extension.Equals(aboutExtension)) {
                             result = settingsMonitoringExtension.Extension;
                             return result;
                         }
-                        bool flag3 = this.IsAboutExtension(settingsMonitoringExtension.Extension, aboutExtension);
-                        if (flag3) {
+                        if (this.IsAboutExtension(settingsMonitoringExtension.Extension, aboutExtension)) {
                             result = settingsMonitoringExtension.Extension;
                             return result;
                         }
@@ -138,17 +130,14 @@ namespace BRIRINEX {
         /// </summary>
         private bool IsAboutExtension(string aboutExtension, string sChannelOrExtension) {
             bool result;
-            bool flag = string.IsNullOrEmpty(sChannelOrExtension) || string.IsNullOrEmpty(aboutExtension);
-            if (flag) {
+            if (string.IsNullOrEmpty(sChannelOrExtension) || string.IsNullOrEmpty(aboutExtension)) {
                 result = false;
             } else {
                 string pattern;
-                bool flag2 = aboutExtension.Contains("/");
-                if (flag2) {
+                if (aboutExtension.Contains("/")) {
                     // With "SIP|IAX/201", the pattern becomes ^(SIP|IAX)/201..., the protocol list
                     // before the slash and the extension after it.
-                    bool flag3 = aboutExtension.Substring(0, aboutExtension.IndexOf("/")).Contains("|");
-                    if (flag3) {
+                    if (aboutExtension.Substring(0, aboutExtension.IndexOf("/")).Contains("|")) {
                         pattern = string.Concat(new string[] {
                             "(^(",
                             string.Join("|", this.ProtocolSeperator(aboutExtension.Substring(0, aboutExtension.IndexOf("/")))),

@@ -52,8 +52,7 @@ namespace BRIRINEX
 		/// </summary>
 		protected override bool IsInputKey(Keys keyData)
 		{
-			Keys keys = keyData;
-			if (keys == Keys.Tab || keys == (Keys.Shift | Keys.Tab))
+			if (keyData == Keys.Tab || keyData == (Keys.Shift | Keys.Tab))
 			{
 				return true;
 			}
@@ -83,10 +82,9 @@ namespace BRIRINEX
 		public static string GetJoinedString(NumberInfo[] numbers, string separator = "; ")
 		{
 			StringBuilder sb = new StringBuilder();
-			NumberInfo[] numberInfoArray = numbers;
-			for (int i = 0; i < (int)numberInfoArray.Length; i++)
+			for (int i = 0; i < numbers.Length; i++)
 			{
-				NumberInfo number = numberInfoArray[i];
+				NumberInfo number = numbers[i];
 				sb.Append(number.Number);
 				sb.Append(separator);
 			}
@@ -186,11 +184,9 @@ namespace BRIRINEX
 			{
 				numbers.Add(fixedNumber, new BRIRINEX.NumberInfo(fixedNumber, BRIRINEX.Enums.NumberType.Other));
 			}
-			BRIRINEX.NumberInfo[] numberInfoArray;
 			if (numbers.Count > 0)
 			{
-				// Count - 1 + 1 equals Count, e.g. 3 distinct numbers give an array of length 3.
-				BRIRINEX.NumberInfo[] joinedNumbers = new BRIRINEX.NumberInfo[checked(numbers.Count - 1 + 1)];
+				BRIRINEX.NumberInfo[] joinedNumbers = new BRIRINEX.NumberInfo[numbers.Count];
 				// Any number left in fixedNumber here is the last field read, the primary number,
 				// so it goes first; the loop below skips that same instance by reference, which
 				// keeps exactly Count entries and fills every slot.
@@ -217,13 +213,12 @@ namespace BRIRINEX
 						idx = checked(idx + 1);
 					}
 				}
-				numberInfoArray = joinedNumbers;
+				return joinedNumbers;
 			}
 			else
 			{
-				numberInfoArray = null;
+				return null;
 			}
-			return numberInfoArray;
 		}
 
 		/// <summary>
@@ -234,17 +229,16 @@ namespace BRIRINEX
 		{
 			// The mail program is created from its COM class id, so this works only where it is
 			// installed and registered.
-			Guid _g = new Guid("0006F03A-0000-0000-C000-000000000046");
-			Type _t = Type.GetTypeFromCLSID(_g);
-			Microsoft.Office.Interop.Outlook.Application outlookApplication = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(_t);
-			Microsoft.Office.Interop.Outlook._NameSpace NS = (Microsoft.Office.Interop.Outlook._NameSpace)outlookApplication.GetNamespace("MAPI");
+			Guid outlookClassId = new Guid("0006F03A-0000-0000-C000-000000000046");
+			Type outlookType = Type.GetTypeFromCLSID(outlookClassId);
+			Microsoft.Office.Interop.Outlook.Application outlookApplication = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(outlookType);
+			Microsoft.Office.Interop.Outlook._NameSpace NS = outlookApplication.GetNamespace("MAPI");
 			// Logs on with an empty profile name without showing a dialog, into a new session.
 			NS.Logon(string.Empty, Missing.Value, false, true);
 			Microsoft.Office.Interop.Outlook.Items contacts = NS.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts).Items;
 			int contactsCount = contacts.Count;
-			int loopTo = contactsCount;
 			// The Items collection is 1-based, so the loop runs from 1 to Count inclusive.
-			for (int i = 1; i <= loopTo; i = checked(i + 1))
+			for (int i = 1; i <= contactsCount; i = checked(i + 1))
 			{
 				try
 				{

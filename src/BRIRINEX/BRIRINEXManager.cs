@@ -62,10 +62,10 @@ namespace BRIRINEX
             }
         }
 
-        private TrayManager bririnexTrayIcon;
-        private TrayManager bririnexTrayIcon2
+        private TrayManager _bririnexTrayIcon;
+        private TrayManager bririnexTrayIcon
         {
-            get { return bririnexTrayIcon; }
+            get { return _bririnexTrayIcon; }
             set
             {
                 TrayManager.ClickedBalloonEventHandler clickedBalloonEvent = new TrayManager.ClickedBalloonEventHandler(bririnexTrayIcon_ClickedBalloon);
@@ -73,108 +73,108 @@ namespace BRIRINEX
                 TrayManager.MouseEnteredTrayIconEventHandler mouseEnteredTrayIconEvent = new TrayManager.MouseEnteredTrayIconEventHandler((sender, e) => bririnexTrayIcon_MouseEntered() );
                 TrayManager.MouseLeftTrayIconEventHandler mouseLeftTrayIconEvent = new TrayManager.MouseLeftTrayIconEventHandler((sender, e) => bririnexTrayIcon_MouseLeft());
 
-                if (bririnexTrayIcon != null)
+                if (_bririnexTrayIcon != null)
                 {
-                    bririnexTrayIcon.ClickedBalloon -= clickedBalloonEvent;
-                    bririnexTrayIcon.ClickedTrayIcon -= clickedTrayIconEvent;
-                    bririnexTrayIcon.MouseEnteredTrayIcon -= mouseEnteredTrayIconEvent;
-                    bririnexTrayIcon.MouseLeftTrayIcon -= mouseLeftTrayIconEvent;
+                    _bririnexTrayIcon.ClickedBalloon -= clickedBalloonEvent;
+                    _bririnexTrayIcon.ClickedTrayIcon -= clickedTrayIconEvent;
+                    _bririnexTrayIcon.MouseEnteredTrayIcon -= mouseEnteredTrayIconEvent;
+                    _bririnexTrayIcon.MouseLeftTrayIcon -= mouseLeftTrayIconEvent;
                 }
 
-                bririnexTrayIcon = value;
+                _bririnexTrayIcon = value;
 
-                if (bririnexTrayIcon != null)
+                if (_bririnexTrayIcon != null)
                 {
-                    bririnexTrayIcon.ClickedBalloon += clickedBalloonEvent;
-                    bririnexTrayIcon.ClickedTrayIcon += clickedTrayIconEvent;
-                    bririnexTrayIcon.MouseEnteredTrayIcon += mouseEnteredTrayIconEvent;
-                    bririnexTrayIcon.MouseLeftTrayIcon += mouseLeftTrayIconEvent;
+                    _bririnexTrayIcon.ClickedBalloon += clickedBalloonEvent;
+                    _bririnexTrayIcon.ClickedTrayIcon += clickedTrayIconEvent;
+                    _bririnexTrayIcon.MouseEnteredTrayIcon += mouseEnteredTrayIconEvent;
+                    _bririnexTrayIcon.MouseLeftTrayIcon += mouseLeftTrayIconEvent;
                 }
             }
         }
 
         private CallLogger bririnexCallLogger;
 
-        private Hotkey TTTHotKey;
-        private Hotkey TTTHotKey2
+        private Hotkey _TTTHotKey;
+        private Hotkey TTTHotKey
         {
-            get { return TTTHotKey; }
+            get { return _TTTHotKey; }
             set
             {
                 Hotkey.HotkeyPressedEventHandler hotkeyPressedEvent = new Hotkey.HotkeyPressedEventHandler(TTTHotKey_HotkeyPressed);
-                if (TTTHotKey != null)
+                if (_TTTHotKey != null)
                 {
-                    TTTHotKey.HotkeyPressed -= hotkeyPressedEvent;
+                    _TTTHotKey.HotkeyPressed -= hotkeyPressedEvent;
                 }
 
-                TTTHotKey = value;
+                _TTTHotKey = value;
 
-                if (TTTHotKey != null)
+                if (_TTTHotKey != null)
                 {
-                    TTTHotKey.HotkeyPressed += hotkeyPressedEvent;
+                    _TTTHotKey.HotkeyPressed += hotkeyPressedEvent;
                 }
             }
         }
 
-        private Contacts ManagerContacts;
-        private Contacts ManagerContacts2
+        private Contacts _managerContacts;
+        private Contacts ManagerContacts
         {
-            get { return ManagerContacts; }
+            get { return _managerContacts; }
             set
             {
                 Contacts.LoadErrorEventHandler loadErrorEvent = new Contacts.LoadErrorEventHandler(ManagerContacts_LoadError);
-                if (ManagerContacts != null)
+                if (_managerContacts != null)
                 {
-                    ManagerContacts.LoadError -= loadErrorEvent;
+                    _managerContacts.LoadError -= loadErrorEvent;
                 }
 
-                ManagerContacts = value;
+                _managerContacts = value;
 
-                if (ManagerContacts != null)
+                if (_managerContacts != null)
                 {
-                    ManagerContacts.LoadError += loadErrorEvent;
+                    _managerContacts.LoadError += loadErrorEvent;
                 }
             }
         }
 
         private FormConfiguration _formConfiguration;
-        private FrmFlashPanel mPanelFlash;
-        private FrmFlashPanel mPanelFlash2
+        private FrmFlashPanel _mPanelFlash;
+        private FrmFlashPanel mPanelFlash
         {
-            get { return mPanelFlash; }
+            get { return _mPanelFlash; }
             set
             {
                 FrmFlashPanel.ClickedContactEventHandler clickedContactEvent = new FrmFlashPanel.ClickedContactEventHandler(mPanelFlash_ClickedContact);
-                if(mPanelFlash != null)
+                if(_mPanelFlash != null)
                 {
-                    mPanelFlash.ClickedContact -= clickedContactEvent;
+                    _mPanelFlash.ClickedContact -= clickedContactEvent;
                 }
 
-                mPanelFlash = value;
+                _mPanelFlash = value;
 
-                if (mPanelFlash != null)
+                if (_mPanelFlash != null)
                 {
-                    mPanelFlash.ClickedContact += clickedContactEvent;
+                    _mPanelFlash.ClickedContact += clickedContactEvent;
                 }
             }
         }
-        private FormMessaging mFormMessaging;
-        private FormMessaging mFormMessaging2
+        private FormMessaging _mFormMessaging;
+        private FormMessaging mFormMessaging
         {
-            get { return mFormMessaging; }
+            get { return _mFormMessaging; }
             set
             {
                 FormMessaging.ClickedBalloonEventHandler clickedBalloonEvent = new FormMessaging.ClickedBalloonEventHandler(mFormMessaging_ClickedBalloon);
-                if(mFormMessaging != null)
+                if(_mFormMessaging != null)
                 {
-                    mFormMessaging.ClickedBalloon -= clickedBalloonEvent;
+                    _mFormMessaging.ClickedBalloon -= clickedBalloonEvent;
                 }
 
-                mFormMessaging = value;
+                _mFormMessaging = value;
 
-                if (mFormMessaging != null)
+                if (_mFormMessaging != null)
                 {
-                    mFormMessaging.ClickedBalloon += clickedBalloonEvent;
+                    _mFormMessaging.ClickedBalloon += clickedBalloonEvent;
                 }
             }
         }
@@ -214,17 +214,17 @@ namespace BRIRINEX
         {
             bririnexCurrentStateManager = null;
 
-            bririnexTrayIcon = null;
+            _bririnexTrayIcon = null;
             bririnexCallLogger = null;
 
-            ManagerContacts = new Contacts();
+            _managerContacts = new Contacts();
 
             _formConfiguration = null;
             formHistoryDebug = null;
             formCallLog = null;
             formAbout = null;
-            mPanelFlash = null;
-            mFormMessaging = null;
+            _mPanelFlash = null;
+            _mFormMessaging = null;
 
             InitializeComponents();
         }
@@ -256,29 +256,29 @@ namespace BRIRINEX
                     formAbout.Dispose();
                 }
 
-                if (mPanelFlash != null)
+                if (_mPanelFlash != null)
                 {
                     // The flash panel may already be disposed, so it is checked before disposing.
-                    if (!mPanelFlash.IsDisposed)
+                    if (!_mPanelFlash.IsDisposed)
                     {
-                        mPanelFlash.Dispose();
+                        _mPanelFlash.Dispose();
                     }
                 }
 
-                if(mFormMessaging != null)
+                if(_mFormMessaging != null)
                 {
-                    mFormMessaging.Dispose();
+                    _mFormMessaging.Dispose();
                 }
 
 
-                if (TTTHotKey != null)
+                if (_TTTHotKey != null)
                 {
-                    TTTHotKey.Unregister();
+                    _TTTHotKey.Unregister();
                 }
 
-                if (bririnexTrayIcon != null)
+                if (_bririnexTrayIcon != null)
                 {
-                    bririnexTrayIcon.Unload();
+                    _bririnexTrayIcon.Unload();
                 }
 
                 if(statusLightManager != null)
@@ -362,9 +362,9 @@ namespace BRIRINEX
             //---/Load Callog form---
             //---/Load CallLogger---
 
-            if (!CheckFormAvailibility(mFormMessaging))
+            if (!CheckFormAvailibility(_mFormMessaging))
             {
-                mFormMessaging  = new FormMessaging();
+                _mFormMessaging  = new FormMessaging();
             }
 
 
@@ -384,14 +384,14 @@ namespace BRIRINEX
         
         private void LoadEvents()
         {
-            bririnexTrayIcon.ClickedBalloon += new TrayManager.ClickedBalloonEventHandler(bririnexTrayIcon_ClickedBalloon);
+            _bririnexTrayIcon.ClickedBalloon += new TrayManager.ClickedBalloonEventHandler(bririnexTrayIcon_ClickedBalloon);
 
-            TTTHotKey.HotkeyPressed += new Hotkey.HotkeyPressedEventHandler(TTTHotKey_HotkeyPressed);
+            _TTTHotKey.HotkeyPressed += new Hotkey.HotkeyPressedEventHandler(TTTHotKey_HotkeyPressed);
 
-            ManagerContacts.LoadError += new Contacts.LoadErrorEventHandler(ManagerContacts_LoadError);
+            _managerContacts.LoadError += new Contacts.LoadErrorEventHandler(ManagerContacts_LoadError);
 
-            mPanelFlash.ClickedContact += new FrmFlashPanel.ClickedContactEventHandler(mPanelFlash_ClickedContact);
-            mFormMessaging.ClickedBalloon += new FormMessaging.ClickedBalloonEventHandler(mFormMessaging_ClickedBalloon);
+            _mPanelFlash.ClickedContact += new FrmFlashPanel.ClickedContactEventHandler(mPanelFlash_ClickedContact);
+            _mFormMessaging.ClickedBalloon += new FormMessaging.ClickedBalloonEventHandler(mFormMessaging_ClickedBalloon);
         }
 
         public void SetMainformLoaded()
@@ -409,27 +409,27 @@ namespace BRIRINEX
 
             if (reinitialize)
             {
-                mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, localAppName + " is reinitializing because of a configuration change. ", localAppName + " Reinitialize...", null, 3 * Seconds);
+                _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, localAppName + " is reinitializing because of a configuration change. ", localAppName + " Reinitialize...", null, 3 * Seconds);
             }
 
             //Hotkey
-            if (TTTHotKey != null)
+            if (_TTTHotKey != null)
             {
                 // The old key combination is released before the new definition is applied, so it
                 // stops being held by this application.
-                TTTHotKey.Unregister();
-                TTTHotKey.Hotkey = new HotkeyDefinition((Keys)My.MySettingsProperty.Settings.HotkeyKey, My.MySettingsProperty.Settings.HotkeyCtrl, My.MySettingsProperty.Settings.HotkeyAlt, My.MySettingsProperty.Settings.HotkeyShift);
+                _TTTHotKey.Unregister();
+                _TTTHotKey.Hotkey = new HotkeyDefinition((Keys)My.MySettingsProperty.Settings.HotkeyKey, My.MySettingsProperty.Settings.HotkeyCtrl, My.MySettingsProperty.Settings.HotkeyAlt, My.MySettingsProperty.Settings.HotkeyShift);
             }
             else
             {
-                TTTHotKey = new Hotkey(localAppName + " Call Hotkey", new HotkeyDefinition((Keys)My.MySettingsProperty.Settings.HotkeyKey, My.MySettingsProperty.Settings.HotkeyCtrl, My.MySettingsProperty.Settings.HotkeyAlt, My.MySettingsProperty.Settings.HotkeyShift));
+                _TTTHotKey = new Hotkey(localAppName + " Call Hotkey", new HotkeyDefinition((Keys)My.MySettingsProperty.Settings.HotkeyKey, My.MySettingsProperty.Settings.HotkeyCtrl, My.MySettingsProperty.Settings.HotkeyAlt, My.MySettingsProperty.Settings.HotkeyShift));
             }
 
             // An invalid combination is logged and left unregistered, so the hotkey does nothing
             // until the setting is corrected.
-            if (TTTHotKey.Hotkey.isValid)
+            if (_TTTHotKey.Hotkey.isValid)
             {
-                TTTHotKey.Register();
+                _TTTHotKey.Register();
             }
             else
             {
@@ -448,23 +448,23 @@ namespace BRIRINEX
 
             FormBRIRINEX.UpdateContextMenu();
 
-            if (!CheckFormAvailibility(mPanelFlash))
+            if (!CheckFormAvailibility(_mPanelFlash))
             {
-                mPanelFlash = new FrmFlashPanel();
+                _mPanelFlash = new FrmFlashPanel();
             }
 
-            mPanelFlash.LoadData();
+            _mPanelFlash.LoadData();
 
 
             if (!reinitialize)
             {
                 // Showing and hiding once creates the window handles up front, so later calls from
                 // event threads find the forms ready. This happens only at the first start.
-                mPanelFlash.Show();
-                mPanelFlash.Hide();
+                _mPanelFlash.Show();
+                _mPanelFlash.Hide();
 
-                mFormMessaging.Show();
-                mFormMessaging.Hide();
+                _mFormMessaging.Show();
+                _mFormMessaging.Hide();
             }
 
             if (reinitialize)
@@ -492,7 +492,7 @@ namespace BRIRINEX
                 }
             }
 
-            ManagerContacts.LoadContactsData();
+            _managerContacts.LoadContactsData();
         }
 
         #endregion
@@ -554,7 +554,7 @@ namespace BRIRINEX
                     break;
             }
 
-            if (bririnexTrayIcon == null)
+            if (_bririnexTrayIcon == null)
             {
                 if (_applicationState != Enums.ApplicationState.Closing)
                 {
@@ -563,7 +563,7 @@ namespace BRIRINEX
             }
             else
             {
-                bririnexTrayIcon.SetTrayIcon(newTrayIcon);
+                _bririnexTrayIcon.SetTrayIcon(newTrayIcon);
 
                 if (ConnectionStatusChanged != null)
                 {
@@ -597,13 +597,13 @@ namespace BRIRINEX
 
         private void UpdateFlashPanel(string extension, Enums.ApplicationStatus clientStatus)
         {
-            if (!CheckFormAvailibility(mPanelFlash))
+            if (!CheckFormAvailibility(_mPanelFlash))
             {
-                mPanelFlash2 = new FrmFlashPanel();
-                mPanelFlash.LoadData();
+                mPanelFlash = new FrmFlashPanel();
+                _mPanelFlash.LoadData();
             }
 
-            mPanelFlash.SetExtensionState(extension, clientStatus);
+            _mPanelFlash.SetExtensionState(extension, clientStatus);
         }
 
         public void Connect(bool viaAutomatic = false)
@@ -953,16 +953,16 @@ namespace BRIRINEX
 
                             if (testUpdateResult.IsSuccess())
                             {
-                                mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, notificationText, testUpdateResult.Response, "T0", 3 * Seconds);
+                                _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, notificationText, testUpdateResult.Response, "T0", 3 * Seconds);
                             }
                             else
                             {
-                                mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, notificationText, testUpdateResult.Response, "T1", 3 * Seconds);
+                                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, notificationText, testUpdateResult.Response, "T1", 3 * Seconds);
                             }
                         }
                         catch (Exception ex)
                         {
-                            mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, logMessage + ex.Message, ex.StackTrace + ex.ToString(), "T2", 3 * Seconds);
+                            _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, logMessage + ex.Message, ex.StackTrace + ex.ToString(), "T2", 3 * Seconds);
                             My.MyApplication.WriteToEventLog(ex);
                             successfullOrNew = false;
                         }
@@ -971,7 +971,7 @@ namespace BRIRINEX
             }
             catch (Exception ex)
             {
-                mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, logMessage + ex.Message, ex.StackTrace + ex.ToString(), "T3", 3 * Seconds);
+                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, logMessage + ex.Message, ex.StackTrace + ex.ToString(), "T3", 3 * Seconds);
                 My.MyApplication.WriteToEventLog(ex);
                 successfullOrNew = false;
             }
@@ -1004,7 +1004,7 @@ namespace BRIRINEX
                             // A bad pattern only skips its own row. The warning counts rows from 1
                             // and includes the row number in its tag, so each broken row gets its
                             // own balloon.
-                            mFormMessaging.ShowBalloon(Enums.BalloonType.WarningBalloon, "Problem when processing row [" + i + "]", "Problem cleaning phonenumber", "RXNC_" + i, 15 * Seconds);
+                            _mFormMessaging.ShowBalloon(Enums.BalloonType.WarningBalloon, "Problem when processing row [" + i + "]", "Problem cleaning phonenumber", "RXNC_" + i, 15 * Seconds);
                         }
                     }
                     else //Change to Replace()
@@ -1070,17 +1070,17 @@ namespace BRIRINEX
             {
                 if (connected)
                 {
-                    if (!CheckFormAvailibility(mPanelFlash))
+                    if (!CheckFormAvailibility(_mPanelFlash))
                     {
-                        mPanelFlash2 = new FrmFlashPanel();
-                        mPanelFlash.LoadData();
+                        mPanelFlash = new FrmFlashPanel();
+                        _mPanelFlash.LoadData();
                     }
 
                     if (accountUsed.MonitoringExtensions != null)
                     {
                         foreach (SettingsMonitoringExtension extension in accountUsed.MonitoringExtensions)
                         {
-                            mPanelFlash.SetExtensionState(extension.Extension, GetExtensionState(extension.Extension), false);
+                            _mPanelFlash.SetExtensionState(extension.Extension, GetExtensionState(extension.Extension), false);
                         }
                     }
 
@@ -1095,9 +1095,9 @@ namespace BRIRINEX
                 {
                     HandleUserAttachedEvents(Enums.SettingsBRIRINEXEventType.OnAccountLogoff, accountUsed, new UserAttachedEventParameters(new CallLeg(""), new CallLeg(accountUsed.Extension), -1, "", DateTime.MinValue));
 
-                    if(CheckFormAvailibility(mPanelFlash))
+                    if(CheckFormAvailibility(_mPanelFlash))
                     {
-                        mPanelFlash.SetDisconnected(accountUsed);
+                        _mPanelFlash.SetDisconnected(accountUsed);
                     }
 
                     if (ConnectionStatusChanged != null)
@@ -1427,7 +1427,7 @@ namespace BRIRINEX
 
             if(formCallLog == null)
             {
-                mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Call Log is unavailable. No SQLite connection!", "Callog is not available", "CLNSQL", 15 * Seconds);
+                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Call Log is unavailable. No SQLite connection!", "Callog is not available", "CLNSQL", 15 * Seconds);
                 return;
             }
 
@@ -1439,7 +1439,7 @@ namespace BRIRINEX
             // Checked again after the retry, and the form still opens without data.
             if (formCallLog.DataLayer == null)
             {
-                mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Call Log is unavailable. Incoming and outgoing calls might not be stored!", "CallLog could not be initialized", "CLIF", 15 * Seconds);
+                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Call Log is unavailable. Incoming and outgoing calls might not be stored!", "CallLog could not be initialized", "CLIF", 15 * Seconds);
             }
 
             formCallLog.Show();
@@ -1662,11 +1662,11 @@ namespace BRIRINEX
 
         public void LoadTrayManager(ContextMenuStrip cmIconMenuStrip)
         {
-            bririnexTrayIcon = new TrayManager(Enums.TrayIcon.Disconnected, true);
-            bririnexTrayIcon.LoadContextMenu(cmIconMenuStrip);
-            bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler(BririnexTrayIcon_ClickedTrayIcon);
-            bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler((sender, e) => bririnexTrayIcon_ClickedTrayIcon());
-            bririnexTrayIcon.MouseEnteredTrayIcon += new TrayManager.MouseEnteredTrayIconEventHandler((sender, e) => bririnexTrayIcon_MouseEntered());
+            _bririnexTrayIcon = new TrayManager(Enums.TrayIcon.Disconnected, true);
+            _bririnexTrayIcon.LoadContextMenu(cmIconMenuStrip);
+            _bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler(BririnexTrayIcon_ClickedTrayIcon);
+            _bririnexTrayIcon.ClickedTrayIcon += new TrayManager.ClickedTrayIconEventHandler((sender, e) => bririnexTrayIcon_ClickedTrayIcon());
+            _bririnexTrayIcon.MouseEnteredTrayIcon += new TrayManager.MouseEnteredTrayIconEventHandler((sender, e) => bririnexTrayIcon_MouseEntered());
         }
 
         private void BririnexTrayIcon_ClickedTrayIcon(object sender, EventArgs e)
@@ -1687,7 +1687,7 @@ namespace BRIRINEX
 
         public DataTable GetContacts(string filter = "")
         {
-            return ManagerContacts.GetContacts(filter);
+            return _managerContacts.GetContacts(filter);
         }
 
         private void SystemEvents_SessionSwitch(object sender, Microsoft.Win32.SessionSwitchEventArgs e)
@@ -1749,9 +1749,8 @@ namespace BRIRINEX
                 {
                     if (account.MonitoringExtensions.Length > 0)
                     {
-                        // 1 * Seconds * 2 is 2000 milliseconds. The panel opens once, and only if
-                        // some account watches extensions.
-                        mPanelFlash.ShowMe(true, 1 * Seconds * 2);
+                        // The panel opens once, and only if some account watches extensions.
+                        _mPanelFlash.ShowMe(true, 2 * Seconds);
                         // The first account with watched extensions is enough to open the panel.
                         break;
                     }
@@ -1766,7 +1765,7 @@ namespace BRIRINEX
 
         private void ManagerContacts_LoadError(string message)
         {
-            mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, message, "Error while loading contacts data", null, 3 * Seconds);
+            _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, message, "Error while loading contacts data", null, 3 * Seconds);
         }
 
         private void mFormMessaging_ClickedBalloon(object sender, object balloonData)
@@ -1844,7 +1843,7 @@ namespace BRIRINEX
         #region Testing Methods
         public void TestReloadContacts()
         {
-            ManagerContacts.LoadContactsData();
+            _managerContacts.LoadContactsData();
         }
 
         public void TestBloon(int i)
@@ -1852,19 +1851,19 @@ namespace BRIRINEX
             switch(i)
             {
                 case 0:
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, "Informative balloon", "Balloon tester", "T0");
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, "Informative balloon", "Balloon tester", "T0");
                     break;
                 case 1:
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.WarningBalloon, "Warning balloon", "Balloon tester", "T1");
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.WarningBalloon, "Warning balloon", "Balloon tester", "T1");
                     break;
                 case 2:
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Error balloon", "Balloon tester", "T2");
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, "Error balloon", "Balloon tester", "T2");
                     break;
                 case 3:
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.GenericBalloon, "Default balloon", "Balloon tester", "T3");
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.GenericBalloon, "Default balloon", "Balloon tester", "T3");
                     break;
                 default:
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.GenericBalloon, "Default balloon (Or not specified)", "Balloon tester", "TX");
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.GenericBalloon, "Default balloon (Or not specified)", "Balloon tester", "TX");
                     break;
             }
         }
@@ -1891,14 +1890,14 @@ namespace BRIRINEX
                 balloonTitle = balloonTitle.Trim();
             }
 
-            mFormMessaging.ShowBalloon(balloonType, balloonText, balloonTitle, balloonTag);
+            _mFormMessaging.ShowBalloon(balloonType, balloonText, balloonTitle, balloonTag);
         }
         #endregion
 
         private void TTTHotKey_HotkeyPressed()
         {
             //Make sure every single key of the hotkey is unpressed, before sending the signal to the copy method
-            TTTHotKey.PreReleaseHotkeyKeys();
+            _TTTHotKey.PreReleaseHotkeyKeys();
 
             string text;
             try
@@ -1937,11 +1936,11 @@ namespace BRIRINEX
             // typed into the editor instead of firing a call.
             if(nowEditing)
             {
-                TTTHotKey.Unregister();
+                _TTTHotKey.Unregister();
             }
             else
             {
-                TTTHotKey.Register();
+                _TTTHotKey.Register();
             }
         }
         
@@ -2110,7 +2109,7 @@ namespace BRIRINEX
                 // The postponed handler rides along as balloon data. Clicking the balloon runs it
                 // through mFormMessaging_ClickedBalloon, which is why the actions fire only on
                 // click.
-                mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, mprefix + ": " + otherParty.ToString(), ((ManagerEvent)dialEvent).DateReceived.ToString("dd-MM-yyyy HH:mm:ss") + " | " + mpostfix + "...", uaeph, My.MySettingsProperty.Settings.DefaultBalloonTimeout * Seconds);
+                _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, mprefix + ": " + otherParty.ToString(), ((ManagerEvent)dialEvent).DateReceived.ToString("dd-MM-yyyy HH:mm:ss") + " | " + mpostfix + "...", uaeph, My.MySettingsProperty.Settings.DefaultBalloonTimeout * Seconds);
             }
             else if(e.EventType == Enums.StateManager.StatusChangedType.ByNewState)
             {
@@ -2131,7 +2130,7 @@ namespace BRIRINEX
 
                     UserAttachedEventPostponedHandler uaeph = UserAttachedEventPostponedHandler.Generate(Enums.SettingsBRIRINEXEventType.OnBalloonClickOnRing, account, new UserAttachedEventParameters(otherParty, ownExtension, -1, ownStateEvent.UniqueId, DateTime.Now));
 
-                    mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, "Incoming call" +": " + ownStateEvent.ConnectedLineName.ToString(), ((ManagerEvent)ownStateEvent).DateReceived.ToString("dd-MM-yyyy HH:mm:ss") + " | " + "Ringing...", uaeph, My.MySettingsProperty.Settings.DefaultBalloonTimeout * Seconds);
+                    _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, "Incoming call" +": " + ownStateEvent.ConnectedLineName.ToString(), ((ManagerEvent)ownStateEvent).DateReceived.ToString("dd-MM-yyyy HH:mm:ss") + " | " + "Ringing...", uaeph, My.MySettingsProperty.Settings.DefaultBalloonTimeout * Seconds);
 
                     UserAttachedEventParameters uawarp = BuildEventParameters(ownStateEvent);
 
@@ -2251,7 +2250,7 @@ namespace BRIRINEX
             }
 
             My.MyLogManagerProperty.LogManager.WriteEntry("Warning encountered during save of configuration. " + outcomemessage, "Exception: \r\n" + e.ToString(), EventLogEntryType.Warning);
-            mFormMessaging.ShowBalloon(BRIRINEX.Enums.BalloonType.WarningBalloon, e.WarningMessage + "\r\n" + outcomemessage, BRIRINEX.My.Resources.Resources.WMSaveProblemBalloonHeader, null, 15 * Seconds);
+            _mFormMessaging.ShowBalloon(BRIRINEX.Enums.BalloonType.WarningBalloon, e.WarningMessage + "\r\n" + outcomemessage, BRIRINEX.My.Resources.Resources.WMSaveProblemBalloonHeader, null, 15 * Seconds);
         }
     }
 }

@@ -32,7 +32,7 @@ namespace BRIRINEX.Tests
                 Ui.Run(() => app.Manager.Connect());
             }
             // Hiding the balloon window drops the balloons earlier tests left.
-            Ui.Run(() => ((FormMessaging)Ui.Field(app.Manager, "mFormMessaging")).ShowMe(false));
+            Ui.Run(() => ((FormMessaging)Ui.Field(app.Manager, "_mFormMessaging")).ShowMe(false));
             // The program an event runs: it writes its arguments as one line to a file.
             folder = Path.Combine(Path.GetTempPath(), "bririnex-events-" + Path.GetRandomFileName());
             Directory.CreateDirectory(folder);
@@ -62,7 +62,7 @@ namespace BRIRINEX.Tests
 
         private bool Balloon(System.Func<string, bool> text)
         {
-            FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
+            FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "_mFormMessaging");
             return messaging.Visible && ((Panel)Ui.Field(messaging, "pnlInfoMessages")).Controls.OfType<InformationMessage>().Any(m => text(((Label)Ui.Field(m, "lblMessage")).Text));
         }
 
@@ -92,13 +92,13 @@ namespace BRIRINEX.Tests
             }, () =>
             {
                 StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
-                NotifyIcon tray = (NotifyIcon)Ui.Field(Ui.Field(app.Manager, "bririnexTrayIcon"), "trayIcon");
+                NotifyIcon tray = (NotifyIcon)Ui.Field(Ui.Field(app.Manager, "_bririnexTrayIcon"), "trayIcon");
 
                 app.Ami.Type("ring 201 0687654321 Ringer");
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text == "Incoming call: Ringer")), "no ringing balloon with the caller's name");
                 Assert.True(Ui.WaitUntil(() => Ran("ring 0687654321 Ringer 201")), "OnRing did not run with the caller");
                 Assert.False(Ran("clicked 0687654321"));
-                Ui.Run(() => Ui.Raise(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
+                Ui.Run(() => Ui.Raise(((Panel)Ui.Field(Ui.Field(app.Manager, "_mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
                     .Select(m => (Label)Ui.Field(m, "lblMessage")).Last(l => l.Text == "Incoming call: Ringer"), "OnClick", System.EventArgs.Empty));
                 Assert.True(Ui.WaitUntil(() => Ran("clicked 0687654321")), "a click on the balloon did not run its action");
                 Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.Ringing && tray.Text.EndsWith(" - Ringing")));
@@ -135,7 +135,7 @@ namespace BRIRINEX.Tests
                 Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" QueuePause:") && l.Contains("Interface=local/201@from-internal/n;") && l.Contains("Paused=true")));
                 Assert.True(Ui.WaitUntil(() => Ran("dialed 0612345678 201")), "OnOriginated did not run with the dialed number");
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text.StartsWith("Outgoing call: "))), "no outgoing call balloon");
-                Ui.Run(() => Ui.Raise((Label)Ui.Field(((Panel)Ui.Field(Ui.Field(app.Manager, "mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
+                Ui.Run(() => Ui.Raise((Label)Ui.Field(((Panel)Ui.Field(Ui.Field(app.Manager, "_mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
                     .Last(m => ((Label)Ui.Field(m, "lblMessage")).Text.StartsWith("Outgoing call: ")), "lblMessage"), "OnClick", System.EventArgs.Empty));
                 Assert.True(Ui.WaitUntil(() => File.Exists(output) && File.ReadAllLines(output).Any(l => l.StartsWith("outclick "))), "a click on the outgoing balloon did not run its action");
                 StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
@@ -152,7 +152,7 @@ namespace BRIRINEX.Tests
             try
             {
                 Monitor(new[] { new SettingsMonitoringExtension { Name = "Colleague", Extension = "202" } });
-                FrmFlashPanel panel = (FrmFlashPanel)Ui.Field(app.Manager, "mPanelFlash");
+                FrmFlashPanel panel = (FrmFlashPanel)Ui.Field(app.Manager, "_mPanelFlash");
                 FlashPanelContact row = Ui.Run(() => ((Control)Ui.Field(panel, "ListView1")).Controls.OfType<FlashPanelContact>().Single(c => c.Extension == "202"));
 
                 // The panel loads the row unknown (grey); the reconnect after the save reads its idle state.

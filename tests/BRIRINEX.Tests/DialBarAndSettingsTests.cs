@@ -44,7 +44,7 @@ namespace BRIRINEX.Tests
                 + "<Contact><Name>Ann Lee</Name><Company>Acme</Company><Numbers><NumberInfo><Number>0301234</Number><Type>Mobile</Type></NumberInfo></Numbers><Keywords>friend</Keywords></Contact>"
                 + "<Contact><Name>Bob Marsh</Name><Company>Bolt</Company><Numbers><NumberInfo><Number>0407777</Number><Type>Business</Type></NumberInfo></Numbers><Keywords /></Contact>"
                 + "</Contacts>");
-            var contacts = (Contacts)Ui.Field(app.Manager, "ManagerContacts");
+            var contacts = (Contacts)Ui.Field(app.Manager, "_managerContacts");
             var book = (ucPhoneBook)Ui.Field(app.Form, "phoneBook");
             TextBox box = app.Form.tbPhoneNumber;
             Ui.Run(() =>
@@ -111,8 +111,8 @@ namespace BRIRINEX.Tests
         public void AContactsUriThatDoesNotExistShowsItsMessageInAnErrorBalloon()
         {
             string file = Temp("missing.xml");
-            var contacts = (Contacts)Ui.Field(app.Manager, "ManagerContacts");
-            var messaging = (FormMessaging)Ui.Field(app.Manager, "mFormMessaging");
+            var contacts = (Contacts)Ui.Field(app.Manager, "_managerContacts");
+            var messaging = (FormMessaging)Ui.Field(app.Manager, "_mFormMessaging");
             Ui.Run(() =>
             {
                 MySettingsProperty.Settings.ContactsImportURIenabled = true;

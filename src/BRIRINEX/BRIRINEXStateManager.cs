@@ -48,14 +48,12 @@ namespace BRIRINEX
 		public BRIRINEXStateManager(ref CallLogger bririnexCallLog)
 		{
 			asteriskEventFilter = new BRIRINEXEventFilter();
-			bririnexCallLogger = null;
 			bririnexCallLogger = bririnexCallLog;
 		}
 
 		public BRIRINEXStateManager(ref CallLogger bririnexCallLog, ref ManagerConnection bririnexAsteriskConnection)
 		{
 			asteriskEventFilter = new BRIRINEXEventFilter();
-			bririnexCallLogger = null;
 			bririnexCallLogger = bririnexCallLog;
 			AttachToConnection(ref bririnexAsteriskConnection);
 		}
@@ -183,44 +181,34 @@ namespace BRIRINEX
 
 		private void Monitoring_ExtensionStatus(object sender, ExtensionStatusEvent e)
 		{
-			int status;
-			status = e.Status;
 			// Codes missing from the switch keep this Busy default.
 			ApplicationStatus newStatus = ApplicationStatus.Busy;
-			switch (status)
+			switch (e.Status)
 			{
-				// if e.Status 0, the device is usable
-				case 0:
+				case (int)AsteriskStatusValues.Not_Inuse:
 					newStatus = ApplicationStatus.LoggedIn;
 					break;
 
-				// if e.Status 1, the device are "ringing" (it means, a call has entered Asterisk but not yet been answered), 
-				case 1:
+				case (int)AsteriskStatusValues.Inuse:
 					newStatus = ApplicationStatus.InCall;
 					break;
-				// if e.Status 2, the device is busy (ie, in use)
-				case 2:
+				case (int)AsteriskStatusValues.Busy:
 					newStatus = ApplicationStatus.Busy;
 					break;
-				// if e.Status 4, the device some devices devices are ringing and some others are in use
-				case 4:
+				case (int)AsteriskStatusValues.Unavailable:
 					newStatus = ApplicationStatus.InCall;
 					break;
-				// if e.Status 8, the device some device(s) are not reachable (some or all are unknown e.g. unregistered)
-				case 8:
+				case (int)AsteriskStatusValues.Ringing:
 					newStatus = ApplicationStatus.Ringing;
 					break;
-				// if e.Status 9, the device some device(s) are not reachable and some are ringing (8+1)
-				case 9:
+				case (int)AsteriskStatusValues.Ringinuse:
 					newStatus = ApplicationStatus.Ringing;
 					break;
-				// if e.Status 16, the User is "on hold"
-				case 16:
+				case (int)AsteriskStatusValues.OnHold:
 					newStatus = ApplicationStatus.InCall;
 					break;
 			}
 
-			string sourceExtension;
 			// An extension that is both the user's own and monitored raises ExtensionStateChanged
 			// twice, once with isOwn true and once with false.
 			if (asteriskEventFilter.IsAboutMe(e))
@@ -232,7 +220,7 @@ namespace BRIRINEX
 			}
 
 			// Check If an extension being monitored changed its state
-			sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
+			string sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
 			if (sourceExtension != null)
 			{
 				// Raised only when the event's own Exten is the monitored one, not merely when the
@@ -253,10 +241,9 @@ namespace BRIRINEX
 
 		private void Monitoring_Connection(object sender, ConnectionStateEvent e)
 		{
-			bool isConnected;
 			// Connected state is read from the connection itself; no connection counts as
 			// disconnected.
-			isConnected = currentAsteriskConnection != null && currentAsteriskConnection.IsConnected();
+			bool isConnected = currentAsteriskConnection != null && currentAsteriskConnection.IsConnected();
 			if (ConnectionStatusChanged != null)
 			{
 				ConnectionStatusChanged(this, new ConnectionStatusChangedEventArgs(isConnected, e));
@@ -292,8 +279,7 @@ namespace BRIRINEX
 				return;
 			}
 
-			string sourceExtension;
-			sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
+			string sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
 			if (!string.IsNullOrEmpty(sourceExtension))
 			{
 				if (MonitoredExtensionStateChanged != null)
@@ -304,16 +290,14 @@ namespace BRIRINEX
 
 			string eventuser = "";
 			var dbConnection = new BRIRINEXConnection(e.Source.Hostname, e.Source.Port);
-			string extensionSrc;
-			extensionSrc = GenericFunctions.GetValueFromMultiversionObject(e.Src, e.Channel, true);
-			bool isOwnExtensionDst, isOwnExtensionSrc;
-			isOwnExtensionDst = asteriskEventFilter.IsAboutMe(ref dbConnection, e.Destination, ref eventuser);
-			isOwnExtensionSrc = asteriskEventFilter.IsAboutMe(ref dbConnection, extensionSrc, ref eventuser);
+			string extensionSrc = GenericFunctions.GetValueFromMultiversionObject(e.Src, e.Channel, true);
+			bool isOwnExtensionDst = asteriskEventFilter.IsAboutMe(ref dbConnection, e.Destination, ref eventuser);
+			bool isOwnExtensionSrc = asteriskEventFilter.IsAboutMe(ref dbConnection, extensionSrc, ref eventuser);
 
 			// The non-short-circuit | evaluates every operand. With OnlyOwnExtensionEvents off,
 			// every dial is logged and raised, with direction Undefined when neither end is the
 			// user's.
-			if (Conversions.ToBoolean(!BRIRINEX.My.MySettingsProperty.Settings.OnlyOwnExtensionEvents | isOwnExtensionDst | isOwnExtensionSrc))
+			if (!BRIRINEX.My.MySettingsProperty.Settings.OnlyOwnExtensionEvents | isOwnExtensionDst | isOwnExtensionSrc)
 			{
 				StateManager.CallDirection callDirection = StateManager.CallDirection.Undefined;
 				// Destination is checked first, so a call between two of the user's own extensions
@@ -328,8 +312,7 @@ namespace BRIRINEX
 				}
 
 				bririnexCallLogger?.LogCallRegistration(e, callDirection);
-				string exten;
-				exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
+				string exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
 				
 				if (OwnExtensionStateChanged != null)
 				{
@@ -340,16 +323,14 @@ namespace BRIRINEX
 
 		private void Monitoring_NewState(object sender, NewStateEvent e)
 		{
-			string sourceExtension;
-			sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
+			string sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
 
 			string eventuser = "";
 			if (!BRIRINEX.My.MySettingsProperty.Settings.OnlyOwnExtensionEvents || asteriskEventFilter.IsEventAboutMe(e, ref eventuser))
 			{
 				var callDirection = StateManager.CallDirection.Undefined;
-				string eChannelStateDesc, exten;
-				eChannelStateDesc = GenericFunctions.GetValueFromMultiversionObject(e.State, e.ChannelStateDesc, true);
-				exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
+				string eChannelStateDesc = GenericFunctions.GetValueFromMultiversionObject(e.State, e.ChannelStateDesc, true);
+				string exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
 				// Either the state text or the numeric channel state matches. Ringing (5) means
 				// the phone is being called, so the call is incoming. Ring (4) means it is
 				// dialling out.
@@ -379,8 +360,7 @@ namespace BRIRINEX
 
 		private void Monitoring_Hangup(object sender, HangupEvent e)
 		{
-			string sourceExtension;
-			sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
+			string sourceExtension = asteriskEventFilter.IsEventAboutMonitoredExtension(e);
 			if (!string.IsNullOrEmpty(sourceExtension))
 			{
 				if (MonitoredExtensionStateChanged != null)
@@ -411,8 +391,7 @@ namespace BRIRINEX
 				}
 
 				bririnexCallLogger?.LogStateChange(e);
-				string exten;
-				exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
+				string exten = GenericFunctions.GetValueFromMultiversionObject(e.CallerId, e.CallerIdNum, true);
 				if (OwnExtensionStateChanged != null)
 				{
 					OwnExtensionStateChanged(this, new OwnExtensionStateChangedEventArgs(eventuser, exten, e.CallerIdName, callDirection, e, StateManager.StatusChangedType.ByHangup));

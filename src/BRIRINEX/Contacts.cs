@@ -39,10 +39,10 @@ namespace BRIRINEX {
 				this.ErrorInfo = new ErrorReturn("");
 			}
 		}
-		private System.ComponentModel.BackgroundWorker loader;
-		private System.ComponentModel.BackgroundWorker loader2 {
+		private System.ComponentModel.BackgroundWorker _loader;
+		private System.ComponentModel.BackgroundWorker loader {
 			get {
-				return this.loader;
+				return this._loader;
 			}
 			// Each call builds new delegates, but removing them still works because delegate
 			// equality compares target and method, so handlers on the old worker are detached
@@ -51,14 +51,14 @@ namespace BRIRINEX {
 				DoWorkEventHandler _Loader_DoWork = new DoWorkEventHandler(Loader_DoWork);
 				RunWorkerCompletedEventHandler _Loader_RunWorkerCompleted = new RunWorkerCompletedEventHandler(Loader_RunWorkerCompleted);
 
-				if ((this.loader != null)) {
-					this.loader.DoWork -= _Loader_DoWork;
-					this.loader.RunWorkerCompleted -= _Loader_RunWorkerCompleted;
+				if ((this._loader != null)) {
+					this._loader.DoWork -= _Loader_DoWork;
+					this._loader.RunWorkerCompleted -= _Loader_RunWorkerCompleted;
 				}
-				this.loader = value;
-				if ((this.loader != null)) {
-					this.loader.DoWork += _Loader_DoWork;
-					this.loader.RunWorkerCompleted += _Loader_RunWorkerCompleted;
+				this._loader = value;
+				if ((this._loader != null)) {
+					this._loader.DoWork += _Loader_DoWork;
+					this._loader.RunWorkerCompleted += _Loader_RunWorkerCompleted;
 				}
 			}
 		}
@@ -121,12 +121,12 @@ namespace BRIRINEX {
 			DataSet dsOutlookContacts = GetBaseDatasetStucture();
 			#region Import outlook contacts
 
-			if(Convert.ToBoolean(My.MySettingsProperty.Settings.ContactsImportFromOutlook)) {
+			if(My.MySettingsProperty.Settings.ContactsImportFromOutlook) {
 				//Import the contacts from the local outlook
 				dsOutlookContacts.Tables["Contact"].BeginLoadData();
 				try {
-					DataTable x = dsOutlookContacts.Tables["Contact"];
-					BRIRINEX.OutlookIntegration.GetContacts(ref x);
+					DataTable outlookTable = dsOutlookContacts.Tables["Contact"];
+					BRIRINEX.OutlookIntegration.GetContacts(ref outlookTable);
 
 				} catch(Exception ex) {
 					returnData.ErrorInfo.ErrorMessage = "Error while loading contacts from Microsoft Outlook. (" + ex.Message + ")";
@@ -138,18 +138,18 @@ namespace BRIRINEX {
 			#region Import file or uri contacts
 
 			DataSet dsURIContacts = GetBaseDatasetStucture();
-			if(Convert.ToBoolean(My.MySettingsProperty.Settings.ContactsImportURIenabled)) {
+			if(My.MySettingsProperty.Settings.ContactsImportURIenabled) {
 				//Import the contacts from the web
 				try {
 					//Load supplied dataset into the dataview
-					string targetUrlOrFile = (string)My.MySettingsProperty.Settings.ContactsImportURI;
+					string targetUrlOrFile = My.MySettingsProperty.Settings.ContactsImportURI;
 					ReadContactsToDS(targetUrlOrFile, ref dsURIContacts);
 
 					DataView dv = new DataView(dsURIContacts.Tables["Contact"]);
 					dv.RowFilter = "Numbers IS NOT NULL";
-					var x = dv.ToTable();
+					var contactsWithNumbers = dv.ToTable();
 					dsURIContacts.Tables["Contact"].Clear();
-					dsURIContacts.Tables["Contact"].Merge(x);
+					dsURIContacts.Tables["Contact"].Merge(contactsWithNumbers);
 				} catch(Exception ex) {
 					// Appends rather than assigns so an earlier Outlook error message is kept.
 					returnData.ErrorInfo.ErrorMessage += "Error while loading contacts from specified URI. (" + ex.Message + ")";
@@ -186,11 +186,11 @@ namespace BRIRINEX {
 		}
 		/// <summary>
 		/// Returns at once; Status stays Loading until Loader_RunWorkerCompleted runs. A fresh
-		/// worker is assigned on every call through loader2 so its handlers get attached.
+		/// worker is assigned on every call through loader so its handlers get attached.
 		/// </summary>
 		public void LoadContactsData() {
 			this.mState = BRIRINEX.Enums.ContactDatastoreState.Loading;
-			this.loader2 = new System.ComponentModel.BackgroundWorker();
+			this.loader = new System.ComponentModel.BackgroundWorker();
 			this.loader.WorkerReportsProgress = false;
 			this.loader.WorkerSupportsCancellation = false;
 			this.loader.RunWorkerAsync();
@@ -212,8 +212,7 @@ namespace BRIRINEX {
 					} else {
 						mContacts.RowFilter = "";
 					}
-					var x = mContacts.ToTable();
-					return x;
+					return mContacts.ToTable();
 				}
 			} else {
 				return null;
@@ -240,7 +239,7 @@ namespace BRIRINEX {
 					this.LoadError(e.Error.Message);
 				}
 			} else {
-				LoadReturnData finalresult = ((LoadReturnData)e.Result);
+				LoadReturnData finalresult = (LoadReturnData)e.Result;
 				if(finalresult.ErrorInfo.HasError) {
 					if(this.LoadError != null) {
 						this.LoadError(finalresult.ErrorInfo.ErrorMessage);

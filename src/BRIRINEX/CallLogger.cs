@@ -84,7 +84,7 @@ namespace BRIRINEX
         {
             string sql = BRIRINEX.My.Resources.Resources.SQL_SELECT_COUNT_CalllogsWithID;
             sql = this.SQLReplace(sql, "callid", (asteriskID));
-            return (int)dataLayer.GetFirstField<int>(sql, -1);
+            return dataLayer.GetFirstField<int>(sql, -1);
         }
 
         public bool UpdateDialByADATID(string ADATID, string asteriskID)

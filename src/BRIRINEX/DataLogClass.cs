@@ -73,7 +73,7 @@ namespace BRIRINEX
 			if (i > 0)
 			{
 				//We ahve to shrink the string arry down
-				filterArray = (string[])Utils.CopyArray((Array)filterArray, new string[i - 1 + 1]);
+				filterArray = (string[])Utils.CopyArray(filterArray, new string[i]);
 				//And replace the load where statement with the dynamic one
 				strQuery = strQuery.Replace("/*WHERE STATEMENT*/", BuildQueryWhere(filterArray));
 			}
@@ -96,7 +96,7 @@ namespace BRIRINEX
 		/// </summary>
 		public BindingSource GetData()
 		{
-			BindingSource BindingSource1 = new BindingSource();
+			BindingSource bindingSource = new BindingSource();
 			string strQueryDynamic = BuildQuery();
 			//Load the result
 			if (!string.IsNullOrEmpty(strQueryDynamic))
@@ -105,11 +105,11 @@ namespace BRIRINEX
 				DataSet ds = this.dataLayer.ExecuteQuery(strQueryDynamic, false);
 				if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
 				{
-					BindingSource1.DataSource = ds.Tables[0];
+					bindingSource.DataSource = ds.Tables[0];
 				}
 			}
 
-			return BindingSource1;
+			return bindingSource;
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace BRIRINEX
             // the dial is ignored and no StatusChanged is raised.
             if (GetCallInformationByID(sourceID, e.DestUniqueId) == null)
             {
-                CallInformation newCall = new CallInformation(source, sourceID, e.Destination, e.DestUniqueId); ;
+                CallInformation newCall = new CallInformation(source, sourceID, e.Destination, e.DestUniqueId);
                 newCall.CallStatus = BRIRINEXCallStatus.Dialed;
                 newCall.AddEvent(e, e.DateReceived);
                 managedCalls.Add(newCall);

@@ -176,9 +176,8 @@ namespace BRIRINEX
                     using (SQLiteDataAdapter dataAdapter = new SQLiteDataAdapter(queryString, connection))
                     {
                         dataAdapter.SelectCommand.CommandTimeout = this._timeOut;
-                        DataSet dataSet2 = new DataSet();
-                        dataAdapter.Fill(dataSet2);
-                        dataSet = dataSet2;
+                        dataSet = new DataSet();
+                        dataAdapter.Fill(dataSet);
                     }
                 }
             }
@@ -370,7 +369,7 @@ namespace BRIRINEX
 
             if (firstField == null)
             {
-                result = new string[iRowCount - 1 + 1];
+                result = new string[iRowCount];
                 for (int i = 0; i <= iRowCount - 1; i++)
                     result[i] = TTT.database.Generic.dStr(dataTable.Rows[i][columnName], "", "", true);
             }
@@ -397,7 +396,7 @@ namespace BRIRINEX
 
             if (firstField == null)
             {
-                result = new string[iRowCount - 1 + 1];
+                result = new string[iRowCount];
                 for (int i = 0; i <= iRowCount - 1; i++)
                     result[i] = TTT.database.Generic.dStr(dataTable.Rows[i][columnIndex], "", "", true);
             }

@@ -46,8 +46,8 @@ namespace BRIRINEX.My
             }
             catch (Exception EE)
             {
-                var ExeConfigurationFileMap = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
-                var WAA = MessageBox.Show("Unable to read config file, or config file might have been deleted. Searched at location: " + ExeConfigurationFileMap, MyProject.Application.Info.ProductName + " - An error has occured");
+                var configurationFile = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+                MessageBox.Show("Unable to read config file, or config file might have been deleted. Searched at location: " + configurationFile, MyProject.Application.Info.ProductName + " - An error has occured");
                 // Killing the process here means the main form's startup is never reached with
                 // unreadable settings. A normal exit would still let the framework go on to show
                 // the main form.
@@ -181,7 +181,7 @@ namespace BRIRINEX.My
             this.MainForm = MyProject.Forms.FormBRIRINEX;
         }
 
-        private static void Form1_UIThreadException(object sender, System.Threading.ThreadExceptionEventArgs t)
+        private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs t)
         {
             MyApplication.WriteToEventLog(t.Exception);
         }
@@ -196,8 +196,8 @@ namespace BRIRINEX.My
         internal static void Main(string[] Args)
         {
             System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(Microsoft.VisualBasic.ApplicationServices.WindowsFormsApplicationBase.UseCompatibleTextRendering);
-            System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Form1_UIThreadException);
-            // CatchException sends UI-thread exceptions to Form1_UIThreadException instead of
+            System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(Application_ThreadException);
+            // CatchException sends UI-thread exceptions to Application_ThreadException instead of
             // letting them end the process. The mode has to be set before any form or control is
             // created, which is why it comes before Run.
             System.Windows.Forms.Application.SetUnhandledExceptionMode(System.Windows.Forms.UnhandledExceptionMode.CatchException);

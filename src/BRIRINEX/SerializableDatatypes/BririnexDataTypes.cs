@@ -27,8 +27,8 @@ namespace BRIRINEX.SerializableDatatypes
         [System.CLSCompliant(false)]
         public void LoadByManagerEvent(AsterNET.Manager.Event.NewStateEvent managerEvent)
         {
-            var // Source
-            mySource = new SerializableManagerConnection();
+            // Source
+            var mySource = new SerializableManagerConnection();
             mySource.LoadByManagerConnection(managerEvent.Source);
             this.AccountCode = managerEvent.AccountCode;
             this.CallerId = managerEvent.CallerId;
@@ -74,8 +74,8 @@ namespace BRIRINEX.SerializableDatatypes
         [System.CLSCompliant(false)]
         public void LoadByManagerEvent(AsterNET.Manager.Event.OriginateResponseEvent managerEvent)
         {
-            var // Source
-            mySource = new SerializableManagerConnection();
+            // Source
+            var mySource = new SerializableManagerConnection();
             mySource.LoadByManagerConnection(managerEvent.Source);
             this.ActionId = managerEvent.ActionId;
             this.CallerId = managerEvent.CallerId;

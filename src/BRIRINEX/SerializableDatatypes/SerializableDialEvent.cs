@@ -35,8 +35,8 @@ namespace BRIRINEX.SerializableDatatypes
 		[CLSCompliant(false)]
 		public void LoadByManagerEvent(DialEvent managerEvent)
 		{
-			var t_Src = new SerializableManagerConnection();
-			t_Src.LoadByManagerConnection(managerEvent.Source);
+			var mySource = new SerializableManagerConnection();
+			mySource.LoadByManagerConnection(managerEvent.Source);
 
 			this.CallerId = managerEvent.CallerId;
 			this.CallerIdName = managerEvent.CallerIdName;
@@ -54,7 +54,7 @@ namespace BRIRINEX.SerializableDatatypes
 			this.Sub = managerEvent.SubEvent;
 			this.Timestamp = managerEvent.Timestamp;
 			this.UniqueId = managerEvent.UniqueId;
-			this.Source = t_Src;
+			this.Source = mySource;
 		}
 	}
 }

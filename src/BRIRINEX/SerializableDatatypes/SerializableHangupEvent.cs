@@ -31,8 +31,8 @@ namespace BRIRINEX.SerializableDatatypes
 		[CLSCompliant(false)]
 		public void LoadByManagerEvent(HangupEvent managerEvent)
 		{
-			var t_Src = new SerializableManagerConnection();
-			t_Src.LoadByManagerConnection(managerEvent.Source);
+			var mySource = new SerializableManagerConnection();
+			mySource.LoadByManagerConnection(managerEvent.Source);
 
 			this.AccountCode = managerEvent.AccountCode;
 			this.CallerId = managerEvent.CallerId;
@@ -47,7 +47,7 @@ namespace BRIRINEX.SerializableDatatypes
 			this.State = managerEvent.State;
 			this.Timestamp = managerEvent.Timestamp;
 			this.UniqueId = managerEvent.UniqueId;
-			this.Source = t_Src;
+			this.Source = mySource;
 		}
 	}
 }

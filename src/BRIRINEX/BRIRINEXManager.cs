@@ -719,10 +719,10 @@ namespace BRIRINEX
                         //try to determine who made the call, regex match: /^.*\/CALLNR-.*$/
                         // The number is escaped, so the link's text matches only itself.
                         hangupCall.Channel = string.Format("/^.*\\/{0}-.*$/", Regex.Escape(numberParam));
-                        ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds); 
+                        ManagerResponse hangupResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
                         // No channel named after the number: the originated channel is looked up
                         // by its BririnexOriginated variable below.
-                        if (testUpdateResult.IsSuccess())
+                        if (hangupResult.IsSuccess())
                         {
                             return;
                         }
@@ -769,7 +769,7 @@ namespace BRIRINEX
                                     {
                                         hangupCall.Channel = channelID;
 
-                                        ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
+                                        _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
                                         return;
                                     }
                                 }
@@ -781,7 +781,7 @@ namespace BRIRINEX
                                     {
                                         hangupCall.Channel = channelID;
 
-                                        ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
+                                        _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
                                         return;
                                     }
                                 }
@@ -792,7 +792,7 @@ namespace BRIRINEX
 
                         //Fall back netting if context variable lookup is unavailable.
                         hangupCall.Channel = string.Format("/^.*\\/{0}-.*$/", defAccount.Extension);
-                        ManagerResponse testUpdateResult2 = _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
+                        _bririnexAsteriskConnection.SendAction(hangupCall, 3 * Seconds);
                     }
                 }
                 catch (Exception)
@@ -945,19 +945,19 @@ namespace BRIRINEX
 
                         try
                         {
-                            ManagerResponse testUpdateResult = _bririnexAsteriskConnection.SendAction(originateCall, originateCall.Timeout);
+                            ManagerResponse originateResult = _bririnexAsteriskConnection.SendAction(originateCall, originateCall.Timeout);
                             logMessage = "NR: " + phoneNumberClean + System.Environment.NewLine;
-                            string notificationText = logMessage + "SRV: " + testUpdateResult.Message;
-                            My.MyApplication.WriteToEventLog(System.Diagnostics.EventLogEntryType.Warning, notificationText + testUpdateResult.Response);
+                            string notificationText = logMessage + "SRV: " + originateResult.Message;
+                            My.MyApplication.WriteToEventLog(System.Diagnostics.EventLogEntryType.Warning, notificationText + originateResult.Response);
 
 
-                            if (testUpdateResult.IsSuccess())
+                            if (originateResult.IsSuccess())
                             {
-                                _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, notificationText, testUpdateResult.Response, "T0", 3 * Seconds);
+                                _mFormMessaging.ShowBalloon(Enums.BalloonType.InfoBalloon, notificationText, originateResult.Response, "T0", 3 * Seconds);
                             }
                             else
                             {
-                                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, notificationText, testUpdateResult.Response, "T1", 3 * Seconds);
+                                _mFormMessaging.ShowBalloon(Enums.BalloonType.ErrorBalloon, notificationText, originateResult.Response, "T1", 3 * Seconds);
                             }
                         }
                         catch (Exception ex)

@@ -20,11 +20,11 @@ public class FrmFlashPanel : Form
         fadingOut = false;
         showTimer = new System.Timers.Timer();
         fadeTimer = new System.Timers.Timer();
-        showTimer.Elapsed += m_showtimer_Elapsed;
-        fadeTimer.Elapsed += m_fadeTimer_Elapsed;
+        showTimer.Elapsed += showTimer_Elapsed;
+        fadeTimer.Elapsed += fadeTimer_Elapsed;
         fadingIn = false;
         FormClosing += FlashPanel_FormClosing;
-        Load += Form1_Load;
+        Load += FlashPanel_Load;
         Shown += FlashPanel_Shown;
         VisibleChanged += frmFlashPanel_VisibleChanged;
         InitializeComponent();
@@ -39,7 +39,7 @@ public class FrmFlashPanel : Form
         }
     }
 
-    private void Form1_Load(object sender, EventArgs e)
+    private void FlashPanel_Load(object sender, EventArgs e)
     {
         formLoaded = true;
     }
@@ -311,7 +311,7 @@ public class FrmFlashPanel : Form
         Location = new Point(fxPos, fyPos);
     }
 
-    private void m_showtimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+    private void showTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
         showTimer.Stop();
         ShowMe(false);
@@ -341,7 +341,7 @@ public class FrmFlashPanel : Form
         fadeTimer.Start();
     }
 
-    private void m_fadeTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+    private void fadeTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
         SetOpacity(fadeStepSize, true);
         if ((fadeStepSize < 0d) & Opacity.Equals(0d))
@@ -401,7 +401,7 @@ public class FrmFlashPanel : Form
     private void frmFlashPanel_VisibleChanged(object sender, EventArgs e)
     {
         if (!Visible)
-            m_showtimer_Elapsed(null, null);
+            showTimer_Elapsed(null, null);
     }
     #region Designer
 

@@ -86,8 +86,8 @@ public class FrmFlashPanel : Form
 
     public bool IsMouseOnForm()
     {
-        Form tempWith = this;
-        return LocationIsOnForm(ref tempWith, Cursor.Position);
+        Form form = this;
+        return LocationIsOnForm(ref form, Cursor.Position);
     }
 
     public bool LocationIsOnForm(ref Form isOnForm, Point location)
@@ -126,7 +126,7 @@ public class FrmFlashPanel : Form
     {
         ListView1.BeginUpdate();
         ListView1.Controls.Clear();
-        var i = default(int);
+        var i = 0;
         foreach (var account in Settings.SettingsAccountWrapper.GetAccounts())
         {
             if (account.MonitoringExtensions is not null)
@@ -155,9 +155,9 @@ public class FrmFlashPanel : Form
 
     public void ContactItem_ClickedContact(object sender, ContactClickedEventArgs e)
     {
-        var param = ClickedContact;
-        if (param is not null)
-            param(sender, e);
+        var handler = ClickedContact;
+        if (handler is not null)
+            handler(sender, e);
     }
 
     public void SetDisconnected(Settings.SettingsAccount account)
@@ -327,7 +327,7 @@ public class FrmFlashPanel : Form
     {
         fadingIn = true;
         fadeTimer.Stop();
-        fadeTimer.Interval = duration / (double)100;
+        fadeTimer.Interval = duration / 100d;
         fadeStepSize = 0.05d;
         fadeTimer.Start();
     }
@@ -336,7 +336,7 @@ public class FrmFlashPanel : Form
     {
         fadingOut = true;
         fadeTimer.Stop();
-        fadeTimer.Interval = duration / (double)100;
+        fadeTimer.Interval = duration / 100d;
         fadeStepSize = -0.05d;
         fadeTimer.Start();
     }

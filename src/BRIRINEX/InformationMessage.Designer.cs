@@ -6,28 +6,28 @@ namespace BRIRINEX;
 
 public partial class InformationMessage : System.Windows.Forms.UserControl
 {
-    internal System.Windows.Forms.Label lblTitle;
+    private System.Windows.Forms.Label _lblTitle;
 
-    internal System.Windows.Forms.Label lblMessage;
+    private System.Windows.Forms.Label _lblMessage;
 
-    internal System.Windows.Forms.Label lblTitle2
+    internal System.Windows.Forms.Label lblTitle
     {
         get
         {
-            return lblTitle;
+            return _lblTitle;
         }
 
         set
         {
             EventHandler value_Click = lblTitle_Click;
-            var withBlock = lblTitle;
+            var withBlock = _lblTitle;
             if (withBlock is not null)
             {
                 withBlock.Click -= value_Click;
             }
 
-            lblTitle = value;
-            withBlock = lblTitle;
+            _lblTitle = value;
+            withBlock = _lblTitle;
             if (withBlock is not null)
             {
                 withBlock.Click += value_Click;
@@ -35,24 +35,24 @@ public partial class InformationMessage : System.Windows.Forms.UserControl
         }
     }
 
-    internal System.Windows.Forms.Label lblMessage2
+    internal System.Windows.Forms.Label lblMessage
     {
         get
         {
-            return lblMessage;
+            return _lblMessage;
         }
 
         set
         {
             EventHandler value_Click = lblMessage_Click;
-            var withBlock = lblMessage;
+            var withBlock = _lblMessage;
             if (withBlock is not null)
             {
                 withBlock.Click -= value_Click;
             }
 
-            lblMessage = value;
-            withBlock = lblMessage;
+            _lblMessage = value;
+            withBlock = _lblMessage;
             if (withBlock is not null)
             {
                 withBlock.Click += value_Click;
@@ -60,26 +60,26 @@ public partial class InformationMessage : System.Windows.Forms.UserControl
         }
     }
 
-    internal System.Windows.Forms.Button btnClose;
+    private System.Windows.Forms.Button _btnClose;
 
-    internal System.Windows.Forms.Button btnClose2
+    internal System.Windows.Forms.Button btnClose
     {
         get
         {
-            return btnClose;
+            return _btnClose;
         }
 
         set
         {
             EventHandler value_Click = btnClose_Click;
-            var withBlock = btnClose;
+            var withBlock = _btnClose;
             if (withBlock is not null)
             {
                 withBlock.Click -= value_Click;
             }
 
-            btnClose = value;
-            withBlock = btnClose;
+            _btnClose = value;
+            withBlock = _btnClose;
             if (withBlock is not null)
             {
                 withBlock.Click += value_Click;
@@ -118,9 +118,9 @@ public partial class InformationMessage : System.Windows.Forms.UserControl
     private System.Timers.Timer timeoutTimer;
     private void InitializeComponent()
     {
-        lblTitle2 = new System.Windows.Forms.Label();
-        lblMessage2 = new System.Windows.Forms.Label();
-        btnClose2 = new System.Windows.Forms.Button();
+        lblTitle = new System.Windows.Forms.Label();
+        lblMessage = new System.Windows.Forms.Label();
+        btnClose = new System.Windows.Forms.Button();
         SuspendLayout();
         // 
         // lblTitle

@@ -63,7 +63,7 @@ namespace BRIRINEX.Tests
         private bool Balloon(System.Func<string, bool> text)
         {
             FormMessaging messaging = (FormMessaging)Ui.Field(app.Manager, "_mFormMessaging");
-            return messaging.Visible && ((Panel)Ui.Field(messaging, "pnlInfoMessages")).Controls.OfType<InformationMessage>().Any(m => text(((Label)Ui.Field(m, "lblMessage")).Text));
+            return messaging.Visible && ((Panel)Ui.Field(messaging, "pnlInfoMessages")).Controls.OfType<InformationMessage>().Any(m => text(((Label)Ui.Field(m, "_lblMessage")).Text));
         }
 
         private void WithEvents(List<UserAttachedEventDefinition> events, System.Action job)
@@ -99,7 +99,7 @@ namespace BRIRINEX.Tests
                 Assert.True(Ui.WaitUntil(() => Ran("ring 0687654321 Ringer 201")), "OnRing did not run with the caller");
                 Assert.False(Ran("clicked 0687654321"));
                 Ui.Run(() => Ui.Raise(((Panel)Ui.Field(Ui.Field(app.Manager, "_mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
-                    .Select(m => (Label)Ui.Field(m, "lblMessage")).Last(l => l.Text == "Incoming call: Ringer"), "OnClick", System.EventArgs.Empty));
+                    .Select(m => (Label)Ui.Field(m, "_lblMessage")).Last(l => l.Text == "Incoming call: Ringer"), "OnClick", System.EventArgs.Empty));
                 Assert.True(Ui.WaitUntil(() => Ran("clicked 0687654321")), "a click on the balloon did not run its action");
                 Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.Ringing && tray.Text.EndsWith(" - Ringing")));
 
@@ -136,7 +136,7 @@ namespace BRIRINEX.Tests
                 Assert.True(Ui.WaitUntil(() => Ran("dialed 0612345678 201")), "OnOriginated did not run with the dialed number");
                 Assert.True(Ui.WaitUntil(() => Balloon(text => text.StartsWith("Outgoing call: "))), "no outgoing call balloon");
                 Ui.Run(() => Ui.Raise((Label)Ui.Field(((Panel)Ui.Field(Ui.Field(app.Manager, "_mFormMessaging"), "pnlInfoMessages")).Controls.OfType<InformationMessage>()
-                    .Last(m => ((Label)Ui.Field(m, "lblMessage")).Text.StartsWith("Outgoing call: ")), "lblMessage"), "OnClick", System.EventArgs.Empty));
+                    .Last(m => ((Label)Ui.Field(m, "_lblMessage")).Text.StartsWith("Outgoing call: ")), "_lblMessage"), "OnClick", System.EventArgs.Empty));
                 Assert.True(Ui.WaitUntil(() => File.Exists(output) && File.ReadAllLines(output).Any(l => l.StartsWith("outclick "))), "a click on the outgoing balloon did not run its action");
                 StatusLightManager light = (StatusLightManager)Ui.Field(app.Manager, "statusLightManager");
                 Assert.True(Ui.WaitUntil(() => light.ShownStatus == ApplicationStatus.InCall));

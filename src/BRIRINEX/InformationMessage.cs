@@ -56,10 +56,10 @@ public partial class InformationMessage
     {
         // Stopping first means one start raises Timeout once.
         timeoutTimer.Stop();
-        var param = Timeout;
-        if (param is not null)
+        var handler = Timeout;
+        if (handler is not null)
         {
-            param(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
     }
 
@@ -72,10 +72,10 @@ public partial class InformationMessage
 
     private void lblMessage_Click(object sender, EventArgs e)
     {
-        var param = MessageClicked;
-        if (param is not null)
+        var handler = MessageClicked;
+        if (handler is not null)
         {
-            param(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
     }
 
@@ -84,19 +84,19 @@ public partial class InformationMessage
     /// </summary>
     private void InformationMessage_MouseClick(object sender, MouseEventArgs e)
     {
-        var param = MessageClicked;
-        if (param is not null)
+        var handler = MessageClicked;
+        if (handler is not null)
         {
-            param(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
     }
 
     private void lblTitle_Click(object sender, EventArgs e)
     {
-        var param = MessageClicked;
-        if (param is not null)
+        var handler = MessageClicked;
+        if (handler is not null)
         {
-            param(this, EventArgs.Empty);
+            handler(this, EventArgs.Empty);
         }
     }
 }

@@ -163,9 +163,9 @@ namespace BRIRINEX
 			tbPhoneNumber.Leave += tbPhoneNumber_Leave;
 			tbPhoneNumber.Enter += tbPhoneNumber_Enter;
 
-			pnlADATbase.MouseUp += Panel1_MouseUp;
-			pnlADATbase.MouseDown += Panel1_MouseDown;
-			pnlADATbase.MouseMove += Panel1_MouseMove;
+			pnlADATbase.MouseUp += pnlADATbase_MouseUp;
+			pnlADATbase.MouseDown += pnlADATbase_MouseDown;
+			pnlADATbase.MouseMove += pnlADATbase_MouseMove;
 			btnOriginate.Click += btnOriginate_Click;
 
 			Manager.ConnectionStatusChanged += Manager_ConnectionStatusChanged;
@@ -447,9 +447,9 @@ namespace BRIRINEX
 					}
 				}
 			}
-			catch (Exception exception1)
+			catch (Exception exception)
 			{
-				MyLogManagerProperty.LogManager.WriteEntry("Something went wrong on quiting", exception1.ToString(), EventLogEntryType.Information);
+				MyLogManagerProperty.LogManager.WriteEntry("Something went wrong on quiting", exception.ToString(), EventLogEntryType.Information);
 			}
 		}
 
@@ -752,17 +752,17 @@ namespace BRIRINEX
 			}
 		}
 
-		private void Panel1_MouseDown(object sender, MouseEventArgs e)
+		private void pnlADATbase_MouseDown(object sender, MouseEventArgs e)
 		{
 			this.OnMouseDown(e);
 		}
 
-		private void Panel1_MouseMove(object sender, MouseEventArgs e)
+		private void pnlADATbase_MouseMove(object sender, MouseEventArgs e)
 		{
 			this.OnMouseMove(e);
 		}
 
-		private void Panel1_MouseUp(object sender, MouseEventArgs e)
+		private void pnlADATbase_MouseUp(object sender, MouseEventArgs e)
 		{
 			this.OnMouseUp(e);
 		}

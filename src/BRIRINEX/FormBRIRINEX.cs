@@ -850,8 +850,7 @@ namespace BRIRINEX
 
 		private void tbPhoneNumber_KeyDown(object sender, KeyEventArgs e)
 		{
-			Keys keyCode = e.KeyCode;
-			switch (keyCode)
+			switch (e.KeyCode)
 			{
 				case Keys.Return:
 					{

@@ -166,10 +166,10 @@ namespace BRIRINEX
         private void LoadIcons()
         {
             int rBound = dgvCallLog.RowCount - 1;
-            for (int row = 0, loopTo = rBound; row <= loopTo; row++)
+            for (int row = 0; row <= rBound; row++)
             {
                 int cBound = dgvCallLog.Columns.Count - 1;
-                for (int col = 0, loopTo1 = cBound; col <= loopTo1; col++)
+                for (int col = 0; col <= cBound; col++)
                     DoDatabind(row, col);
             }
         }

@@ -90,7 +90,7 @@ namespace BRIRINEX
         /// </summary>
         private TreeNode[] getStringArrayAsTreeNodes(AsteriskHistoryItem[] history)
         {
-            TreeNode[] result = new TreeNode[history.Length - 1 + 1];
+            TreeNode[] result = new TreeNode[history.Length];
             int count = 0;
 
             foreach (AsteriskHistoryItem item in history)

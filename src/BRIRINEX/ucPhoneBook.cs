@@ -71,9 +71,9 @@ namespace BRIRINEX
                 // Only fill window when the number of records is not too big
                 if (contactsList.Rows.Count < 100)
                 {
-                    var itemArr = new ListViewItem[contactsList.Rows.Count - 1 + 1];
+                    var itemArr = new ListViewItem[contactsList.Rows.Count];
 
-                    for (int i = 0, loopTo = contactsList.Rows.Count - 1; i <= loopTo; i++)
+                    for (int i = 0; i < contactsList.Rows.Count; i++)
                     {
                         // Sub item order MUST match the column order
                         DataRow row = contactsList.Rows[i];

@@ -502,7 +502,7 @@ namespace BRIRINEX
         {
             if (iMaxRecords > 0)
             {
-                return Convert.ToInt32(Math.Round(100d * (double)iCurrentRecord / iMaxRecords));
+                return Convert.ToInt32(Math.Round(100d * iCurrentRecord / iMaxRecords));
             }
             else
             {

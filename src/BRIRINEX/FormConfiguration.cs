@@ -211,7 +211,7 @@ namespace BRIRINEX
 			{
 				// The original sender of the panel is passed on, so subscribers can tell which
 				// panel warned.
-				handler(RuntimeHelpers.GetObjectValue(sender), e);
+				handler(sender, e);
 			}
 		}
 

@@ -250,8 +250,8 @@ namespace BRIRINEX
 
             if (o != null)
             {
-                if (o.SubItems.Count > 2)
-                    return o.SubItems[2].Text;  // Phone number in this column
+                if (o.SubItems.Count > SuggestColumnPhonenumber)
+                    return o.SubItems[SuggestColumnPhonenumber].Text;  // Phone number in this column
                 else
                     return null;
             }

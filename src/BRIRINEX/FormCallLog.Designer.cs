@@ -199,15 +199,15 @@ namespace BRIRINEX
                         case 2L:
                         case 3L:
                             {
-                                System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
+                                System.Drawing.Icon statusIcon = My.Resources.Resources.ico_safebit;
+                                cellImg.Value = new Icon(statusIcon, 16, 16).ToBitmap();
                                 break;
                             }
 
                         case 1L:
                             {
-                                System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
+                                System.Drawing.Icon statusIcon = My.Resources.Resources.ico_safebit;
+                                cellImg.Value = new Icon(statusIcon, 16, 16).ToBitmap();
                                 break;
                             }
 
@@ -215,15 +215,15 @@ namespace BRIRINEX
                         case 5L:
                         case 6L:
                             {
-                                System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
+                                System.Drawing.Icon statusIcon = My.Resources.Resources.ico_safebit;
+                                cellImg.Value = new Icon(statusIcon, 16, 16).ToBitmap();
                                 break;
                             }
 
                         case 7L:
                             {
-                                System.Drawing.Icon cameos = My.Resources.Resources.ico_safebit;
-                                cellImg.Value = new Icon(cameos, 16, 16).ToBitmap();
+                                System.Drawing.Icon statusIcon = My.Resources.Resources.ico_safebit;
+                                cellImg.Value = new Icon(statusIcon, 16, 16).ToBitmap();
                                 break;
                             }
                     }

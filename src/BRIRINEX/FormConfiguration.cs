@@ -186,8 +186,8 @@ namespace BRIRINEX
 		{
 			foreach (Control cfs in pnlSettings.Controls)
 			{
-				var foo = (ISettings)cfs;
-				foo.SaveSettings();
+				var settingsControl = (ISettings)cfs;
+				settingsControl.SaveSettings();
 			}
 			MySettingsProperty.Settings.Save();
 		}
@@ -360,18 +360,18 @@ namespace BRIRINEX
 
 			// A left click opens the folder of the PerUserRoamingAndLocal config file. A right
 			// click opens the folder of the PerUserRoaming one.
-			string machineConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
-			string localConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming).FilePath;
+			string localConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
+			string roamingConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoaming).FilePath;
 
 			FileInfo fi = null;
 
 			if (e.Button == MouseButtons.Right)
 			{
-				fi = new FileInfo(localConfig);
+				fi = new FileInfo(roamingConfig);
 			}
 			else
 			{
-				fi = new FileInfo(machineConfig);
+				fi = new FileInfo(localConfig);
 			}
 
 			if (Directory.Exists(fi.Directory.FullName))

@@ -77,9 +77,9 @@ namespace BRIRINEX
         {
             this.tnCallsDialed.Nodes.Clear();
             this.tnCallsReceived.Nodes.Clear();
-            this.tnCallsDialed.Nodes.AddRange(this.getStringArrayAsTreeNodes(
+            this.tnCallsDialed.Nodes.AddRange(this.GetHistoryAsTreeNodes(
                 this.historyManager.GetArray(HistoryType.Dialed)));
-            this.tnCallsReceived.Nodes.AddRange(this.getStringArrayAsTreeNodes(
+            this.tnCallsReceived.Nodes.AddRange(this.GetHistoryAsTreeNodes(
                 this.historyManager.GetArray(HistoryType.Received)));
             this.tvHistory.Refresh();
         }
@@ -88,7 +88,7 @@ namespace BRIRINEX
         /// Each node keeps the item's CallUniqueID in Tag; selection, delete and call-back look the
         /// item up again by that ID. An empty array yields an empty node array.
         /// </summary>
-        private TreeNode[] getStringArrayAsTreeNodes(AsteriskHistoryItem[] history)
+        private TreeNode[] GetHistoryAsTreeNodes(AsteriskHistoryItem[] history)
         {
             TreeNode[] result = new TreeNode[history.Length];
             int count = 0;

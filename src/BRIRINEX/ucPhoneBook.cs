@@ -195,14 +195,14 @@ namespace BRIRINEX
                     if (i == numbers.Length)
                         i = 0;
 
-                    var tmp = numbers[i];
+                    var numberInfo = numbers[i];
 
                     // Setting suggest text
 
-                    item.SubItems[SuggestColumnPhonenumber].Text = tmp.Number;
+                    item.SubItems[SuggestColumnPhonenumber].Text = numberInfo.Number;
 
                     // Set image type
-                    item.ImageIndex = (int)tmp.Type;
+                    item.ImageIndex = (int)numberInfo.Type;
                 }
             }
             catch (Exception)

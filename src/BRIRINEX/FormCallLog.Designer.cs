@@ -467,13 +467,13 @@ namespace BRIRINEX
             {
                 case RowExportMission.ToClipboard:
                     {
-                        string da = string.Empty;
+                        string export = string.Empty;
                         if (BgwExportSelection == RowExportSelection.AllRows)
                         {
                             foreach (DataGridViewRow aRow in dgvCallLog.Rows)
                             {
                                 currentRecord += 1;
-                                da = da + GetCallLogRowForExport(aRow) + "\r\n";
+                                export = export + GetCallLogRowForExport(aRow) + "\r\n";
                                 bgwExport.ReportProgress(CalculatePercentageDone(currentRecord, maxRecords));
                             }
                         }
@@ -482,12 +482,12 @@ namespace BRIRINEX
                             foreach (DataGridViewRow aRow in dgvCallLog.SelectedRows)
                             {
                                 currentRecord += 1;
-                                da = da + GetCallLogRowForExport(aRow) + "\r\n";
+                                export = export + GetCallLogRowForExport(aRow) + "\r\n";
                                 bgwExport.ReportProgress(CalculatePercentageDone(currentRecord, maxRecords));
                             }
                         }
 
-                        exportResult = da;
+                        exportResult = export;
                         break;
                     }
 

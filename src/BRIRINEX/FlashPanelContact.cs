@@ -184,7 +184,7 @@ namespace BRIRINEX
 		/// </summary>
 		public void SetState(ApplicationStatus state)
 		{
-			PictureBox1.Image = default(Image);
+			PictureBox1.Image = null;
 			if (CurrentState != (ApplicationStatus)(-1))
 			{
 				CurrentState = state;

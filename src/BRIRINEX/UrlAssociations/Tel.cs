@@ -54,10 +54,9 @@ namespace BRIRINEX.UrlAssociations
 			}
 			catch (Exception exception)
 			{
-				Exception exception1 = exception;
 				// Any failure is shown to the user in a message box and reported as false; keys
 				// written before the failure stay in place.
-				System.Windows.Forms.MessageBox.Show(exception1.Message.ToString());
+				System.Windows.Forms.MessageBox.Show(exception.Message);
 				return false;
 			}
 			return true;
@@ -77,18 +76,17 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static TallaLor.RegistryState IsSetByMe(bool checkCurrentUser = true)
 		{
-			TallaLor.RegistryState registryState;
 			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel"));
 			if (registryKey == null)
 			{
-				registryState = TallaLor.RegistryState.Unchecked;
+				return TallaLor.RegistryState.Unchecked;
 			}
 			else
 			{
 				RegistryKey registryKey1 = registryKey.OpenSubKey("DefaultIcon");
 				if (registryKey1 == null)
 				{
-					registryState = TallaLor.RegistryState.Unchecked;
+					return TallaLor.RegistryState.Unchecked;
 				}
 				else
 				{
@@ -103,24 +101,22 @@ namespace BRIRINEX.UrlAssociations
 					}
 					if (subKeyValue.Equals(string.Empty))
 					{
-						registryState = TallaLor.RegistryState.Unchecked;
+						return TallaLor.RegistryState.Unchecked;
 					}
 					else if (!subKeyValue.ToUpper().Contains(typeof(BRIRINEX.RegistryEdit).Assembly.Location.ToUpper()))
 					{
-						registryState = TallaLor.RegistryState.Different;
+						return TallaLor.RegistryState.Different;
 					}
 					else
 					{
-						registryState = TallaLor.RegistryState.Checked;
+						return TallaLor.RegistryState.Checked;
 					}
 				}
 			}
-			return registryState;
 		}
 
 		public static bool Remove(bool forCurrentUser = true)
 		{
-			bool flag1;
 			try
 			{
 				// Deletes only when IsSet is true; with no shell subkey nothing is removed,
@@ -134,11 +130,9 @@ namespace BRIRINEX.UrlAssociations
 			}
 			catch (Exception)
 			{
-				flag1 = false;
-				return flag1;
+				return false;
 			}
-			flag1 = true;
-			return flag1;
+			return true;
 		}
 
 		/// <summary>
@@ -147,14 +141,13 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static bool SetInfo(ref string callToDescription, ref string callToURL, ref string callToIcon, bool checkCurrentUser = true)
 		{
-			bool flag;
 			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel"));
 			if (registryKey == null)
 			{
 				callToDescription = string.Empty;
 				callToURL = string.Empty;
 				callToIcon = string.Empty;
-				flag = false;
+				return false;
 			}
 			else
 			{
@@ -215,9 +208,8 @@ namespace BRIRINEX.UrlAssociations
 					}
 				}
 				// True when any one of the three values is non-empty.
-				flag = (!string.IsNullOrEmpty(callToDescription) ? true : !string.IsNullOrEmpty(callToURL) ? true : !string.IsNullOrEmpty(callToIcon));
+				return !string.IsNullOrEmpty(callToDescription) || !string.IsNullOrEmpty(callToURL) || !string.IsNullOrEmpty(callToIcon);
 			}
-			return flag;
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace BRIRINEX.UrlAssociations
 				CallTo.Remove(forCurrentUser);
 				// With forCurrentUser false this writes under HKLM, which needs elevated rights; a
 				// denied write lands in the catch below.
-				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.CreateSubKey("SOFTWARE\\Classes\\callto"));
+				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey(SubKey) : Registry.LocalMachine.CreateSubKey(SubKey));
 				RegistryKey registryKey1 = registryKey.CreateSubKey("DefaultIcon", RegistryKeyPermissionCheck.ReadWriteSubTree);
 				if (registryKey1 == null)
 				{
@@ -66,7 +66,7 @@ namespace BRIRINEX.UrlAssociations
 		{
 			// Counts as set only when a shell subkey exists; a bare callto key with no shell is
 			// treated as not set.
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			return registryKey != null && registryKey.OpenSubKey("shell") != null;
 		}
 
@@ -76,7 +76,7 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static TallaLor.RegistryState IsSetByMe(bool checkCurrentUser = true)
 		{
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			if (registryKey == null)
 			{
 				return TallaLor.RegistryState.Unchecked;
@@ -123,7 +123,7 @@ namespace BRIRINEX.UrlAssociations
 				// DefaultIcon included, and true is still returned.
 				if (CallTo.IsSet(forCurrentUser))
 				{
-					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto", true) : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto", true));
+					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey, true) : Registry.LocalMachine.OpenSubKey(SubKey, true));
 					registryKey.DeleteSubKeyTree("DefaultIcon", false);
 					// Leaves the callto key itself and its default value in place.
 					registryKey.DeleteSubKeyTree("shell");
@@ -142,7 +142,7 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static bool SetInfo(ref string callToDescription, ref string callToURL, ref string callToIcon, bool checkCurrentUser = true)
 		{
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\callto") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\callto"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			if (registryKey == null)
 			{
 				callToDescription = string.Empty;

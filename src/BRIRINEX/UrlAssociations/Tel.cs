@@ -25,7 +25,7 @@ namespace BRIRINEX.UrlAssociations
 				Tel.Remove(forCurrentUser);
 				// With forCurrentUser false this writes under HKLM, which needs elevated rights; a
 				// denied write lands in the catch below.
-				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.CreateSubKey("SOFTWARE\\Classes\\tel"));
+				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey(SubKey) : Registry.LocalMachine.CreateSubKey(SubKey));
 				RegistryKey registryKey1 = registryKey.CreateSubKey("DefaultIcon", RegistryKeyPermissionCheck.ReadWriteSubTree);
 				if (registryKey1 == null)
 				{
@@ -66,7 +66,7 @@ namespace BRIRINEX.UrlAssociations
 		{
 			// Counts as set only when a shell subkey exists; a bare tel key with no shell is
 			// treated as not set.
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			return registryKey != null && registryKey.OpenSubKey("shell") != null;
 		}
 
@@ -76,7 +76,7 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static TallaLor.RegistryState IsSetByMe(bool checkCurrentUser = true)
 		{
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			if (registryKey == null)
 			{
 				return TallaLor.RegistryState.Unchecked;
@@ -123,7 +123,7 @@ namespace BRIRINEX.UrlAssociations
 				// DefaultIcon included, and true is still returned.
 				if (Tel.IsSet(forCurrentUser))
 				{
-					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel", true) : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel", true));
+					RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey, true) : Registry.LocalMachine.OpenSubKey(SubKey, true));
 					registryKey.DeleteSubKeyTree("DefaultIcon", false);
 					registryKey.DeleteSubKeyTree("shell");
 				}
@@ -141,7 +141,7 @@ namespace BRIRINEX.UrlAssociations
 		/// </summary>
 		public static bool SetInfo(ref string callToDescription, ref string callToURL, ref string callToIcon, bool checkCurrentUser = true)
 		{
-			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey("SOFTWARE\\Classes\\tel") : Registry.LocalMachine.OpenSubKey("SOFTWARE\\Classes\\tel"));
+			RegistryKey registryKey = (checkCurrentUser ? Registry.CurrentUser.OpenSubKey(SubKey) : Registry.LocalMachine.OpenSubKey(SubKey));
 			if (registryKey == null)
 			{
 				callToDescription = string.Empty;

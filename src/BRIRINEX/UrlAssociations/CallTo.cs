@@ -26,31 +26,31 @@ namespace BRIRINEX.UrlAssociations
 				// With forCurrentUser false this writes under HKLM, which needs elevated rights; a
 				// denied write lands in the catch below.
 				RegistryKey registryKey = (forCurrentUser ? Registry.CurrentUser.CreateSubKey(SubKey) : Registry.LocalMachine.CreateSubKey(SubKey));
-				RegistryKey registryKey1 = registryKey.CreateSubKey("DefaultIcon", RegistryKeyPermissionCheck.ReadWriteSubTree);
-				if (registryKey1 == null)
+				RegistryKey childKey = registryKey.CreateSubKey("DefaultIcon", RegistryKeyPermissionCheck.ReadWriteSubTree);
+				if (childKey == null)
 				{
 					return false;
 				}
 				// Icon value is the quoted path plus resource index 1, e.g. "C:\app.exe",1.
-				registryKey1.SetValue("", string.Concat("\"", path, "\",1"));
-				registryKey1 = registryKey.CreateSubKey("shell", RegistryKeyPermissionCheck.ReadWriteSubTree);
-				if (registryKey1 == null)
+				childKey.SetValue("", string.Concat("\"", path, "\",1"));
+				childKey = registryKey.CreateSubKey("shell", RegistryKeyPermissionCheck.ReadWriteSubTree);
+				if (childKey == null)
 				{
 					return false;
 				}
-				registryKey1 = registryKey1.CreateSubKey("open");
-				if (registryKey1 == null)
+				childKey = childKey.CreateSubKey("open");
+				if (childKey == null)
 				{
 					return false;
 				}
-				registryKey1 = registryKey1.CreateSubKey("command");
-				if (registryKey1 == null)
+				childKey = childKey.CreateSubKey("command");
+				if (childKey == null)
 				{
 					return false;
 				}
 				// Command passes the clicked link as one quoted argument, e.g. "C:\app.exe"
 				// "callto:123".
-				registryKey1.SetValue("", string.Concat("\"", path, "\" \"%1\""));
+				childKey.SetValue("", string.Concat("\"", path, "\" \"%1\""));
 			}
 			catch (Exception exception)
 			{
@@ -83,8 +83,8 @@ namespace BRIRINEX.UrlAssociations
 			}
 			else
 			{
-				RegistryKey registryKey1 = registryKey.OpenSubKey("DefaultIcon");
-				if (registryKey1 == null)
+				RegistryKey childKey = registryKey.OpenSubKey("DefaultIcon");
+				if (childKey == null)
 				{
 					return TallaLor.RegistryState.Unchecked;
 				}
@@ -93,7 +93,7 @@ namespace BRIRINEX.UrlAssociations
 					string subKeyValue = "";
 					try
 					{
-						subKeyValue = Conversions.ToString(registryKey1.GetValue("", ""));
+						subKeyValue = Conversions.ToString(childKey.GetValue("", ""));
 					}
 					catch (Exception)
 					{
@@ -160,22 +160,22 @@ namespace BRIRINEX.UrlAssociations
 				{
 					callToDescription = "";
 				}
-				RegistryKey registryKey1 = registryKey.OpenSubKey("shell");
-				if (registryKey1 == null)
+				RegistryKey childKey = registryKey.OpenSubKey("shell");
+				if (childKey == null)
 				{
 					callToURL = "";
 				}
 				else
 				{
-					registryKey1 = registryKey1.OpenSubKey("open");
-					if (registryKey1 == null)
+					childKey = childKey.OpenSubKey("open");
+					if (childKey == null)
 					{
 						callToURL = "";
 					}
 					else
 					{
-						registryKey1 = registryKey1.OpenSubKey("command");
-						if (registryKey1 == null)
+						childKey = childKey.OpenSubKey("command");
+						if (childKey == null)
 						{
 							callToURL = "";
 						}
@@ -183,7 +183,7 @@ namespace BRIRINEX.UrlAssociations
 						{
 							try
 							{
-								callToURL = Conversions.ToString(registryKey1.GetValue("", ""));
+								callToURL = Conversions.ToString(childKey.GetValue("", ""));
 							}
 							catch (Exception)
 							{
@@ -192,8 +192,8 @@ namespace BRIRINEX.UrlAssociations
 						}
 					}
 				}
-				registryKey1 = registryKey.OpenSubKey("DefaultIcon");
-				if (registryKey1 == null)
+				childKey = registryKey.OpenSubKey("DefaultIcon");
+				if (childKey == null)
 				{
 					callToIcon = "";
 				}
@@ -201,7 +201,7 @@ namespace BRIRINEX.UrlAssociations
 				{
 					try
 					{
-						callToIcon = Conversions.ToString(registryKey1.GetValue("", ""));
+						callToIcon = Conversions.ToString(childKey.GetValue("", ""));
 					}
 					catch (Exception)
 					{

@@ -1131,8 +1131,7 @@ namespace BRIRINEX.Settings
         private void SwapRows(Mode range, ref DataGridView theDatagrid)
         {
             int selectedRow = -1;
-            var loopTo = checked(theDatagrid.Rows.Count - 1);
-            for (int i = 0; i <= loopTo; i++)
+            for (int i = 0; i < theDatagrid.Rows.Count; i++)
             {
                 if (theDatagrid.Rows[i].Selected == true)
                 {
@@ -1148,8 +1147,7 @@ namespace BRIRINEX.Settings
                     // The buffer holds 5 cells, so this works for grids of up to five columns.
                     // Moved cells are stored as strings, and null becomes an empty string.
                     string[] sTmp = new string[5];
-                    var loopTo1 = checked(theDatagrid.Columns.Count - 1);
-                    for (int j = 0; j <= loopTo1; j++)
+                    for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
                         if (theDatagrid.Rows[selectedRow].Cells[j].Value != null)
                         {
@@ -1174,8 +1172,7 @@ namespace BRIRINEX.Settings
 
                     if (range == Mode.Up || range == Mode.Down)
                     {
-                        var loopTo2 = checked(theDatagrid.Columns.Count - 1);
-                        for (int k = 0; k <= loopTo2; k++)
+                        for (int k = 0; k < theDatagrid.Columns.Count; k++)
                         {
                             // Swapping writes each cell of the neighbour into the selected row,
                             // then the buffered text into the neighbour. A checkbox cell receives
@@ -1208,17 +1205,15 @@ namespace BRIRINEX.Settings
                 int newRow = 0;
                 if (selectedRow > newRow)
                 {
-                    for (int i = selectedRow; i >= 1; i += -1)
+                    for (int i = selectedRow; i >= 1; i--)
                     {
-                        var loopTo1 = checked(theDatagrid.Columns.Count - 1);
-                        for (int j = 0; j <= loopTo1; j++)
+                        for (int j = 0; j < theDatagrid.Columns.Count; j++)
                         {
                             theDatagrid.Rows[i].Cells[j].Value = theDatagrid.Rows[i - 1].Cells[j].Value;
                         }
                     }
 
-                    var loopTo2 = checked(theDatagrid.Columns.Count - 1);
-                    for (int j = 0; j <= loopTo2; j++)
+                    for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
                         theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j].ToString();
                     }
@@ -1232,18 +1227,15 @@ namespace BRIRINEX.Settings
                 int newRow = checked(theDatagrid.Rows.Count - 2);
                 if (selectedRow < newRow)
                 {
-                    var loopTo4 = checked(newRow - 1);
-                    for (int i = selectedRow; i <= loopTo4; i++)
+                    for (int i = selectedRow; i < newRow; i++)
                     {
-                        var loopTo5 = checked(theDatagrid.Columns.Count - 1);
-                        for (int j = 0; j <= loopTo5; j++)
+                        for (int j = 0; j < theDatagrid.Columns.Count; j++)
                         {
                             theDatagrid.Rows[i].Cells[j].Value = theDatagrid.Rows[i + 1].Cells[j].Value;
                         }
                     }
 
-                    var loopTo6 = checked(theDatagrid.Columns.Count - 1);
-                    for (int j = 0; j <= loopTo6; j++)
+                    for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
                         theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j].ToString();
                     }

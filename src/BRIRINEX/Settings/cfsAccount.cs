@@ -402,7 +402,7 @@ namespace BRIRINEX.Settings
             // The array holds one entry per data row. It is sized as Rows.Count - 1 because the
             // grid's trailing new-row placeholder is counted in Rows but skipped below. For
             // example, 3 names plus the placeholder gives Count 4, so the array has 3 entries.
-            SettingsMonitoringExtension[] myME = new SettingsMonitoringExtension[DataGridView1.Rows.Count - 2 + 1];
+            SettingsMonitoringExtension[] myME = new SettingsMonitoringExtension[DataGridView1.Rows.Count - 1];
             int k = 0;
             foreach (DataGridViewRow row in DataGridView1.Rows)
             {
@@ -411,7 +411,7 @@ namespace BRIRINEX.Settings
                     myME[k] = new SettingsMonitoringExtension();
                     myME[k].Name = Convert.ToString(row.Cells["NameCol"].Value);
                     myME[k].Extension = Convert.ToString(row.Cells["Extension"].Value);
-                    k = checked(k + 1);
+                    k++;
                 }
             }
 
@@ -435,7 +435,7 @@ namespace BRIRINEX.Settings
                 // Sized the same way as the monitoring array, one slot less than Rows.Count, so
                 // the new-row placeholder gets no entry. For example, 5 rules plus the placeholder
                 // gives Count 5+1=6, so the array has 5 entries.
-                aNCR = new SettingsNumberCleaningRegex[DataGridView2.Rows.Count - 2 + 1];
+                aNCR = new SettingsNumberCleaningRegex[DataGridView2.Rows.Count - 1];
                 int k = 0;
                 foreach (DataGridViewRow row in DataGridView2.Rows)
                 {
@@ -459,7 +459,7 @@ namespace BRIRINEX.Settings
                         {
                             aNCR[k].IsRegex = false;
                         }
-                        k = checked(k + 1);
+                        k++;
                     }
                 }
             }
@@ -1142,7 +1142,7 @@ namespace BRIRINEX.Settings
 
             if (selectedRow != -1 && selectedRow != theDatagrid.Rows.Count - 1)
             {
-                if ((range == Mode.Down || range == Mode.Bottom) && selectedRow < checked(theDatagrid.Rows.Count - 2) || ((range == Mode.Up || range == Mode.Top)) && selectedRow > 0)
+                if ((range == Mode.Down || range == Mode.Bottom) && selectedRow < theDatagrid.Rows.Count - 2 || ((range == Mode.Up || range == Mode.Top)) && selectedRow > 0)
                 {
                     // The buffer holds 5 cells, so this works for grids of up to five columns.
                     // Moved cells are stored as strings, and null becomes an empty string.
@@ -1224,7 +1224,7 @@ namespace BRIRINEX.Settings
             else
             {
                 // The last data row is Count - 2, because Count - 1 is the new-row placeholder.
-                int newRow = checked(theDatagrid.Rows.Count - 2);
+                int newRow = theDatagrid.Rows.Count - 2;
                 if (selectedRow < newRow)
                 {
                     for (int i = selectedRow; i < newRow; i++)
@@ -1258,7 +1258,7 @@ namespace BRIRINEX.Settings
         {
             foreach (DataGridViewRow row in DataGridView1.SelectedRows)
             {
-                if (row.Index < checked(DataGridView1.Rows.Count - 1))
+                if (row.Index < DataGridView1.Rows.Count - 1)
                 {
                     DataGridView1.Rows.RemoveAt(row.Index);
                 }
@@ -1313,7 +1313,7 @@ namespace BRIRINEX.Settings
         {
             foreach (DataGridViewRow row in DataGridView2.SelectedRows)
             {
-                if (row.Index < checked(DataGridView2.Rows.Count - 1))
+                if (row.Index < DataGridView2.Rows.Count - 1)
                 {
                     DataGridView2.Rows.RemoveAt(row.Index);
                 }
@@ -1365,12 +1365,12 @@ namespace BRIRINEX.Settings
             new Tuple<bool, string, string>(false, ")", "")
         };
 
-            SettingsNumberCleaningRegex[] sncr = new SettingsNumberCleaningRegex[l2.Count - 1 + 1];
+            SettingsNumberCleaningRegex[] sncr = new SettingsNumberCleaningRegex[l2.Count];
             int k = 0;
             foreach (Tuple<bool, string, string> item in l2)
             {
                 sncr[k] = new SettingsNumberCleaningRegex { IsRegex = item.Item1, Search = item.Item2, Replace = item.Item3 };
-                k = checked(k + 1);
+                k++;
             }
 
             // The template array here is always built from the five rows above.
@@ -1396,7 +1396,7 @@ namespace BRIRINEX.Settings
         private void DataGridView2_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
             // Automatically set the isRegEx to False
-            this.DataGridView2.Rows[checked(e.Row.Index - 1)].Cells[2].Value = false;
+            this.DataGridView2.Rows[e.Row.Index - 1].Cells[2].Value = false;
         }
         #endregion
 

@@ -1332,7 +1332,7 @@ namespace BRIRINEX.Settings
             // without adding.
             if (DataGridView2.Rows.Count > 1)
             {
-                MsgBoxResult result = Interaction.MsgBox("Do you wish to remove all current rows?" + "\r\n\r\n" + "Choose \"Yes\" to remove all rows and add the template (Advised)" + "\r\n" + "Choose \"No\" to append all rows and add the template rows", MsgBoxStyle.OkCancel | MsgBoxStyle.AbortRetryIgnore | MsgBoxStyle.Question, "All current cleanup rows will be lost");
+                MsgBoxResult result = Interaction.MsgBox("Do you wish to remove all current rows?" + "\r\n\r\n" + "Choose \"Yes\" to remove all rows and add the template (Advised)" + "\r\n" + "Choose \"No\" to append all rows and add the template rows", MsgBoxStyle.YesNoCancel | MsgBoxStyle.Question, "All current cleanup rows will be lost");
 
                 switch (result)
                 {

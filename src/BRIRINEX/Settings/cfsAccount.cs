@@ -48,16 +48,14 @@ namespace BRIRINEX.Settings
         {
             get
             {
-                string tmp;
                 if (IsNew)
                 {
-                    tmp = "(new)";
+                    return "(new)";
                 }
                 else
                 {
-                    tmp = _account.Description;
+                    return _account.Description;
                 }
-                return tmp;
             }
         }
 
@@ -65,16 +63,14 @@ namespace BRIRINEX.Settings
         {
             get
             {
-                string tmp;
                 if (IsNew)
                 {
-                    tmp = "Account";
+                    return "Account";
                 }
                 else
                 {
-                    tmp = "Account";
+                    return "Account";
                 }
-                return tmp;
             }
         }
 
@@ -96,9 +92,8 @@ namespace BRIRINEX.Settings
 
             // The warning panel is stretched over the whole control with a 15-pixel margin. At the
             // designed 420x355, it becomes 390x325 at (15,15).
-            Panel odTemp = this.pnlNoMoreAccountsAllowed;
-            odTemp.Location = new Point(15, 15);
-            odTemp.Size = new Size(this.Size.Width - 30, this.Size.Height - 30);
+            this.pnlNoMoreAccountsAllowed.Location = new Point(15, 15);
+            this.pnlNoMoreAccountsAllowed.Size = new Size(this.Size.Width - 30, this.Size.Height - 30);
 
             // Handlers are attached in Load, after LoadSettings. Filling the controls therefore
             // raises none of this page's change handlers.
@@ -313,15 +308,12 @@ namespace BRIRINEX.Settings
             }
 
             SetMonitoringExtensions(_account.MonitoringExtensions);
-            {
-                SettingsNumberCleaning[] aNCR = _account.CleaningRows;
-                SetNumberCleanRows(aNCR);
-                // Change detection is switched on only after every control has been filled from
-                // the account. Filling the controls raises TextChanged, CheckedChanged and
-                // CellValueChanged. If detection were on earlier, that would mark the page
-                // changed, run InternalSave over a half-filled form and clear IsNew.
-                _enableChangeDetection = true;
-            }
+            SetNumberCleanRows(_account.CleaningRows);
+            // Change detection is switched on only after every control has been filled from
+            // the account. Filling the controls raises TextChanged, CheckedChanged and
+            // CellValueChanged. If detection were on earlier, that would mark the page
+            // changed, run InternalSave over a half-filled form and clear IsNew.
+            _enableChangeDetection = true;
         }
 
         /// <summary>

@@ -135,7 +135,7 @@ namespace BRIRINEX.Settings
             this.btnMonExtSortTop.Click += btnMonExtSortTop_Click;
             this.btnMonExtSortUp.Click += btnMonExtSortUp_Click;
             this.Button1.Click += Button1_Click;
-            this.cc.Status += cc_Status;
+            this._cc.Status += cc_Status;
             this.DataGridView1.CellValueChanged += DataGridView1_CellValueChanged;
             this.DataGridView1.RowsRemoved += DataGridView1_RowsRemoved;
             this.DataGridView1.Sorted += DataGridView1_Sorted;
@@ -653,27 +653,27 @@ namespace BRIRINEX.Settings
         /// Replacing the checker through this property moves the Status subscription to the new
         /// instance, so the old checker no longer updates this page.
         /// </summary>
-        private IPConnectionChecker cc2
+        private IPConnectionChecker cc
         {
             get
             {
-                return cc;
+                return _cc;
             }
             set
             {
-                if (cc != null)
+                if (_cc != null)
                 {
-                    cc.Status -= cc_Status;
+                    _cc.Status -= cc_Status;
                 }
-                cc = value;
-                if (cc != null)
+                _cc = value;
+                if (_cc != null)
                 {
-                    cc.Status += cc_Status;
+                    _cc.Status += cc_Status;
                 }
             }
         }
 
-        private IPConnectionChecker cc = new IPConnectionChecker();
+        private IPConnectionChecker _cc = new IPConnectionChecker();
 
         private void CheckConnection()
         {

@@ -97,11 +97,11 @@ namespace BRIRINEX.Settings
 
             // Handlers are attached in Load, after LoadSettings. Filling the controls therefore
             // raises none of this page's change handlers.
-            Load += cfsAccountExtension_Load;
+            Load += cfsAccount_Load;
         }
         #region "FORM FUNCTIONS"
 
-        private void cfsAccountExtension_Load(object sender, System.EventArgs e)
+        private void cfsAccount_Load(object sender, System.EventArgs e)
         {
             LoadSettings();
             LoadTooltips();

@@ -30,7 +30,7 @@ namespace BRIRINEX.Settings
 
         public cfsAppearance()
         {
-            this.Load += new EventHandler(this.cfsAccountExtension_Load);
+            this.Load += new EventHandler(this.cfsAppearance_Load);
             _changed = false;
             // Must be false before InitializeComponent and Load fill the controls.
             _enableChangeDetection = false;
@@ -47,7 +47,7 @@ namespace BRIRINEX.Settings
 
         public string HeaderDisplay => MenuDisplay;
 
-        private void cfsAccountExtension_Load(object sender, EventArgs e)
+        private void cfsAppearance_Load(object sender, EventArgs e)
         {
             LoadSettings();
             LoadTooltips();

@@ -23,8 +23,8 @@ namespace BRIRINEX.Settings
         public cfsContacts()
         {
             // Load runs after InitializeComponent, so every designer control exists by the time
-            // the handlers in cfsAccountExtension_Load touch them.
-            Load += cfsAccountExtension_Load;
+            // the handlers in cfsContacts_Load touch them.
+            Load += cfsContacts_Load;
             _changed = false;
             _enableChangeDetection = false;
             InitializeComponent();
@@ -59,7 +59,7 @@ namespace BRIRINEX.Settings
             }
         }
 
-        private void cfsAccountExtension_Load(object sender, EventArgs e)
+        private void cfsContacts_Load(object sender, EventArgs e)
         {
             // LoadSettings runs before LoadEvents, so filling the controls from My.Settings raises
             // none of the change handlers below.

@@ -15,7 +15,7 @@ namespace BRIRINEX.Settings
 		{
 			// Handlers are attached in the Load handler, not here, so that filling the check boxes
 			// from settings cannot mark the panel as changed.
-			Load += this.cfsAccountExtension_Load;
+			Load += this.cfsExperimental_Load;
 
 			this._changed = false;
 			this._enableChangeDetection = false;
@@ -75,7 +75,7 @@ namespace BRIRINEX.Settings
 		/// Order matters: settings are loaded and change detection is switched on before the
 		/// CheckedChanged handlers are attached.
 		/// </summary>
-		private void cfsAccountExtension_Load(System.Object sender, EventArgs e)
+		private void cfsExperimental_Load(System.Object sender, EventArgs e)
 		{
 			this.LoadSettings();
 			this.LoadTooltips();

@@ -53,19 +53,16 @@ public class INIparser
     {
         // A 255-character buffer, so longer values come back truncated.
         var ret = new System.Text.StringBuilder(255);
-        checked
-        {
-            NativeMethods.GetPrivateProfileStringA(sSection, sKeyName, defaultReturnValue, ret, (short)ret.Capacity, filename);
-            // The value ends at the first NUL, where the buffer's text ends. A missing key yields
-            // DefaultReturnValue rather than an empty string.
-            return ret.ToString();
-        }
+        NativeMethods.GetPrivateProfileStringA(sSection, sKeyName, defaultReturnValue, ret, ret.Capacity, filename);
+        // The value ends at the first NUL, where the buffer's text ends. A missing key yields
+        // DefaultReturnValue rather than an empty string.
+        return ret.ToString();
     }
 
     // Sub-routine to write a value to the Ini file.
     public bool WriteINIValue(ref string sSection, ref string sKeyName, ref string sValue)
     {
         // A non-zero result from the API means the write succeeded.
-        return (long)NativeMethods.WritePrivateProfileStringA(sSection, sKeyName, sValue, filename) != 0L;
+        return NativeMethods.WritePrivateProfileStringA(sSection, sKeyName, sValue, filename) != 0;
     }
 }

@@ -105,8 +105,8 @@ namespace BRIRINEX.Settings
 
             // Each track bar ranges from 0 to 100. A stored value outside that range makes the
             // Value setter throw.
-            trackOpacityFocus.Value = (int)MySettingsProperty.Settings.OpacityFocus;
-            trackOpacityNonfocus.Value = (int)MySettingsProperty.Settings.OpacityNonFocus;
+            trackOpacityFocus.Value = MySettingsProperty.Settings.OpacityFocus;
+            trackOpacityNonfocus.Value = MySettingsProperty.Settings.OpacityNonFocus;
             cbAlwaysOnTop.Checked = MySettingsProperty.Settings.AlwaysOnTopIfOpened;
             trackHorizontalPos.Value = MySettingsProperty.Settings.HorizontalPopupsPosition;
             trackHorizontalPosMessages.Value = MySettingsProperty.Settings.HorizontalMessagesPosition;

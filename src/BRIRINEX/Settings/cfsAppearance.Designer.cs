@@ -242,17 +242,15 @@ namespace BRIRINEX.Settings
             get { return _btnResetPosition; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)btnResetPosition_Click;
                 if (_btnResetPosition != null)
                 {
-                    _btnResetPosition.Click -= tempEventHandler;
+                    _btnResetPosition.Click -= btnResetPosition_Click;
                 }
 
                 _btnResetPosition = value;
                 if (_btnResetPosition != null)
                 {
-                    _btnResetPosition.Click += tempEventHandler;
+                    _btnResetPosition.Click += btnResetPosition_Click;
                 }
             }
         }
@@ -262,17 +260,15 @@ namespace BRIRINEX.Settings
             get { return _trackOpacityFocus; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)trackOpacity_Scroll;
                 if (_trackOpacityFocus != null)
                 {
-                    _trackOpacityFocus.Scroll -= tempEventHandler;
+                    _trackOpacityFocus.Scroll -= trackOpacity_Scroll;
                 }
 
                 _trackOpacityFocus = value;
                 if (_trackOpacityFocus != null)
                 {
-                    _trackOpacityFocus.Scroll += tempEventHandler;
+                    _trackOpacityFocus.Scroll += trackOpacity_Scroll;
                 }
             }
         }
@@ -282,17 +278,15 @@ namespace BRIRINEX.Settings
             get { return _cbAlwaysOnTop; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)cbAlwaysOnTop_CheckedChanged;
                 if (_cbAlwaysOnTop != null)
                 {
-                    _cbAlwaysOnTop.CheckedChanged -= tempEventHandler;
+                    _cbAlwaysOnTop.CheckedChanged -= cbAlwaysOnTop_CheckedChanged;
                 }
 
                 _cbAlwaysOnTop = value;
                 if (_cbAlwaysOnTop != null)
                 {
-                    _cbAlwaysOnTop.CheckedChanged += tempEventHandler;
+                    _cbAlwaysOnTop.CheckedChanged += cbAlwaysOnTop_CheckedChanged;
                 }
             }
         }
@@ -302,17 +296,15 @@ namespace BRIRINEX.Settings
             get { return _trackOpacityNonfocus; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)trackOpacityNonfocus_Scroll;
                 if (_trackOpacityNonfocus != null)
                 {
-                    _trackOpacityNonfocus.Scroll -= tempEventHandler;
+                    _trackOpacityNonfocus.Scroll -= trackOpacityNonfocus_Scroll;
                 }
 
                 _trackOpacityNonfocus = value;
                 if (_trackOpacityNonfocus != null)
                 {
-                    _trackOpacityNonfocus.Scroll += tempEventHandler;
+                    _trackOpacityNonfocus.Scroll += trackOpacityNonfocus_Scroll;
                 }
             }
         }
@@ -322,17 +314,15 @@ namespace BRIRINEX.Settings
             get { return _trackHorizontalPos; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)trackHorizontalPos_Scroll;
                 if (_trackHorizontalPos != null)
                 {
-                    _trackHorizontalPos.Scroll -= tempEventHandler;
+                    _trackHorizontalPos.Scroll -= trackHorizontalPos_Scroll;
                 }
 
                 _trackHorizontalPos = value;
                 if (_trackHorizontalPos != null)
                 {
-                    _trackHorizontalPos.Scroll += tempEventHandler;
+                    _trackHorizontalPos.Scroll += trackHorizontalPos_Scroll;
                 }
             }
         }
@@ -342,17 +332,15 @@ namespace BRIRINEX.Settings
             get { return _trackHorizontalPosMessages; }
             set
             {
-                EventHandler tempEventHandler = null;
-                tempEventHandler = (EventHandler)trackHorizontalPos_Scroll;
                 if (_trackHorizontalPosMessages != null)
                 {
-                    _trackHorizontalPosMessages.Scroll -= tempEventHandler;
+                    _trackHorizontalPosMessages.Scroll -= trackHorizontalPos_Scroll;
                 }
 
                 _trackHorizontalPosMessages = value;
                 if (_trackHorizontalPosMessages != null)
                 {
-                    _trackHorizontalPosMessages.Scroll += tempEventHandler;
+                    _trackHorizontalPosMessages.Scroll += trackHorizontalPos_Scroll;
                 }
             }
         }

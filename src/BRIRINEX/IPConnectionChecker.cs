@@ -206,11 +206,11 @@ public class IPConnectionChecker
         {
             // Name lookup is outside the inner try: if it throws, Start reports Error. Failures
             // after it are caught and reported as Timeout.
-            var hostEntry = Dns.GetHostAddresses(server);
+            var addresses = Dns.GetHostAddresses(server);
             try
             {
                 // Only the first resolved address is tried.
-                var ep = new System.Net.IPEndPoint(hostEntry[0], port);
+                var ep = new System.Net.IPEndPoint(addresses[0], port);
                 s = new Socket(ep.AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
                 s.Connect(ep);
                 return true;

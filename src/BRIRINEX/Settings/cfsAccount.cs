@@ -1057,14 +1057,14 @@ namespace BRIRINEX.Settings
             {
                 if (controlObject is GroupBox)
                 {
-                    GroupBox groubBoxObject = (GroupBox)controlObject;
+                    GroupBox groupBoxObject = (GroupBox)controlObject;
 
-                    foreach (object controlObject2 in groubBoxObject.Controls)
+                    foreach (object innerControlObject in groupBoxObject.Controls)
                     {
 
-                        if (controlObject2 is TextBox)
+                        if (innerControlObject is TextBox)
                         {
-                            TextBox textboxObject = (TextBox)controlObject2;
+                            TextBox textboxObject = (TextBox)innerControlObject;
                             textboxObject.KeyDown += new KeyEventHandler(EventCatcherTextboxCursorChanged);
                             textboxObject.KeyUp += new KeyEventHandler(EventCatcherTextboxCursorChanged);
                             textboxObject.MouseDown += new MouseEventHandler(EventCatcherTextboxCursorChanged);

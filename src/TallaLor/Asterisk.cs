@@ -448,69 +448,69 @@ namespace TallaLor
                         lock (htCurrentView)
                         {
                             const string transfer = "Transfer";
-                            string uniqueID1 = Convert.ToString(receivedEvent["Uniqueid1"]);
-                            string uniqueID2 = Convert.ToString(receivedEvent["Uniqueid2"]);
+                            string firstUniqueID = Convert.ToString(receivedEvent["Uniqueid1"]);
+                            string secondUniqueID = Convert.ToString(receivedEvent["Uniqueid2"]);
 
                             // When both channels are known, the one that already has a Link
                             // records the Transfer, and the other gets the Link. Example: A linked
                             // to B, then A links to C, so C gets Link, A gets Transfer and the UI
                             // sees "Transfer". If neither has a Link, the event is ignored.
-                            if (htCurrentView.ContainsKey(uniqueID1) && htCurrentView.ContainsKey(uniqueID2))
+                            if (htCurrentView.ContainsKey(firstUniqueID) && htCurrentView.ContainsKey(secondUniqueID))
                             {
-                                var memoryIndexInMemoryHashtable = (Dictionary<string, object>)htCurrentView[uniqueID1];
-                                var memoryIndexInMemoryHashtable2 = (Dictionary<string, object>)htCurrentView[uniqueID2];
-                                if (memoryIndexInMemoryHashtable.ContainsKey("Link") && memoryIndexInMemoryHashtable2.ContainsKey("Link"))
+                                var firstMemory = (Dictionary<string, object>)htCurrentView[firstUniqueID];
+                                var secondMemory = (Dictionary<string, object>)htCurrentView[secondUniqueID];
+                                if (firstMemory.ContainsKey("Link") && secondMemory.ContainsKey("Link"))
                                     return 100;
 
-                                if (memoryIndexInMemoryHashtable.ContainsKey("Link"))
+                                if (firstMemory.ContainsKey("Link"))
                                 {
-                                    memoryIndexInMemoryHashtable2.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
-                                    if (memoryIndexInMemoryHashtable.ContainsKey(transfer))
+                                    secondMemory.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                                    if (firstMemory.ContainsKey(transfer))
                                         return 100;
-                                    memoryIndexInMemoryHashtable.Add(transfer, new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                                    firstMemory.Add(transfer, new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
                                     receivedEvent.Add("BRIRINEXServerInfo", transfer);
                                     break;
                                 }
 
-                                if (!memoryIndexInMemoryHashtable2.ContainsKey("Link"))
+                                if (!secondMemory.ContainsKey("Link"))
                                     return 100;
-                                memoryIndexInMemoryHashtable.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
-                                if (memoryIndexInMemoryHashtable2.ContainsKey(transfer))
+                                firstMemory.Add("Link", new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                                if (secondMemory.ContainsKey(transfer))
                                     return 100;
-                                memoryIndexInMemoryHashtable2.Add(transfer, new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
+                                secondMemory.Add(transfer, new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer));
                                 receivedEvent.Add("BRIRINEXServerInfo", transfer);
                                 break;
                             }
 
                             // With only one side known, its Link is stored, or replaces an earlier
                             // one, without an BRIRINEXServerInfo marker.
-                            if (htCurrentView.ContainsKey(uniqueID1))
+                            if (htCurrentView.ContainsKey(firstUniqueID))
                             {
-                                var memoryIndexInMemoryHashtable = (Dictionary<string, object>)htCurrentView[uniqueID1];
-                                memoryIndexInMemoryHashtable["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
+                                var firstOnlyMemory = (Dictionary<string, object>)htCurrentView[firstUniqueID];
+                                firstOnlyMemory["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
                                 break;
                             }
 
                             // Couldn't find the call? Doesn't exist in the memory hashtable? Systems isn't aware of this call, request ignored
-                            if (!htCurrentView.ContainsKey(uniqueID2))
+                            if (!htCurrentView.ContainsKey(secondUniqueID))
                             {
                                 return 100;
                             }
 
-                            var memoryIndexInMemoryHashtable3 = (Dictionary<string, object>)htCurrentView[uniqueID2];
-                            memoryIndexInMemoryHashtable3["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
+                            var secondOnlyMemory = (Dictionary<string, object>)htCurrentView[secondUniqueID];
+                            secondOnlyMemory["Link"] = new Dictionary<string, object>(receivedEvent, receivedEvent.Comparer);
                         }
                         break;
                     //Only when we answer we get a newState event, so this is a nice moment to close of or start a verbose stream on the phone.
                     //* but only when the call is to a local extension, or the option transit from filters is true
                     case AsteriskFunctionType.Newstate:
-                        string uniqueID3 = Convert.ToString(receivedEvent["Uniqueid"]);
+                        string newStateUniqueID = Convert.ToString(receivedEvent["Uniqueid"]);
                         // Entries exist only for dialed destinations, so state changes of other
                         // channels are dropped.
-                        Dictionary<string, object> memoryOfNewState = GetCallInfo(uniqueID3);
+                        Dictionary<string, object> memoryOfNewState = GetCallInfo(newStateUniqueID);
                         if (memoryOfNewState == null)
                         {
-                            NotifyDebugMessage("Received a NewStateEvent, but Memory didn't contain a entry with the same uid (" + uniqueID3 + ")");
+                            NotifyDebugMessage("Received a NewStateEvent, but Memory didn't contain a entry with the same uid (" + newStateUniqueID + ")");
                             return 100;
                         }
                         // The state comparison is exact and case-sensitive. Only "Up" is stored in

@@ -36,7 +36,7 @@ namespace TallaLor
         private GeneralAsteriskSettings programConfiguration;
 
         //UI
-        private readonly ISynchronizeInvoke isISynchronizeInvoke;
+        private readonly ISynchronizeInvoke synchronizingObject;
         private readonly EventNotifier dlgEventNotifier;
 
         // listen thread
@@ -132,7 +132,7 @@ namespace TallaLor
         /// </summary>
         public Asterisk(GeneralAsteriskSettings asteriskSettings)
         {
-            isISynchronizeInvoke = null;
+            synchronizingObject = null;
             dlgEventNotifier = null;
             programConfiguration = asteriskSettings;
             // Each value is a Dictionary of stored event copies under "Dial", "PhonePickedUp",
@@ -147,7 +147,7 @@ namespace TallaLor
         /// </summary>
         public Asterisk(ISynchronizeInvoke synchronizingObject, EventNotifier communicationDelegate, GeneralAsteriskSettings asteriskSettings)
         {
-            isISynchronizeInvoke = synchronizingObject;
+            this.synchronizingObject = synchronizingObject;
             dlgEventNotifier = communicationDelegate;
             programConfiguration = asteriskSettings;
             htCurrentView = new Dictionary<string, object>();
@@ -556,8 +556,8 @@ namespace TallaLor
             EventHandler<EventReceivedEventArgs> handler = EventReceived;
             if (handler != null)
                 handler(this, new EventReceivedEventArgs(EventCommunicationType.ConnectionStatus, message));
-            if (isISynchronizeInvoke != null)
-                isISynchronizeInvoke.Invoke(dlgEventNotifier, message);
+            if (synchronizingObject != null)
+                synchronizingObject.Invoke(dlgEventNotifier, message);
         }
 
         private void NotifyDebugMessage(Dictionary<string, object> message)
@@ -566,8 +566,8 @@ namespace TallaLor
             EventHandler<EventReceivedEventArgs> handler = EventReceived;
             if (handler != null)
                 handler(this, new EventReceivedEventArgs(EventCommunicationType.DebugMessage, passParams));
-            if (isISynchronizeInvoke != null)
-                isISynchronizeInvoke.Invoke(dlgEventNotifier, passParams);
+            if (synchronizingObject != null)
+                synchronizingObject.Invoke(dlgEventNotifier, passParams);
         }
 
         private void NotifyDebugMessage(string message)
@@ -576,8 +576,8 @@ namespace TallaLor
             EventHandler<EventReceivedEventArgs> handler = EventReceived;
             if (handler != null)
                 handler(this, new EventReceivedEventArgs(EventCommunicationType.DebugMessage, passParams));
-            if (isISynchronizeInvoke != null)
-                isISynchronizeInvoke.Invoke(dlgEventNotifier, passParams);
+            if (synchronizingObject != null)
+                synchronizingObject.Invoke(dlgEventNotifier, passParams);
         }
 
         /// <summary>
@@ -606,8 +606,8 @@ namespace TallaLor
                     break;
             }
             passParams[1] = message;
-            if (isISynchronizeInvoke != null)
-                isISynchronizeInvoke.Invoke(dlgEventNotifier, passParams);
+            if (synchronizingObject != null)
+                synchronizingObject.Invoke(dlgEventNotifier, passParams);
         }
 
         /// <summary>

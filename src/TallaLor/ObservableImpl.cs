@@ -9,7 +9,7 @@ namespace TallaLor {
         private readonly Hashtable observerContainer = new Hashtable();
 
         public void Register(IObserver observer) {
-            observerContainer.Add((object)observer, (object)observer);
+            observerContainer.Add(observer, observer);
         }
 
         public void NotifyObservers(object obj) {
@@ -20,7 +20,7 @@ namespace TallaLor {
         }
 
         public void UnRegister(IObserver observer) {
-            observerContainer.Remove((object)observer);
+            observerContainer.Remove(observer);
         }
     }
 }

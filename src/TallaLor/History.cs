@@ -24,9 +24,9 @@ namespace TallaLor
         {
             var itemIndex = 0;
 
-            foreach (AsteriskHistoryItem wrapper in historyCollection)
+            foreach (AsteriskHistoryItem item in historyCollection)
             {
-                if (wrapper.CallUniqueID == historyItemID)
+                if (item.CallUniqueID == historyItemID)
                 {
                     historyCollection.RemoveAt(itemIndex);
                     return true;

@@ -161,12 +161,18 @@ namespace BRIRINEX.Tests
             int mark = app.Ami.Mark();
             Ui.Run(() =>
             {
-                form.pnlSettings.Controls.OfType<cfsAccount>().Single().tbDescription.Text = "Desk phone";
+                cfsAccount page = form.pnlSettings.Controls.OfType<cfsAccount>().Single();
+                page.tbDescription.Text = "Desk phone";
+                // The RegEx rule is moved to the top with a sort button and keeps its flag.
+                page.DataGridView2.ClearSelection();
+                page.DataGridView2.Rows[1].Selected = true;
+                Ui.Raise(page.btnClnNumSortTop, "OnClick", EventArgs.Empty);
                 form.btnSaveClose.PerformClick();
             });
             SettingsAccount stored = Ui.Run(() => SettingsAccountWrapper.GetDefaultCalloutAccount());
             Assert.Equal("Desk phone", stored.Description);
-            Assert.Equal(new[] { "+31", "[^0-9]" }, stored.CleaningRows.Select(r => r.Search));
+            Assert.Equal(new[] { "[^0-9]", "+31" }, stored.CleaningRows.Select(r => r.Search));
+            Assert.Equal(new[] { true, false }, stored.CleaningRows.Select(r => r.IsRegex));
             Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Logoff")));
             Assert.NotNull(app.Ami.WaitForLine(mark, l => l.Contains(" Login")));
             Assert.True(Ui.WaitUntil(() => app.Manager.IsConnected()));

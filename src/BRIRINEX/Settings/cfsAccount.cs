@@ -1137,13 +1137,14 @@ namespace BRIRINEX.Settings
                 if ((range == Mode.Down || range == Mode.Bottom) && selectedRow < theDatagrid.Rows.Count - 2 || ((range == Mode.Up || range == Mode.Top)) && selectedRow > 0)
                 {
                     // The buffer holds 5 cells, so this works for grids of up to five columns.
-                    // Moved cells are stored as strings, and null becomes an empty string.
-                    string[] sTmp = new string[5];
+                    // Moved cells keep their values, so a checkbox cell keeps its bool, and null
+                    // becomes an empty string.
+                    object[] sTmp = new object[5];
                     for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
                         if (theDatagrid.Rows[selectedRow].Cells[j].Value != null)
                         {
-                            sTmp[j] = theDatagrid.Rows[selectedRow].Cells[j].Value.ToString();
+                            sTmp[j] = theDatagrid.Rows[selectedRow].Cells[j].Value;
                         }
                         else
                         {
@@ -1167,8 +1168,7 @@ namespace BRIRINEX.Settings
                         for (int k = 0; k < theDatagrid.Columns.Count; k++)
                         {
                             // Swapping writes each cell of the neighbour into the selected row,
-                            // then the buffered text into the neighbour. A checkbox cell receives
-                            // text such as "True" instead of a bool.
+                            // then the buffered values into the neighbour.
                             theDatagrid.Rows[selectedRow].Cells[k].Value = theDatagrid.Rows[rowToExchange].Cells[k].Value;
                             theDatagrid.Rows[rowToExchange].Cells[k].Value = sTmp[k];
                         }
@@ -1190,7 +1190,7 @@ namespace BRIRINEX.Settings
         /// rows after it up by one and puts the saved row in the last data row. For example, with
         /// rows A, B, C, D and Top on C, the result is C, A, B, D.
         /// </summary>
-        private void ReshuffleRows(string[] sTmp, int selectedRow, Mode range, ref DataGridView theDatagrid)
+        private void ReshuffleRows(object[] sTmp, int selectedRow, Mode range, ref DataGridView theDatagrid)
         {
             if (range == Mode.Top)
             {
@@ -1207,7 +1207,7 @@ namespace BRIRINEX.Settings
 
                     for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
-                        theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j].ToString();
+                        theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j];
                     }
 
                     ToSelect(newRow, theDatagrid);
@@ -1229,7 +1229,7 @@ namespace BRIRINEX.Settings
 
                     for (int j = 0; j < theDatagrid.Columns.Count; j++)
                     {
-                        theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j].ToString();
+                        theDatagrid.Rows[newRow].Cells[j].Value = sTmp[j];
                     }
 
                     ToSelect(newRow, theDatagrid);
